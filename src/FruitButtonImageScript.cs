@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class FruitButtonImageScript : MonoBehaviour {
+
+    public void SplashEffect()
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class GameSetup : MonoBehaviour {
+
+    void Start () {
+
+    }
+
+    void Update () {
+		
+	}
+}

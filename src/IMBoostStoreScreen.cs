@@ -1,0 +1,58 @@
+using ScottGarland;
+using UnityEngine;
+
+public class IMBoostStoreScreen : MonoBehaviour
+{
+    public LINK LINK;
+    public Transform Inventory;
+
+    /// <summary>
+    /// The cost is in whole Unicash; the stored balance is 100 times that.
+    /// </summary>
+    int CostAmount = 40;
+
+    public void Buy()
+    {
+        BigInteger amountofUnicash = CreditScript.LoadMoney(CreditScript.CreditTypes.Unicash);
+
+        // Compares the raw balance with the unscaled cost, while the removal below takes 100 times
+        // it, so the check and the amount removed use different scales.
+        if (amountofUnicash >= CostAmount)
+        {
+            LINK.CreditScript.RemoveMoney(CreditScript.CreditTypes.Unicash, CostAmount * 100);
+            IAP_Product_Boost.AddAreaBoosts(1, IAP_Product_Boost.BoostTypes.Instant0);
+
+            SetInventory();
+            GetComponent<InstantMultiplierScreen>().CheckMultiplierAmount();
+        }
+        else
+            LINK.UISCREENS.OpenOutOfUnicashScreen();
+    }
+
+    public void OpenScreen()
+    {
+        gameObject.SetActive(true);
+       
+    }
+
+    public void CloseScreen()
+    {
+        gameObject.SetActive(false);
+       
+    }
+
+
+    public int GetInventoryAmount()
+    {
+        return IAP_Product_Boost.GetAmountInInventory(IAP_Product_Boost.BoostTypes.Instant0);
+    }
+
+    private void OnEnable()
+    {
+    }
+
+    public void SetInventory()
+    {
+        int amount = GetInventoryAmount();
+    }
+}

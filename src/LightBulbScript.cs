@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.UI;
+/// <summary>
+/// Declares no members of its own.
+/// </summary>
+public class LightBulbScript : MonoBehaviour
+{
+}

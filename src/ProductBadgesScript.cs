@@ -1,0 +1,30 @@
+using UnityEngine;
+using Products;
+
+public class ProductBadgesScript : MonoBehaviour
+{
+    public void Setup()
+    {
+        // Only child 0 is kept as the template, so calling this again rebuilds children 1 to 3
+        // rather than adding more.
+        for (int i = transform.childCount - 1; i > 0; i--) DestroyImmediate(transform.GetChild(i).gameObject);
+
+        transform.GetChild(0).GetComponent<LotsBadgesScript>().Setup(AreaScript.Products.Watermelon);
+
+        var products = AreaScript.Products.Watermelon;
+        for (int i = 1; i < 4; i++)
+        {
+            // Each clone is appended after the existing children, so GetChild(i) is the clone just
+            // made.
+            var product = Instantiate(transform.GetChild(0).gameObject, transform);
+
+            switch (i)
+            {
+                case 1: products = AreaScript.Products.Coconut; break;
+                case 2: products = AreaScript.Products.Pineapple; break;
+                case 3: products = AreaScript.Products.Apple; break;
+            }
+            transform.GetChild(i).GetComponent<LotsBadgesScript>().Setup(products);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ScreenCloseButtonScript : MonoBehaviour
+{
+	/// <summary>
+	/// Hides the parent object, so this must sit directly under the screen root.
+	/// </summary>
+	public void CloseScreen()
+	{
+		base.transform.parent.gameObject.SetActive(false);
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class SettingsScreenScript : MonoBehaviour
+{
+	void	Awake()
+	{
+
+	}
+
+	void Start () {
+
+	}
+}
