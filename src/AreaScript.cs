@@ -129,7 +129,7 @@ public class AreaScript : MonoBehaviour
         BigInteger amount = 0;
 
         // With no box manager assigned, nothing gets shipped, so the idle rate is zero.
-        if (TransportScript.AssignedBoxManager == BoxManagerScript.BoxManagerTypes.none)
+        if (TransportScript.AssignedBoxManager == ManagersScript.Managers.None)
         {
             IdleCashScript.SetIdleCashPerMinute(Product, amount);
 
@@ -145,7 +145,7 @@ public class AreaScript : MonoBehaviour
         {
             LotScript lotscript = Lots.GetChild(i).GetComponent<LotScript>();
 
-            if (lotscript.AssignedManager != ManagerScript.ManagerTypes.none)
+            if (lotscript.AssignedManager != ManagersScript.Managers.None)
             {
                 prodamount += lotscript.GetProductionPerMinute();
             }

@@ -33,7 +33,7 @@ public class BoostsInventory : MonoBehaviour
 
             IAP_Product_Boost iap = new IAP_Product_Boost(i);
 
-            string[] sd = iap.GetCosts();
+            int sd = iap.GetCosts();
 
             string title = iap.GetTitle();
             string desc1 = iap.GetDescription1();

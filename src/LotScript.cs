@@ -8,6 +8,8 @@ using ScottGarland;
 
 public class LotScript : MonoBehaviour
 {
+    public enum Work { Trolley, Forklift }
+
     public Transform Basket, BasketChild;
     ParticleSystem BasketParticleSystem;
     public Transform BasketMoney;
@@ -633,7 +635,7 @@ public class LotScript : MonoBehaviour
             {
                 WorkerScript w = LotHarvesters[i];
 
-                if (w.gameObject.activeSelf && w.WorkState == WorkerScript.WorkerStates.Ready)
+                if (w.gameObject.activeSelf && w.WorkState == WorkerScript.WorkStates.Idle)
                 {
                     w.Press();
                 }

@@ -149,7 +149,7 @@ public class WorkerScript : MonoBehaviour {
 		CuttingPineapple,
 		PickingApple
 	}
-	public enum Workers { Harvester, Lifter, Transporter, Manager, CEO, Special }
+	public enum Workers { Harvester, Lifter, Transporter, Manager, CEO, Special, None }
 
 	public void SetBoostAnimation(bool on) {
 		Boost.SetActive(on);
@@ -755,11 +755,11 @@ public class WorkerScript : MonoBehaviour {
 			SetWorker(WorkerScript.Workers.Transporter, ManagersScript.Managers.None, null, transform.parent.parent.parent.GetComponent<TransportScript>(), ManagerOptions.Managers.LotManager);
 		}
 		if (LotScript != null) {
-			if (LotScript.AssignedManager == ManagerOptions.Managers.LotManager) {
+			if (LotScript.AssignedManager == ManagersScript.Managers.None) {
 				SetArrow(true);
 			}
 		} else if (TransportScript != null) {
-			if (Worker == WorkerScript.Workers.Transporter && TransportScript.AssignedBoxManager == ManagerOptions.Managers.LotManager && TransportScript.BoxesAmount > 0) {
+			if (Worker == WorkerScript.Workers.Transporter && TransportScript.AssignedBoxManager == ManagersScript.Managers.None && TransportScript.BoxesAmount > 0) {
 				SetArrow(true);
 			}
 		}
@@ -1178,7 +1178,7 @@ public class WorkerScript : MonoBehaviour {
 			// Without a lot manager, each cycle takes four times as long. AddHarvestToBasket
 			// multiplies the yield by 4 in the same case, so the average rate stays about the
 			// same.
-			if (LotScript.AssignedManager != ManagerOptions.Managers.LotManager) {
+			if (LotScript.AssignedManager != ManagersScript.Managers.None) {
 				worktime = LINK.ValueScript.HarvestTimePeriod * 4 / GetHarvestingSpeed();
 			}
 			float stoptime = starttime + worktime;
@@ -1200,7 +1200,7 @@ public class WorkerScript : MonoBehaviour {
 			while(true) {
 				if (Time.time >= stoptime) {
 					PopFruit();
-					if (LotScript.AssignedManager == ManagerOptions.Managers.LotManager) {
+					if (LotScript.AssignedManager == ManagersScript.Managers.None) {
 						SetWorkingState(WorkerScript.WorkStates.Idle);
 						AllowSoilPopping = false;
 						if (SoilRoutine != null) {
@@ -1245,7 +1245,7 @@ public class WorkerScript : MonoBehaviour {
 		// The product index is the lot's sibling index minus 2, which assumes two non-lot siblings
 		// come first. SaveWorkState uses minus 1 for the same lot, so these two indices differ.
 		BigInteger r = LotScript.GetProductValue (LotScript.transform.GetSiblingIndex () - 2);
-		if (LotScript.AssignedManager != ManagerOptions.Managers.LotManager) {
+		if (LotScript.AssignedManager != ManagersScript.Managers.None) {
 			r *= 4;
 		}
 		if (LotScript.Manager != null) {

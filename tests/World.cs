@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Test helpers: a fresh world and save folder for each test, and the objects a scene would hold.
+/// </summary>
+public abstract class World : IDisposable
+{
+    protected World()
+    {
+        EngineHost.Reset();
+        EngineHost.SaveFolder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+    }
+
+    public void Dispose()
+    {
+        EngineHost.Reset();
+        if (Directory.Exists(EngineHost.SaveFolder)) Directory.Delete(EngineHost.SaveFolder, true);
+    }
+
+    /// <summary>A new object under a parent (or at the root), inactive until the test activates it.</summary>
+    public static GameObject Make(string name, Transform parent = null, bool active = true)
+    {
+        var go = new GameObject(name);
+        go.SetActive(active);
+        if (parent != null) go.transform.SetParent(parent, false);
+        return go;
+    }
+
+    public static T Add<T>(string name, Transform parent = null) where T : Component
+    {
+        return Make(name, parent).AddComponent<T>();
+    }
+}
