@@ -310,6 +310,20 @@ namespace UnityEngine
         internal static readonly Dictionary<(Type, string), Object> resources = new Dictionary<(Type, string), Object>();
         static int? pendingScene;
 
+        /// <summary>
+        /// While true the world is in the editor: objects are built and editor-time builders run,
+        /// but no message is sent and Application.isPlaying is false. Play() leaves it.
+        /// </summary>
+        public static bool EditMode;
+
+        /// <summary>Enters play mode as a scene load does: Awake and OnEnable for every active object.</summary>
+        public static void Play()
+        {
+            EditMode = false;
+            foreach (GameObject go in objects.ToArray())
+                if (go.transform.parentTransform == null && go.activeInHierarchy) Activate(go);
+        }
+
         /// <summary>Every exception a message, coroutine or invoke threw (the engine logs them and goes on).</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
         /// <summary>Every line written by Debug.Log, print, LogError and Application.OpenURL.</summary>
@@ -335,6 +349,7 @@ namespace UnityEngine
             objects.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear(); resources.Clear();
             Errors.Clear(); Log.Clear(); Touches.Clear();
             pendingScene = null;
+            EditMode = false;
             Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.fixedDeltaTime = 0.02f; Time.fixedTime = 0;
             RealTime = 0; FrameTime = 0.02f; Pointer = Vector3.zero; Language = SystemLanguage.English;
             Screen.width = 1080; Screen.height = 1920;
@@ -377,6 +392,7 @@ namespace UnityEngine
         /// <summary>Calls a message method by name, as the engine does; exceptions are logged and kept.</summary>
         public static void Send(MonoBehaviour mb, string name, params object[] args)
         {
+            if (EditMode) return;
             MethodInfo m = Method(mb.GetType(), name, args.Length);
             if (m == null || !mb) return;
             try
@@ -400,6 +416,7 @@ namespace UnityEngine
 
         static void WakeOne(MonoBehaviour mb)
         {
+            if (EditMode) return;
             if (!mb.awoken) { mb.awoken = true; Send(mb, "Awake"); }
             if (mb.enabled && !mb.live && mb && mb.go.activeInHierarchy) { mb.live = true; Send(mb, "OnEnable"); }
         }
@@ -429,6 +446,7 @@ namespace UnityEngine
 
         static void Deactivate(GameObject go)
         {
+            if (EditMode) return;
             foreach (Component c in go.components.ToArray())
             {
                 if (!(c is MonoBehaviour mb)) continue;
@@ -512,7 +530,7 @@ namespace UnityEngine
         internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
         {
             if (routine == null) return null;
-            if (!mb.gameObject.activeInHierarchy)
+            if (!mb.gameObject.activeInHierarchy || EditMode)
             {
                 Debug.LogError("Coroutine couldn't be started because the game object '" + mb.name + "' is inactive!");
                 return null;
@@ -756,7 +774,7 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static bool isPlaying { get { return true; } }
+        public static bool isPlaying { get { return !EngineHost.EditMode; } }
         public static SystemLanguage systemLanguage { get { return EngineHost.Language; } }
         public static string persistentDataPath { get { return EngineHost.SaveFolder; } }
         public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }

@@ -1,0 +1,213 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Builds in the stand-in engine what the game's scene holds: the objects the scripts look up, by
+/// the names and child indexes they use, with the Inspector fields set. Build in edit mode, run the
+/// editor-time builders, then EngineHost.Play().
+/// </summary>
+public static class GameScene
+{
+    static readonly Assembly[] assemblies = { typeof(GameObject).Assembly, typeof(LINK).Assembly };
+
+    /// <summary>Finds or makes the object at a slash path under parent.</summary>
+    public static GameObject Node(Transform parent, string path)
+    {
+        Transform t = parent;
+        foreach (string part in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
+        {
+            Transform next = t.Find(part);
+            if (next == null)
+            {
+                next = new GameObject(part).transform;
+                next.SetParent(t, false);
+            }
+            t = next;
+        }
+        return t.gameObject;
+    }
+
+    /// <summary>The component of type T at a path, added if missing.</summary>
+    public static T Add<T>(Transform parent, string path) where T : Component
+    {
+        GameObject go = Node(parent, path);
+        return go.GetComponent<T>() ?? go.AddComponent<T>();
+    }
+
+    /// <summary>Makes the objects of lines "path:Type,Type" under parent.</summary>
+    public static void Parts(Transform parent, params string[] specs)
+    {
+        foreach (string spec in specs)
+        {
+            string[] pair = spec.Split(':');
+            GameObject go = Node(parent, pair[0]);
+            if (pair.Length > 1)
+                foreach (string typeName in pair[1].Split(','))
+                    go.AddComponent(assemblies.SelectMany(a => a.GetTypes()).First(t => t.Name == typeName));
+        }
+    }
+
+    /// <summary>The worker figure that lots, transports and display slots copy.</summary>
+    public static GameObject WorkerPrefab(Transform parent, LINK link)
+    {
+        GameObject worker = Node(parent, "Worker");
+        string front = "body/Arm_Front/upper/lower/hand", back = "body/Arm_Back/upper/lower/hand";
+        Parts(worker.transform, ":WorkerScript,Animator,Button,Image,SortingGroup",
+            "SoilEffect:ParticleSystem", "Money", "UI", "TextBubble/Text:Text", "Boost", "Arrow", "Balloon",
+            "body:SpriteRenderer", "body/Leg_Front:SpriteMeshInstance", "body/Leg_Back:SpriteMeshInstance",
+            "body/Arm_Front:SpriteMeshInstance", "body/Arm_Back:SpriteMeshInstance",
+            front + ":SpriteRenderer", back + ":SpriteRenderer", back + "/samba",
+            front + "/rake", front + "/hookspear", front + "/wateringpot", front + "/hedgecutter",
+            front + "/trumpet/cash:ParticleSystem", front + "/basket", front + "/trolley/boxes", front + "/Knife",
+            front + "/baseballbat", front + "/axe", front + "/staff", front + "/samba",
+            "body/head:SpriteRenderer", "body/head/hair:SpriteRenderer", "body/head/hat:SpriteRenderer",
+            "body/head/PupilLeftSlot/pupil:SpriteRenderer", "body/head/PupilRightSlot/pupil:SpriteRenderer",
+            "body/head/LeftEyelid:SpriteRenderer", "body/head/RightEyelid:SpriteRenderer", "body/head/sunglasses:SpriteRenderer",
+            "body/coat/front:SpriteRenderer", "body/coat/back0:SpriteRenderer", "body/coat/back1:SpriteRenderer", "body/coat/back2:SpriteRenderer",
+            "body/extra/PupilLeftSlot/pupil:SpriteRenderer", "body/extra/PupilRightSlot/pupil:SpriteRenderer",
+            "body/Skirt:SpriteRenderer", "body/bag:SpriteRenderer");
+        WorkerScript script = worker.GetComponent<WorkerScript>();
+        script.LINK = link;
+        script.TextBubble = worker.transform.Find("TextBubble");
+        script.TextInTextBubble = script.TextBubble.GetChild(0).GetComponent<Text>();
+        script.Boost = worker.transform.Find("Boost").gameObject;
+        script.Arrow = worker.transform.Find("Arrow").gameObject;
+        script.Balloon = worker.transform.Find("Balloon").gameObject;
+        return worker;
+    }
+
+    /// <summary>Every Text field of the script that its FindAllTextObjects wires by name, made under parent.</summary>
+    public static void LanguageTexts(Transform parent)
+    {
+        foreach (FieldInfo field in typeof(LanguageScript).GetFields().Where(f => f.FieldType == typeof(Text)))
+            Add<Text>(parent, field.Name);
+    }
+
+    /// <summary>An upgrade screen: the five spec rows and the buttons that LotScreenScript.SetAwake reads.</summary>
+    public static LotScreenScript LotScreen(Transform parent)
+    {
+        LotScreenScript screen = Add<LotScreenScript>(parent, "screen_lot");
+        screen.Specs = Node(screen.transform, "Specs").transform;
+        for (int i = 0; i < 5; i++)
+            Parts(screen.Specs, "spec" + i + "/AmountHolder/AmountHolderNow/amount:Text", "spec" + i + "/AmountHolder/AmountHolderNew/amount:Text");
+        screen.Buttons = Node(screen.transform, "Buttons");
+        Parts(screen.Buttons.transform, "upgradecost/MoneyAmountText:Text", "UpgradeSelection/x1/on", "UpgradeSelection/x10/on",
+            "UpgradeSelection/x50/on", "UpgradeSelection/max/on");
+        return screen;
+    }
+
+    /// <summary>
+    /// The boot scene: the game manager, the loading screen, the map with its island buttons, the top
+    /// bar, the screens' layers, the CEO list and its settings slot; the other scripts that LINK finds
+    /// stay on hidden objects. Built in edit mode; the editor-time builders have run on return.
+    /// </summary>
+    public static LINK Boot()
+    {
+        EngineHost.EditMode = true;
+        Transform scene = new GameObject("Scene").transform;
+        Transform game = Node(scene, "GameCanvas").transform, ui = Node(scene, "UICanvas").transform;
+        Transform hidden = Node(scene, "Hidden").transform;
+        hidden.gameObject.SetActive(false);
+
+        GameObject managers = Node(scene, "GAMEMANAGER");
+        GAMEMANAGER gm = Add<GAMEMANAGER>(managers.transform, "");
+        LINK link = Add<LINK>(managers.transform, "");
+        IdleCashScript idle = Add<IdleCashScript>(managers.transform, "");
+        CreditScript credit = Add<CreditScript>(managers.transform, "");
+        LanguageScript language = Add<LanguageScript>(managers.transform, "");
+        InstantWorker instantworker = Add<InstantWorker>(managers.transform, "");
+        instantworker.Worker = WorkerPrefab(hidden, link);
+
+        Transform areacontent = Node(game, "AreaView/Viewport/Content").transform;
+        MapScript map = Add<MapScript>(game, "MapView/Scroll/Holder/Map");
+        map.LINK = link;
+        map.GameContent = areacontent;
+        map.Products = Node(map.transform, "MapProducts").transform;
+        map.posses = new System.Collections.Generic.List<Vector3>();
+        AreaButtonScript button = Add<AreaButtonScript>(map.Products, "Watermelon");
+        button.LINK = link;
+        button.CreditScript = credit;
+        button.IdleCashScript = idle;
+        Parts(button.transform, "fruit:SpriteRenderer", "Costs:Text,Outline", "Costs/icon:Image", "GoTo/Text:Text",
+            "IdleCash/Amount:Text", "Fruit", "QuestionMark", "Coins");
+        button.Costs = button.transform.Find("Costs").GetComponent<Text>();
+        button.GoToButton = button.transform.Find("GoTo").gameObject;
+        button.IdleCashAmountText = button.transform.Find("IdleCash/Amount").GetComponent<Text>();
+        button.Fruit = button.transform.Find("Fruit").gameObject;
+        button.QuestionMark = button.transform.Find("QuestionMark").gameObject;
+        button.Coins = button.transform.Find("Coins").gameObject;
+
+        LOADINGSCREEN loading = Add<LOADINGSCREEN>(ui, "LOADINGSCREEN");
+        Parts(loading.transform, "loadingbar:Slider", "image");
+        gm.GameCanvas = game;
+        gm.UICanvas = ui;
+        gm.LoadingScreen = loading.gameObject;
+        gm.MapButton = Add<Button>(ui, "MapButton");
+        gm.LINK = link;
+
+        credit.LINK = link;
+        credit.MoneyAmountText = Add<Text>(ui, "TopBar/MoneyAmount");
+        credit.MoneyNameText = Add<Text>(ui, "TopBar/MoneyName");
+        credit.MoneyIcon = Add<Image>(ui, "TopBar/MoneyIcon");
+        credit.UnicashAmountText = Add<Text>(ui, "TopBar/UnicashAmount");
+        credit.UnicashNameText = Add<Text>(ui, "TopBar/UnicashName");
+
+        UISCREENS screens = Add<UISCREENS>(ui, "UISCREENS");
+        screens.LINK = link;
+        screens.Layer0 = Node(screens.transform, "Layer0").transform;
+        screens.Layer1 = Node(screens.transform, "Layer1").transform;
+        screens.Layer2 = Node(screens.transform, "Layer2").transform;
+        screens.CloseButton = Add<Button>(screens.transform, "CloseButton");
+        screens.IMAGE = Add<Image>(screens.transform, "IMAGE");
+        LotScreen(screens.Layer1).gameObject.SetActive(false);
+
+        CEOManagerList ceolist = Add<CEOManagerList>(ui, "Settings/CEOList");
+        CEOButtonScript ceo = Add<CEOButtonScript>(ceolist.transform, "CEOButton");
+        ceo.HeadImage = Add<Image>(ceo.transform, "Head");
+        ceo.LevelText = Add<Text>(ceo.transform, "Level");
+        ceo.NameText = Add<Text>(ceo.transform, "Name");
+        ceo.BackgroundImage = Add<Image>(ceo.transform, "Background");
+        ceo.Slider = Add<Slider>(ceo.transform, "Xp");
+        ceolist.SelectedBackground = new Sprite { name = "selected" };
+        ceolist.UnselectedBackground = new Sprite { name = "unselected" };
+        SettingsButtonScript settings = Add<SettingsButtonScript>(ui, "SettingsButton");
+        settings.LINK = link;
+        settings.PersonSlot = Node(settings.transform, "PersonSlot").transform;
+        ceolist.SettingsButtonScript = settings;
+
+        // The scripts LINK finds that the boot job does not start.
+        language.LINK = link;
+        language.Noteworthy = new Font { name = "Noteworthy" };
+        language.PennyScript = new Font { name = "PennyScript" };
+        LanguageTexts(Node(hidden, "Labels").transform);
+        language.BoostInventoryInfo = new[] { Add<Text>(hidden, "BoostInfo0"), Add<Text>(hidden, "BoostInfo1"), Add<Text>(hidden, "BoostInfo2") };
+        foreach (string type in new[] { "ValueScript", "AdvertisementScript", "WOFButtonScript", "JetSetClubInventory", "InAppPurchaseScript",
+            "InstantMultiplierButtonScript", "JetSetClubButtonScript", "EventManager", "ManagerScreenScript", "TeddyScript",
+            "TeddyScreenScript", "MiningScript", "ConvertScreenScript", "NeonsButtonScript", "JetsButtonScript", "BoostsScript",
+            "BoostScript", "ClipManagerScript", "BoostSpecialsScript", "CustomizationScript", "ClothesContent", "SpecialPackScreen",
+            "SoundEffectScript", "LoginScript", "JetSetClubScreenScript" })
+            Parts(hidden, type + ":" + type);
+        JetSetClubScreenScript club = hidden.GetComponentsInChildren<JetSetClubScreenScript>(true)[0];
+        club.LINK = link;
+        club.MileageText = Add<Text>(club.transform, "Mileage");
+        club.CashOutButton = Add<Button>(club.transform, "CashOut");
+        hidden.GetComponentsInChildren<BoostsScript>(true)[0].BoostSlots = new BoostSlot[0];
+
+        idle.CreditScript = credit;
+        idle.MapScript = map;
+        idle.LINK = link;
+        idle.AreaContent = areacontent;
+        idle.BoostScript = hidden.GetComponentsInChildren<BoostScript>(true)[0];
+        idle.EventManager = hidden.GetComponentsInChildren<EventManager>(true)[0];
+
+        // What the editor did.
+        link.FindAllTextObjects();
+        language.FindAllTextObjects();
+        map.SetAreaButtons();
+        ceolist.SetupManagers();
+        return link;
+    }
+}
