@@ -119,6 +119,7 @@ public static class GameScene
         CreditScript credit = Add<CreditScript>(managers.transform, "");
         LanguageScript language = Add<LanguageScript>(managers.transform, "");
         InstantWorker instantworker = Add<InstantWorker>(managers.transform, "");
+        Add<InAppPurchaseScript>(managers.transform, "").LINK = link;
         instantworker.Worker = WorkerPrefab(hidden, link);
 
         Transform areacontent = Node(game, "AreaView/Viewport/Content").transform;
@@ -149,6 +150,12 @@ public static class GameScene
         gm.LINK = link;
 
         credit.LINK = link;
+        Add<Camera>(scene, "Main Camera").tag = "MainCamera";
+        CashPopScript cashpop = Add<CashPopScript>(ui, "CashPopScript");
+        cashpop.LINK = link;
+        cashpop.ParticleSystem = Add<ParticleSystem>(cashpop.transform, "");
+        cashpop.ParticleSystemRenderer = Add<ParticleSystemRenderer>(cashpop.transform, "");
+        credit.CashPopScript = cashpop;
         credit.MoneyAmountText = Add<Text>(ui, "TopBar/MoneyAmount");
         credit.MoneyNameText = Add<Text>(ui, "TopBar/MoneyName");
         credit.MoneyIcon = Add<Image>(ui, "TopBar/MoneyIcon");
@@ -184,7 +191,7 @@ public static class GameScene
         language.PennyScript = new Font { name = "PennyScript" };
         LanguageTexts(Node(hidden, "Labels").transform);
         language.BoostInventoryInfo = new[] { Add<Text>(hidden, "BoostInfo0"), Add<Text>(hidden, "BoostInfo1"), Add<Text>(hidden, "BoostInfo2") };
-        foreach (string type in new[] { "ValueScript", "AdvertisementScript", "WOFButtonScript", "JetSetClubInventory", "InAppPurchaseScript",
+        foreach (string type in new[] { "ValueScript", "AdvertisementScript", "WOFButtonScript", "JetSetClubInventory",
             "InstantMultiplierButtonScript", "JetSetClubButtonScript", "EventManager", "ManagerScreenScript", "TeddyScript",
             "TeddyScreenScript", "MiningScript", "ConvertScreenScript", "NeonsButtonScript", "JetsButtonScript", "BoostsScript",
             "BoostScript", "ClipManagerScript", "BoostSpecialsScript", "CustomizationScript", "ClothesContent", "SpecialPackScreen",

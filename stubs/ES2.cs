@@ -1,5 +1,6 @@
 // Replacement for Easy Save 2 (ES2): a small file-backed key/value store. Every value is kept as text in
-// one file, save.es2, in EngineHost.SaveFolder, so what is saved survives a restart of the program.
+// one file, save.es2, in EngineHost.SaveFolder, so what is saved survives a restart of the program
+// (EngineHost.Reset drops what is held in memory, as a restart does).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,6 +13,8 @@ public static class ES2
 {
     static Dictionary<string, string> values;
     static string loadedFrom;
+
+    static ES2() { EngineHost.Resetting += () => values = null; }
 
     static string FilePath { get { return Path.Combine(EngineHost.SaveFolder, "save.es2"); } }
 

@@ -1,0 +1,97 @@
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.UI;
+using Xunit;
+
+public class BoostInventoryTests : World
+{
+    [Fact]
+    public void InventoryAndPermanentBoostsAreReadBackAfterARestart()
+    {
+        IAP_Product_Boost.AddAreaBoosts(3, IAP_Product_Boost.BoostTypes.Neon1);
+        IAP_Product_Boost.RemoveBoosts(1, IAP_Product_Boost.BoostTypes.Neon1);
+        IAP_Product_Boost.AddPermanentBoost(IAP_Product_Boost.BoostTypes.PermMp0);
+        EngineHost.Reset();
+
+        Assert.Equal(2, IAP_Product_Boost.GetAmountInInventory(IAP_Product_Boost.BoostTypes.Neon1));
+        Assert.Equal(0, IAP_Product_Boost.GetAmountInInventory(IAP_Product_Boost.BoostTypes.Neon0));
+        Assert.True(IAP_Product_Boost.GetPermanentBoost(IAP_Product_Boost.BoostTypes.PermMp0));
+        Assert.False(IAP_Product_Boost.GetPermanentBoost(IAP_Product_Boost.BoostTypes.PermMp1));
+    }
+}
+
+public class InstantWorkerTests : World
+{
+    [Fact]
+    public void SpawnedManagerFigureReplacesTheSlotsChild()
+    {
+        LINK link = GameScene.Boot();
+        EngineHost.Play();
+        Transform slot = GameScene.Node(link.transform, "Slot").transform;
+        GameScene.Node(slot, "old");
+
+        link.InstantWorker.SpawnWorker(slot, WorkerScript.SpecialWorkStates.Trumpet, WorkerScript.Workers.Manager, false, ManagersScript.Managers.GirlBoss);
+        EngineHost.Step(3);
+
+        Assert.Equal(1, slot.childCount);
+        WorkerScript figure = slot.GetChild(0).GetComponent<WorkerScript>();
+        Assert.Equal(WorkerScript.Workers.Manager, figure.Worker);
+        Assert.Equal(ManagersScript.Managers.GirlBoss, figure.Manager);
+        Assert.True(figure.transform.Find("body/Skirt").gameObject.activeSelf);
+        Assert.Contains("TrumpetCash", figure.GetComponent<Animator>().triggers);
+        Assert.Empty(EngineHost.Errors);
+    }
+}
+
+public class PurchaseTests : World
+{
+    /// <summary>The package receive screen over the boot scene, its two rows with one slot template.</summary>
+    public static PackageReceiveScreen ReceiveScreen(LINK link)
+    {
+        PackageReceiveScreen screen = GameScene.Add<PackageReceiveScreen>(link.UISCREENS.Layer1, "screen_packagereceive");
+        screen.LINK = link;
+        screen.CreditScript = link.CreditScript;
+        screen.InstantMultiplierButtonScript = link.InstantMultiplierButtonScript;
+        link.InstantMultiplierButtonScript.AmountText = GameScene.Add<Text>(link.InstantMultiplierButtonScript.transform, "Amount");
+        screen.PackageIncludedScript = GameScene.Add<PackageIncludedScript>(screen.transform, "Included");
+        screen.PackageIncludedScript.LINK = link;
+        GameScene.Parts(screen.PackageIncludedScript.transform, "Upper/Slot/Icon:Image", "Upper/Slot/Amount:Text", "Lower");
+        screen.PackageIncludedScript.PersonSlot = GameScene.Node(screen.transform, "PersonSlot").transform;
+        screen.gameObject.SetActive(false);
+        link.NeonsButtonScript.AmountText = GameScene.Add<Text>(link.NeonsButtonScript.transform, "Amount");
+        link.TeddyScript.LINK = link;
+        link.GetComponent<InAppPurchaseScript>().PackageReceiveScreen = screen;
+        return screen;
+    }
+
+    [Fact]
+    public void DeclinedPurchaseGrantsNothingAndAnApprovedOneGrantsThePackage()
+    {
+        LINK link = GameScene.Boot();
+        PackageReceiveScreen screen = ReceiveScreen(link);
+        EngineHost.Play();
+        EngineHost.Step();
+
+        link.InAppPurchaseScript.BuyPackage(IAP_Packages.Packages.StarterPack);
+        Assert.False(screen.gameObject.activeSelf);
+        Assert.Equal("0", link.CreditScript.UnicashAmountText.text);
+        Assert.False(ES2.Exists("StarterPackbought"));
+        Assert.Equal(0, IAP_Product_Boost.GetAmountInInventory(IAP_Product_Boost.BoostTypes.Neon0));
+
+        StandInStore.ApprovePurchases(true);
+        link.InAppPurchaseScript.BuyPackage(IAP_Packages.Packages.StarterPack);
+        Assert.True(screen.gameObject.activeSelf);
+        Assert.True(ES2.Load<bool>("StarterPackbought"));
+        Assert.Equal(2, IAP_Product_Boost.GetAmountInInventory(IAP_Product_Boost.BoostTypes.Neon0));
+        Assert.Equal(1, IAP_Product_Boost.GetAmountInInventory(IAP_Product_Boost.BoostTypes.Instant0));
+        Assert.Equal(5, link.TeddyScript.LoadTedToken());
+        Assert.Equal("10,100", link.CreditScript.MoneyAmountText.text);
+        Assert.Equal("2x", screen.PackageIncludedScript.transform.GetChild(0).GetChild(2).Find("Amount").GetComponent<Text>().text);
+
+        screen.Receive();
+        Assert.Equal("100", link.CreditScript.UnicashAmountText.text);
+        Assert.Equal("1", link.InstantMultiplierButtonScript.AmountText.text);
+        Assert.False(screen.gameObject.activeSelf);
+        Assert.Empty(EngineHost.Errors);
+    }
+}
