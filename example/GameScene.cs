@@ -171,6 +171,10 @@ public static class GameScene
         screens.IMAGE = Add<Image>(screens.transform, "IMAGE");
         LotScreen(screens.Layer1).gameObject.SetActive(false);
 
+        WOFButtonScript wofbutton = Add<WOFButtonScript>(ui, "WOFButton");
+        wofbutton.Animator = Add<Animator>(wofbutton.transform, "");
+        wofbutton.BackImage = Node(wofbutton.transform, "Back").transform;
+
         CEOManagerList ceolist = Add<CEOManagerList>(ui, "Settings/CEOList");
         CEOButtonScript ceo = Add<CEOButtonScript>(ceolist.transform, "CEOButton");
         ceo.HeadImage = Add<Image>(ceo.transform, "Head");
@@ -191,12 +195,17 @@ public static class GameScene
         language.PennyScript = new Font { name = "PennyScript" };
         LanguageTexts(Node(hidden, "Labels").transform);
         language.BoostInventoryInfo = new[] { Add<Text>(hidden, "BoostInfo0"), Add<Text>(hidden, "BoostInfo1"), Add<Text>(hidden, "BoostInfo2") };
-        foreach (string type in new[] { "ValueScript", "AdvertisementScript", "WOFButtonScript", "JetSetClubInventory",
+        foreach (string type in new[] { "ValueScript", "AdvertisementScript", "JetSetClubInventory",
             "InstantMultiplierButtonScript", "JetSetClubButtonScript", "EventManager", "ManagerScreenScript", "TeddyScript",
             "TeddyScreenScript", "MiningScript", "ConvertScreenScript", "NeonsButtonScript", "JetsButtonScript", "BoostsScript",
             "BoostScript", "ClipManagerScript", "BoostSpecialsScript", "CustomizationScript", "ClothesContent", "SpecialPackScreen",
             "SoundEffectScript", "LoginScript", "JetSetClubScreenScript" })
             Parts(hidden, type + ":" + type);
+        WheelOfFortuneScript wheel = Add<WheelOfFortuneScript>(hidden, "WheelOfFortune");
+        wheel.LINK = link;
+        wheel.Prizes = Node(wheel.transform, "Prizes").transform;
+        credit.WheelOfFortuneScript = wheel;
+        credit.WOFSpinAmountText = Add<Text>(ui, "WOFButton/Spins");
         JetSetClubScreenScript club = hidden.GetComponentsInChildren<JetSetClubScreenScript>(true)[0];
         club.LINK = link;
         club.MileageText = Add<Text>(club.transform, "Mileage");

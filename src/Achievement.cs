@@ -167,6 +167,18 @@ public class Achievement
 
                     break;
                 }
+            case EventAchievements.PizzaEventStarted:
+                {
+                    Title = "Pizza Event!";
+                    Description = "Start producing pizzas!";
+
+                    string AchievementName = "Ach" + achievement.ToString();
+
+                    if (ES2.Exists(AchievementName))
+                        Achieved = ES2.Load<bool>(AchievementName);
+
+                    break;
+                }
         }
     }
 

@@ -33,6 +33,17 @@ public class AchievementsScript_ : MonoBehaviour
         SetAchievementBools();
 
         CheckAchievements(true);
+        StartCoroutine(CheckingAchievements());
+    }
+
+    // Achievements earned during play are found here and shown in the banner.
+    System.Collections.IEnumerator CheckingAchievements()
+    {
+        while (true)
+        {
+            yield return new WaitForSeconds(2);
+            CheckAchievements(false);
+        }
     }
 	
 

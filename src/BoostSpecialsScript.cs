@@ -74,7 +74,8 @@ public class BoostSpecialsScript : MonoBehaviour
     {
         if (!GetIfPermanentBoostIsBought(boostspecial))
         {
-            ScottGarland.BigInteger cost = new ScottGarland.BigInteger(LINK.ValueScript.GetSpecialBoostCost(boostspecial));
+            // The card shows whole Unicash; the stored balance is 100 times that.
+            ScottGarland.BigInteger cost = new ScottGarland.BigInteger(LINK.ValueScript.GetSpecialBoostCost(boostspecial)) * 100;
             if (CreditScript.LoadMoney(CreditScript.CreditTypes.Unicash) >= cost)
             {
                 // The purchase is saved and every option is refreshed before the Unicash is

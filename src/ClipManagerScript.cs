@@ -87,15 +87,15 @@ public class ClipManagerScript : MonoBehaviour
     }
 
     /// <summary>
-    /// The delay argument is not passed on, so every appearance starts at once. The slot is reset
-    /// to the start position first, so the upward slide always begins at the same place.
+    /// The appearance starts after the delay. The slot is reset to the start position first, so
+    /// the upward slide always begins at the same place.
     /// </summary>
     public void Do(Animations animation, string[] speech, float delay)
     {
         PersonSlot.position = GetToStartPosition();
         // CMR is overwritten and never stopped, so a second call while one is running leaves two
         // routines moving the same slot.
-        CMR = StartCoroutine(CMRoutine(animation, speech, 0f));
+        CMR = StartCoroutine(CMRoutine(animation, speech, delay));
     }
 
     /// <summary>

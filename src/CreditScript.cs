@@ -233,6 +233,8 @@ public class CreditScript : MonoBehaviour
         SetCreditToUse(CreditTypes.Money);
 
         SetUnicashText();
+
+        CheckWOFSpins();
     }
 
     public void SetCreditToUse(CreditTypes credittype)

@@ -29,8 +29,24 @@ public class EventManager : MonoBehaviour
         public float Progress;
         public AreaScript.Products EventProduct;
 
+        /// <summary>
+        /// The window repeats weekly in UTC: it opens on EventStartDay at EventStartTime and closes
+        /// on EventEndDay at EventEndTime.
+        /// </summary>
         public Event(AreaScript.Products eventproduct, DayOfWeek EventStartDay, TimeSpan EventStartTime, DayOfWeek EventEndDay, TimeSpan EventEndTime)
         {
+            DateTime now = DateTime.UtcNow;
+            DateTime start = now.Date.AddDays(-(((int)now.DayOfWeek - (int)EventStartDay + 7) % 7)) + EventStartTime;
+            if (start > now)
+                start = start.AddDays(-7);
+            TimeSpan length = TimeSpan.FromDays(((int)EventEndDay - (int)EventStartDay + 7) % 7) + EventEndTime - EventStartTime;
+            DateTime end = start + length;
+
+            EventProduct = eventproduct;
+            isEvent = now < end;
+            TimeLeftTillEventStarts = isEvent ? TimeSpan.Zero : start.AddDays(7) - now;
+            TimeLeftTillEventEnds = isEvent ? end - now : TimeSpan.Zero;
+            Progress = isEvent ? (float)((now - start).TotalSeconds / length.TotalSeconds) : 0;
         }
     }
 
@@ -44,7 +60,7 @@ public class EventManager : MonoBehaviour
 
     void Start()
     {
-        
+        StartCoroutine(EventChecker());
     }
 
     public void PrintEvent()

@@ -15,9 +15,8 @@ public class IMBoostStoreScreen : MonoBehaviour
     {
         BigInteger amountofUnicash = CreditScript.LoadMoney(CreditScript.CreditTypes.Unicash);
 
-        // Compares the raw balance with the unscaled cost, while the removal below takes 100 times
-        // it, so the check and the amount removed use different scales.
-        if (amountofUnicash >= CostAmount)
+        // The balance is compared with the amount removed below, 100 times the cost.
+        if (amountofUnicash >= CostAmount * 100)
         {
             LINK.CreditScript.RemoveMoney(CreditScript.CreditTypes.Unicash, CostAmount * 100);
             IAP_Product_Boost.AddAreaBoosts(1, IAP_Product_Boost.BoostTypes.Instant0);

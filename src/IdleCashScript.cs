@@ -84,7 +84,7 @@ public class IdleCashScript : MonoBehaviour
 
     /// <summary>
     /// On start-up the amount is put aside as owed idle cash for the welcome-back screen; otherwise
-    /// it is paid out at once. The totaltimemultiplier argument is overwritten for each product.
+    /// it is paid out at once. Each product starts from the totaltimemultiplier argument.
     /// </summary>
     void AddIdleCash(long amountofminutes, bool startgame, double totaltimemultiplier)
     {
@@ -100,18 +100,18 @@ public class IdleCashScript : MonoBehaviour
 
             AreaScript.Products product = (AreaScript.Products)i;
 
-            totaltimemultiplier = 1;
+            double productmultiplier = totaltimemultiplier;
 
             if (!startgame)
             {
-                totaltimemultiplier = AmountBoostMultiplier(product, totaltimemultiplier);
+                productmultiplier = AmountBoostMultiplier(product, productmultiplier);
             }
 
-            totaltimemultiplier *= BigInteger.ToInt32(BoostScript.RevenueBonusMultiplier(1));
+            productmultiplier *= BigInteger.ToInt32(BoostScript.RevenueBonusMultiplier(1));
 
             // The multiplier is turned into a whole percentage for integer math, e.g. 2.5 gives
             // 250; anything beyond two decimals is cut off.
-            BigInteger timemultiplier = new BigInteger((int)(totaltimemultiplier * 100));
+            BigInteger timemultiplier = new BigInteger((int)(productmultiplier * 100));
             BigInteger amount = new BigInteger(amountofminutes) * timemultiplier * new BigInteger(GetIdleCashPerMinute(product));
             // Dividing by 100 here undoes the percentage scaling before jets are applied; dividing
             // after each step keeps the intermediate numbers smaller.
@@ -123,6 +123,8 @@ public class IdleCashScript : MonoBehaviour
             {
                 amount = SpecialBoostMultiplier(amount);
             }
+
+            amount = IdleCashMultiplier(amount);
 
             // Removes the 100 scale that the jets factor added.
             amount /= (BigInteger)100;
@@ -216,13 +218,13 @@ public class IdleCashScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns the input unchanged; totalmultiplier is worked out but never added to the result.
+    /// The yacht boosts add 5, 10 and 30 percent to the idle income.
     /// </summary>
     public BigInteger IdleCashMultiplier(BigInteger amount)
     {
         BigInteger amount1p = amount/100;
 
-        BigInteger totalmultiplier = amount1p * (BigInteger)5;
+        BigInteger totalmultiplier = amount;
         if (BoostScript.PermanentIdleMoneyBoost0)
         {
             totalmultiplier += amount1p * 5;
@@ -238,7 +240,7 @@ public class IdleCashScript : MonoBehaviour
             totalmultiplier += amount1p * 30;
         }
 
-        return amount;
+        return totalmultiplier;
     }
 
     public void ResetIdleCash(AreaScript.Products product)
@@ -309,7 +311,7 @@ public class IdleCashScript : MonoBehaviour
 
             // Slot 0 is normal money and slot 1 is the event product's money.
             if (amount[0] != 0 || amount[1] != 0)
-                WelcomeBackScreen.SetScreen(amount[0], amount[1], CreditScript.CreditTypes.Money, amountofminutes);
+                WelcomeBackScreen.SetScreen(amount[0], amount[1], CreditScript.GetCreditType(LINK.EventManager.GetEvent().EventProduct), amountofminutes);
         }
     }
 

@@ -16,7 +16,7 @@ public class NeonBoostStoreScreen : MonoBehaviour
     public IAPBoostOption IAPBoostOption;
 
     /// <summary>
-    /// Price in Unicash checked before buying.
+    /// Price in whole Unicash; the stored balance is 100 times that.
     /// </summary>
     int CostAmount = 40;
 
@@ -25,7 +25,7 @@ public class NeonBoostStoreScreen : MonoBehaviour
     public void Buy()
     {
         BigInteger Unicash = CreditScript.LoadMoney(CreditScript.CreditTypes.Unicash);
-        if (Unicash >= (BigInteger)CostAmount)
+        if (Unicash >= (BigInteger)(CostAmount * 100))
         {
             LINK.CreditScript.RemoveMoney(CreditScript.CreditTypes.Unicash, (BigInteger)4000);
             IAP_Product_Boost.AddAreaBoosts(1, IAP_Product_Boost.BoostTypes.Neon0);

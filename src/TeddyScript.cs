@@ -23,6 +23,7 @@ public class TeddyScript : MonoBehaviour {
     private void Start()
     {
         LoadMining();
+        StartCoroutine(TedcoinValueChanger());
     }
 
     //TEDCOIN

@@ -488,7 +488,7 @@ public class TransportScript : MonoBehaviour
         BigInteger SpeedPerMinuteTransport = 0;
         float AmountPerTransportRound = 0;
         float FullSpeedUpgradeMultiplier = GetWorkSpeed(index, level);//transportspeed
-        AmountPerTransportRound = LINK.ValueScript.ForkliftBaseTime * FullSpeedUpgradeMultiplier;
+        AmountPerTransportRound = LINK.ValueScript.ForkliftBaseTime / FullSpeedUpgradeMultiplier;
         // The round time is truncated to whole seconds. It must be at least 1, or the division
         // below fails.
         int val = (int)AmountPerTransportRound;

@@ -49,9 +49,8 @@ public class UISCREENS : MonoBehaviour
   }
   public void CloseShopScreen()
   {
-    // Searches the direct children of this object, not Layer0 where OpenShopScreen finds the
-    // store.
-    GameObject screen = transform.Find("screen_shop").gameObject;
+    // The same store screen that OpenShopScreen opens.
+    GameObject screen = Layer0.Find("screen_store").gameObject;
     screen.SetActive(false);
   }
   public void OpenMoneyScreen()
