@@ -76,6 +76,9 @@ public static class GameScene
         script.Boost = worker.transform.Find("Boost").gameObject;
         script.Arrow = worker.transform.Find("Arrow").gameObject;
         script.Balloon = worker.transform.Find("Balloon").gameObject;
+        Parts(worker.transform, "Fruit:ParticleSystem,ParticleSystemRenderer", "xpbar");
+        script.FruitParticleSystem = worker.transform.Find("Fruit").GetComponent<ParticleSystem>();
+        script.SetBodyParts();
         return worker;
     }
 
@@ -87,9 +90,11 @@ public static class GameScene
     }
 
     /// <summary>An upgrade screen: the five spec rows and the buttons that LotScreenScript.SetAwake reads.</summary>
-    public static LotScreenScript LotScreen(Transform parent)
+    public static LotScreenScript LotScreen(Transform parent, LINK link, CreditScript credit)
     {
         LotScreenScript screen = Add<LotScreenScript>(parent, "screen_lot");
+        screen.LINK = link;
+        screen.CreditScript = credit;
         screen.Specs = Node(screen.transform, "Specs").transform;
         for (int i = 0; i < 5; i++)
             Parts(screen.Specs, "spec" + i + "/AmountHolder/AmountHolderNow/amount:Text", "spec" + i + "/AmountHolder/AmountHolderNew/amount:Text");
@@ -114,13 +119,16 @@ public static class GameScene
 
         GameObject managers = Node(scene, "GAMEMANAGER");
         GAMEMANAGER gm = Add<GAMEMANAGER>(managers.transform, "");
+        Add<ManagersScript>(managers.transform, "");
         LINK link = Add<LINK>(managers.transform, "");
         IdleCashScript idle = Add<IdleCashScript>(managers.transform, "");
         CreditScript credit = Add<CreditScript>(managers.transform, "");
         LanguageScript language = Add<LanguageScript>(managers.transform, "");
         InstantWorker instantworker = Add<InstantWorker>(managers.transform, "");
         Add<InAppPurchaseScript>(managers.transform, "").LINK = link;
-        instantworker.Worker = WorkerPrefab(hidden, link);
+        GameObject workerpool = Node(scene, "workerpool");
+        instantworker.Worker = WorkerPrefab(workerpool.transform, link);
+        instantworker.Worker.SetActive(false);
 
         Transform areacontent = Node(game, "AreaView/Viewport/Content").transform;
         MapScript map = Add<MapScript>(game, "MapView/Scroll/Holder/Map");
@@ -169,7 +177,7 @@ public static class GameScene
         screens.Layer2 = Node(screens.transform, "Layer2").transform;
         screens.CloseButton = Add<Button>(screens.transform, "CloseButton");
         screens.IMAGE = Add<Image>(screens.transform, "IMAGE");
-        LotScreen(screens.Layer1).gameObject.SetActive(false);
+        LotScreen(screens.Layer1, link, credit).gameObject.SetActive(false);
 
         WOFButtonScript wofbutton = Add<WOFButtonScript>(ui, "WOFButton");
         wofbutton.Animator = Add<Animator>(wofbutton.transform, "");
@@ -225,5 +233,162 @@ public static class GameScene
         map.SetAreaButtons();
         ceolist.SetupManagers();
         return link;
+    }
+
+    /// <summary>The boot scene's worker pool: GameObject.Find("workerpool") gives the worker template as child 0.</summary>
+    public static GameObject WorkerTemplate()
+    {
+        return GameObject.Find("workerpool").transform.GetChild(0).gameObject;
+    }
+
+    /// <summary>Text of the TextMeshProUGUI at a path, made with its two parents that the scripts toggle.</summary>
+    static TMPro.TextMeshProUGUI Label(Transform parent, string path)
+    {
+        return Add<TMPro.TextMeshProUGUI>(parent, path + "/panel/text");
+    }
+
+    /// <summary>
+    /// An island as the scene holds it under the area view: the lot template and the buy-lot row,
+    /// the belt and its products, the silo, the bag and box stations and the forklift. The hire list
+    /// and the manager screen are added to the screens' layers once.
+    /// </summary>
+    public static AreaScript Area(LINK link, AreaScript.Products product)
+    {
+        Transform content = link.GAMEMANAGER.GameCanvas.Find("AreaView/Viewport/Content");
+        ManagerOptions options = HireList(link);
+        GameObject worker = WorkerTemplate();
+        AreaScript area = Add<AreaScript>(content, product.ToString());
+        area.Product = product;
+        area.LINK = link;
+        area.CreditScript = link.CreditScript;
+        area.MapScript = link.MapScript;
+        area.GAMEMANAGER = link.GAMEMANAGER;
+        area.BoostScript = link.BoostScript;
+        area.IdleCashScript = link.IdleCashScript;
+        area.MoneyImages = new Image[0];
+        area.LotExtraHeight = 100;
+        Transform lots = Node(area.transform, "Lots").transform;
+
+        SortingMachineScript silo = Add<SortingMachineScript>(area.transform, "Silo");
+        silo.LINK = link;
+        silo.AreaScript = area;
+        silo.PS_Silo = Add<ParticleSystem>(silo.transform, "ps");
+        silo.PSR_Silo = Add<ParticleSystemRenderer>(silo.transform, "ps");
+        silo.PS_Pipe = Add<ParticleSystem>(silo.transform, "pipe");
+        silo.PSR_Pipe = Add<ParticleSystemRenderer>(silo.transform, "pipe");
+        silo.PipeAnimator = Add<Animator>(silo.transform, "pipe");
+        silo.SiloStockImage = (RectTransform)Node(silo.transform, "stock").transform;
+        silo.StockAmountText = Label(silo.transform, "amount");
+        silo.BoxPool = Add<ObjectPoolCreator>(silo.transform, "BoxPool");
+        silo.BoxPool.AmountOfObject = 3;
+        Add<OrderBoxScript>(silo.BoxPool.transform, "box");
+
+        Add<BeltScript>(area.transform, "Belt");
+        Add<MeshRenderer>(area.transform, "Belt");
+        Transform beltproducts = Node(area.transform, "BeltProducts").transform;
+        Add<ObjectPoolCreator>(beltproducts, "");
+        Add<BeltProductScript>(beltproducts, "products0");
+        Add<BeltProductScript>(beltproducts, "products1");
+        Add<ObjectPoolCreator>(beltproducts, "pool");
+
+        LotScript lot = Add<LotScript>(lots, "Lot");
+        Add<Image>(lot.transform, "");
+        lot.LINK = link;
+        lot.Worker = worker;
+        lot.AreaScript = area;
+        lot.ManagerOptions = options;
+        lot.LotScreenScript = link.UISCREENS.Layer1.Find("screen_lot").GetComponent<LotScreenScript>();
+        lot.SortingMachineScript = silo;
+        lot.BeltProducts = beltproducts;
+        lot.Basket = Node(lot.transform, "Basket").transform;
+        Parts(lot.Basket, "holder/basket:_2dxFX_Shiny_Reflect", "holder/basket/image/ps:ParticleSystem,ParticleSystemRenderer", "Slider:Slider");
+        lot.BasketSlider = lot.Basket.Find("Slider").GetComponent<Slider>();
+        lot.BasketAmountText = Label(lot.transform, "BasketAmount");
+        lot.BasketBar = Add<Image>(lot.transform, "BasketBar");
+        lot.LevelText = Add<Text>(lot.transform, "Level");
+        lot.ParticleSystem = Add<ParticleSystem>(lot.transform, "ps");
+        Add<ParticleSystemRenderer>(lot.transform, "ps");
+        lot.UpgradeArrow = Node(lot.transform, "UpgradeArrow");
+        lot.GroundExtras = Node(lot.transform, "GroundExtras").transform;
+        Parts(lot.transform, "Harvesters/basic/slot0", "Harvesters/basic/slot1", "Harvesters/basic/slot2", "Manager/button",
+            "Background/Standard", "Background/" + product, "HireWorkerButton");
+
+        BuyLotScript buylot = Add<BuyLotScript>(lots, "BuyLot");
+        buylot.LINK = link;
+        buylot.AreaScript = area;
+        buylot.CreditScript = link.CreditScript;
+        buylot.MoneyIcon = Add<Image>(buylot.transform, "BuyButtonCash/Cost/icon");
+        Add<TMPro.TextMeshProUGUI>(buylot.transform, "BuyButtonCash/Cost/amount");
+        buylot.UnicashAmountText = Add<TMPro.TextMeshProUGUI>(buylot.transform, "BuyButtonUnicash/amount");
+
+        TransportScript transport = Add<TransportScript>(area.transform, "Transport");
+        area.TransportScript = transport;
+        silo.TransportScript = transport;
+        transport.LINK = link;
+        transport.AreaScript = area;
+        transport.Lots = lots;
+        transport.ManagerOptions = options;
+        transport.LotScreenScript = lot.LotScreenScript;
+        transport.BagsAmountText = Label(transport.transform, "BagsAmount");
+        transport.BoxesAmountText = Label(transport.transform, "BoxesAmount");
+        transport.BoxesMoney = Node(transport.transform, "BoxesMoney");
+        transport.TrolleyLevelText = Add<Text>(transport.transform, "TrolleyLevel");
+        transport.ForkliftLevelText = Add<Text>(transport.transform, "ForkliftLevel");
+        transport.UpgradeArrowTrolley = Node(transport.transform, "UpgradeArrowTrolley");
+        transport.UpgradeArrowForklift = Node(transport.transform, "UpgradeArrowForklift");
+        transport.BoxesScript = Add<BoxesScript>(transport.transform, "Boxes");
+        transport.BoxesScript.BoxesShadow = (RectTransform)Node(transport.transform, "BoxesShadow").transform;
+        Parts(transport.transform, "Lifters", "BagManager/button", "ScissorLift/BoxManager/button", "Crates/" + product,
+            "ForkliftHolder/forklift:ForkliftScript,Animator", "ForkliftHolder/forklift/Forklift/driver", "ForkliftHolder/forklift/Truck",
+            "ForkliftHolder/lift/box:BoxScript");
+        for (int i = 0; i < 3; i++) Node(transport.BoxesScript.transform, "box" + i);
+        area.gameObject.SetActive(false);
+        return area;
+    }
+
+    /// <summary>The hire list (screen > panel > scroll > list, its template row) and the manager screen on layer 1, made once.</summary>
+    public static ManagerOptions HireList(LINK link)
+    {
+        Transform layer = link.UISCREENS.Layer1;
+        if (layer.Find("screen_hire") != null)
+            return layer.Find("screen_hire").GetComponentsInChildren<ManagerOptions>(true)[0];
+        ManagerOptions options = Add<ManagerOptions>(layer, "screen_hire/panel/scroll/list");
+        options.GAMEMANAGER = link.GAMEMANAGER;
+        options.AreaContent = link.GAMEMANAGER.GameCanvas.Find("AreaView/Viewport/Content");
+        link.MapScript.ManagerOptions = options;
+        ManagerOption row = Add<ManagerOption>(options.transform, "row");
+        Add<Image>(row.transform, "");
+        row.LINK = link;
+        row.CreditScript = link.CreditScript;
+        row.CostText = Add<Text>(row.transform, "Cost");
+        row.LevelText = Add<Text>(row.transform, "Level");
+        row.HeadImage = Add<Image>(row.transform, "Head");
+        row.LockScreen = Node(row.transform, "Lock");
+        Parts(row.transform, "HireButton:Button", "Name:Text", "Cost/icon:Image");
+        layer.Find("screen_hire").gameObject.SetActive(false);
+
+        ManagerScreenScript screen = Add<ManagerScreenScript>(layer, "screen_manager");
+        screen.LINK = link;
+        screen.ManagerOptions = options;
+        screen.CreditScript = link.CreditScript;
+        screen.AdvertisementScript = link.AdvertisementScript;
+        screen.SoundEffectScript = link.SoundEffectScript;
+        Add<Text>(screen.transform, "title/name");
+        screen.Content = Node(screen.transform, "Content").transform;
+        Parts(screen.Content, "FireQuestion:FireQuestionScript");
+        screen.XpBar = Add<Slider>(screen.Content, "Xp");
+        screen.LevelText = Add<Text>(screen.Content, "Level");
+        screen.HeadImage = Add<Image>(screen.Content, "Head");
+        screen.NextPromotionBonusText = Add<Text>(screen.Content, "NextBonus");
+        screen.PromoteButton = Add<Button>(screen.Content, "Promote");
+        Node(screen.PromoteButton.transform, "arrow");
+        screen.PromoteButtonScript = Add<PromoteButtonScript>(screen.Content, "Promote");
+        screen.PromoteButtonText = Add<Text>(screen.Content, "Promote/text");
+        screen.PromoteButtonText2 = Add<Text>(screen.Content, "Promote/text2");
+        screen.BoostUnicashButton = Add<Button>(screen.Content, "BoostUnicash");
+        screen.WatchBoostAdButton = Add<Button>(screen.Content, "BoostAd");
+        screen.BoostsButtonsParent = Node(screen.Content, "Boosts");
+        screen.gameObject.SetActive(false);
+        return options;
     }
 }

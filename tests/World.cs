@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -20,6 +21,12 @@ public abstract class World : IDisposable
     {
         EngineHost.Reset();
         if (Directory.Exists(EngineHost.SaveFolder)) Directory.Delete(EngineHost.SaveFolder, true);
+    }
+
+    /// <summary>Fails with every exception the scripts threw, with where they threw.</summary>
+    public static void NoErrors()
+    {
+        Assert.True(EngineHost.Errors.Count == 0, string.Join("\n", EngineHost.Errors.Select(e => e.ToString())));
     }
 
     /// <summary>A new object under a parent (or at the root), inactive until the test activates it.</summary>
