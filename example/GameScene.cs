@@ -266,7 +266,7 @@ public static class GameScene
         area.BoostScript = link.BoostScript;
         area.IdleCashScript = link.IdleCashScript;
         area.MoneyImages = new Image[0];
-        area.LotExtraHeight = 100;
+        area.LotExtraHeight = 1;
         Transform lots = Node(area.transform, "Lots").transform;
 
         SortingMachineScript silo = Add<SortingMachineScript>(area.transform, "Silo");
@@ -281,15 +281,22 @@ public static class GameScene
         silo.StockAmountText = Label(silo.transform, "amount");
         silo.BoxPool = Add<ObjectPoolCreator>(silo.transform, "BoxPool");
         silo.BoxPool.AmountOfObject = 3;
-        Add<OrderBoxScript>(silo.BoxPool.transform, "box");
+        OrderBoxScript box = Add<OrderBoxScript>(silo.BoxPool.transform, "box");
+        box.Animator = Add<Animator>(box.transform, "");
 
-        Add<BeltScript>(area.transform, "Belt");
+        Add<BeltScript>(area.transform, "Belt").BeltSpeed = 141;
         Add<MeshRenderer>(area.transform, "Belt");
         Transform beltproducts = Node(area.transform, "BeltProducts").transform;
         Add<ObjectPoolCreator>(beltproducts, "");
-        Add<BeltProductScript>(beltproducts, "products0");
-        Add<BeltProductScript>(beltproducts, "products1");
-        Add<ObjectPoolCreator>(beltproducts, "pool");
+        foreach (string group in new[] { "products0", "products1" })
+        {
+            BeltProductScript products = Add<BeltProductScript>(beltproducts, group);
+            products.SortingMachineScript = silo;
+            products.gameObject.SetActive(false);
+        }
+        ObjectPoolCreator pool = Add<ObjectPoolCreator>(beltproducts, "pool");
+        pool.AmountOfObject = 5;
+        Parts(pool.transform, "product:ProductScript", "product/fruit:SpriteRenderer");
 
         LotScript lot = Add<LotScript>(lots, "Lot");
         Add<Image>(lot.transform, "");
@@ -324,6 +331,7 @@ public static class GameScene
         TransportScript transport = Add<TransportScript>(area.transform, "Transport");
         area.TransportScript = transport;
         silo.TransportScript = transport;
+        box.TransportScript = transport;
         transport.LINK = link;
         transport.AreaScript = area;
         transport.Lots = lots;
@@ -340,7 +348,11 @@ public static class GameScene
         transport.BoxesScript.BoxesShadow = (RectTransform)Node(transport.transform, "BoxesShadow").transform;
         Parts(transport.transform, "Lifters", "BagManager/button", "ScissorLift/BoxManager/button", "Crates/" + product,
             "ForkliftHolder/forklift:ForkliftScript,Animator", "ForkliftHolder/forklift/Forklift/driver", "ForkliftHolder/forklift/Truck",
-            "ForkliftHolder/lift/box:BoxScript");
+            "ForkliftHolder/forklift/Forklift/lift/box:BoxScript,Image");
+        WorkerScript driver = UnityEngine.Object.Instantiate(worker, transport.transform.Find("ForkliftHolder/forklift/Forklift/driver")).GetComponent<WorkerScript>();
+        driver.Worker = WorkerScript.Workers.Transporter;
+        driver.TransportScript = transport;
+        driver.gameObject.SetActive(true);
         for (int i = 0; i < 3; i++) Node(transport.BoxesScript.transform, "box" + i);
         area.gameObject.SetActive(false);
         return area;

@@ -938,7 +938,7 @@ namespace UnityEngine
         public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
         {
             float angle = Angle(from, to);
-            return angle == 0 ? to : Slerp(from, to, Math.Min(1f, maxDegreesDelta / angle));
+            return angle <= maxDegreesDelta ? to : Slerp(from, to, maxDegreesDelta / angle);
         }
         public Vector3 eulerAngles
         {
@@ -962,7 +962,8 @@ namespace UnityEngine
             }
             set { this = Euler(value); }
         }
-        static float Wrap(float a) { a %= 360; if (a < 0) a += 360; return a > 359.9999f ? 0 : a; }
+        /// <summary>Angles in [0, 360), rounded to 1/1000 degree so that whole angles read back whole.</summary>
+        static float Wrap(float a) { double d = Math.Round(a, 3) % 360; if (d < 0) d += 360; return d >= 360 ? 0 : (float)d; }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {

@@ -1,0 +1,92 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class ProductionTests : World
+{
+    /// <summary>Boots, opens the Watermelon island and returns it.</summary>
+    public static AreaScript OpenWatermelon(out LINK link)
+    {
+        link = IslandTests.BootWithScreens();
+        GameScene.Area(link, AreaScript.Products.Watermelon);
+        EngineHost.Play();
+        EngineHost.RunSeconds(3.5f);
+        link.MapProducts.Find("Watermelon").GetComponent<AreaButtonScript>().Pressed();
+        EngineHost.RunSeconds(0.5f);
+        return link.GAMEMANAGER.AreaScript;
+    }
+
+    [Fact]
+    public void HarvestALot()
+    {
+        AreaScript area = OpenWatermelon(out LINK link);
+        LotScript lot = area.transform.Find("Lots").GetChild(2).GetComponent<LotScript>();
+
+        lot.Press_Lot();
+        EngineHost.RunSeconds(5);
+
+        Assert.True(lot.BasketAmount > 0);
+        Assert.Equal(lot.BasketAmount.ToString(), ES2.Load<string>("Watermelonlot2basketamount"));
+        Assert.Equal(CreditScript.GetMoneyText(lot.BasketAmount, false), lot.BasketAmountText.text);
+        Assert.True(lot.BasketAmountText.transform.parent.parent.gameObject.activeSelf);
+        NoErrors();
+    }
+
+    [Fact]
+    public void EmptyTheBasketIntoTheSiloAndPackBoxes()
+    {
+        ES2.Save("5000", "Watermelonlot2basketamount");
+        AreaScript area = OpenWatermelon(out LINK link);
+        LotScript lot = area.transform.Find("Lots").GetChild(2).GetComponent<LotScript>();
+        TransportScript transport = area.TransportScript;
+        SortingMachineScript silo = lot.SortingMachineScript;
+
+        lot.PressBasket();
+        while (lot.BasketAmount != 0 && Time.time < 10) EngineHost.Step();
+        Transform belt = area.transform.Find("BeltProducts/products0");
+        Assert.Equal(1, belt.childCount);
+        float y = belt.GetChild(0).position.y;
+        EngineHost.Step(3);
+        Assert.True(belt.GetChild(0).position.y > y);
+
+        // 5000 reached the silo, and one box of 2500 is on its way at once.
+        EngineHost.RunSeconds(1);
+        Assert.Equal("2500", ES2.Load<string>("WatermelonSM0"));
+
+        EngineHost.RunSeconds(4.5f);
+        OrderBoxScript box = silo.BoxPool.GetComponentInChildren<OrderBoxScript>();
+        Assert.Contains("ToStock", box.Animator.triggers);
+        box.Collect();
+        Assert.Equal(2500, transport.BoxesAmount);
+        Assert.Equal("2500", ES2.Load<string>("Watermelonareaboxesamount"));
+        Assert.True(transport.BoxesScript.transform.GetChild(0).gameObject.activeSelf);
+        Assert.False(transport.BoxesScript.transform.GetChild(1).gameObject.activeSelf);
+        Assert.Equal("0", ES2.Load<string>("WatermelonSM0"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void ShipBoxesForMoney()
+    {
+        ES2.Save("2500", "Watermelonareaboxesamount");
+        AreaScript area = OpenWatermelon(out LINK link);
+        TransportScript transport = area.TransportScript;
+        ForkliftScript forklift = transport.transform.Find("ForkliftHolder/forklift").GetComponent<ForkliftScript>();
+        WorkerScript driver = transport.Driver.GetChild(0).GetComponent<WorkerScript>();
+
+        transport.press_transportside();
+        Assert.Equal(WorkerScript.WorkStates.Transporting, driver.WorkState);
+        Assert.Contains("Transport", forklift.GetComponent<Animator>().triggers);
+
+        // The clip's events, in its order.
+        forklift.GetBoxes();
+        Assert.Equal(0, transport.BoxesAmount);
+        forklift.DropBoxes();
+        forklift.SetToIdle();
+
+        Assert.Equal("125", link.CreditScript.MoneyAmountText.text);
+        Assert.Equal(WorkerScript.WorkStates.Idle, driver.WorkState);
+        Assert.Equal("0", ES2.Load<string>("Watermelonareaboxesamount"));
+        NoErrors();
+    }
+}
