@@ -97,8 +97,15 @@ public static class GameScene
         screen.CreditScript = credit;
         screen.Specs = Node(screen.transform, "Specs").transform;
         for (int i = 0; i < 5; i++)
-            Parts(screen.Specs, "spec" + i + "/AmountHolder/AmountHolderNow/amount:Text", "spec" + i + "/AmountHolder/AmountHolderNew/amount:Text");
+            Parts(screen.Specs, "spec" + i + "/title:Text", "spec" + i + "/AmountHolder/AmountHolderNow/amount:Text", "spec" + i + "/AmountHolder/AmountHolderNew/amount:Text");
         screen.Buttons = Node(screen.transform, "Buttons");
+        screen.TitleText = Add<Text>(screen.transform, "Title");
+        screen.GradeText = Add<Text>(screen.transform, "Grade");
+        screen.ProductImage = Add<Image>(screen.transform, "Image");
+        screen.UpgradeButton = Add<Button>(screen.Buttons.transform, "upgrade");
+        screen.UpgradeAmountText = Add<Text>(screen.Buttons.transform, "upgrade/amount");
+        screen.UpgradeAmountTextOutline = Add<Outline>(screen.Buttons.transform, "upgrade/amount");
+        screen.RedArrow = Node(screen.Buttons.transform, "upgrade/arrow");
         Parts(screen.Buttons.transform, "upgradecost/MoneyAmountText:Text", "UpgradeSelection/x1/on", "UpgradeSelection/x10/on",
             "UpgradeSelection/x50/on", "UpgradeSelection/max/on");
         return screen;

@@ -89,4 +89,47 @@ public class ProductionTests : World
         Assert.Equal("0", ES2.Load<string>("Watermelonareaboxesamount"));
         NoErrors();
     }
+
+    [Fact]
+    public void UpgradeALotAndTheForklift()
+    {
+        AreaScript area = OpenWatermelon(out LINK link);
+        LotScript lot = area.transform.Find("Lots").GetChild(2).GetComponent<LotScript>();
+        TransportScript transport = area.TransportScript;
+        LotScreenScript screen = lot.LotScreenScript;
+
+        lot.UpgradeLot();
+        Assert.True(screen.gameObject.activeSelf);
+        screen.SetUpgradeSelectionX1();
+        string cost = screen.Buttons.transform.Find("upgradecost/MoneyAmountText").GetComponent<Text>().text;
+        Assert.NotEqual("", cost);
+        screen.Upgrade();
+        Assert.Equal(1, ES2.Load<int>("Watermelonlot2Level"));
+        Assert.Equal("2", lot.LevelText.text);
+        Assert.Equal(cost, CreditScript.GetMoneyText(10000 - CreditScript.LoadMoney(CreditScript.CreditTypes.Money), true));
+
+        transport.UpgradeForklift();
+        Text rate = screen.Specs.GetChild(4).Find("AmountHolder/AmountHolderNow/amount").GetComponent<Text>();
+        string before = rate.text;
+        Assert.True(transport.GetProductionPerMinuteTransportation(AreaScript.Products.Watermelon, 1, 1) > transport.GetProductionPerMinuteTransportation(AreaScript.Products.Watermelon, 1, 0));
+        screen.Upgrade();
+        Assert.Equal(1, ES2.Load<int>("WatermelonareaForkliftLevel"));
+        Assert.NotEqual(before, rate.text);
+        NoErrors();
+    }
+
+    [Fact]
+    public void UpgradeShortOfMoneyBuysNothing()
+    {
+        ES2.Save("0", "moneyMoney");
+        AreaScript area = OpenWatermelon(out LINK link);
+        LotScript lot = area.transform.Find("Lots").GetChild(2).GetComponent<LotScript>();
+
+        lot.UpgradeLot();
+        lot.LotScreenScript.Upgrade();
+        Assert.Equal(0, ES2.Load<int>("Watermelonlot2Level"));
+        Assert.Equal("0", link.CreditScript.MoneyAmountText.text);
+        Assert.False(lot.LotScreenScript.UpgradeButton.interactable);
+        NoErrors();
+    }
 }
