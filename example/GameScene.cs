@@ -76,7 +76,10 @@ public static class GameScene
         script.Boost = worker.transform.Find("Boost").gameObject;
         script.Arrow = worker.transform.Find("Arrow").gameObject;
         script.Balloon = worker.transform.Find("Balloon").gameObject;
-        Parts(worker.transform, "Fruit:ParticleSystem,ParticleSystemRenderer", "xpbar");
+        Parts(worker.transform, "Fruit:ParticleSystem,ParticleSystemRenderer", "xpbar", "GlowObject:WorkerGlowScript");
+        script.WorkerGlowScript = worker.transform.Find("GlowObject").GetComponent<WorkerGlowScript>();
+        script.WorkerGlowScript.GlowObject = script.WorkerGlowScript.gameObject;
+        script.WorkerGlowScript.gameObject.SetActive(false);
         script.FruitParticleSystem = worker.transform.Find("Fruit").GetComponent<ParticleSystem>();
         script.SetBodyParts();
         return worker;
@@ -190,6 +193,17 @@ public static class GameScene
         wofbutton.Animator = Add<Animator>(wofbutton.transform, "");
         wofbutton.BackImage = Node(wofbutton.transform, "Back").transform;
 
+        // Sound: the effects, their pool of sources and the music source.
+        SoundEffectScript sound = Add<SoundEffectScript>(scene, "Audio");
+        AudioScript audio = Add<AudioScript>(sound.transform, "");
+        audio.MusicSource = Add<AudioSource>(sound.transform, "Music");
+        sound.AudioPool = Add<ObjectPoolCreator>(sound.transform, "Pool");
+        sound.AudioPool.AmountOfObject = 3;
+        Add<AudioSource>(sound.AudioPool.transform, "Source");
+        sound.ClickClip = new AudioClip { name = "click" };
+        sound.MoneyPopClip = new AudioClip { name = "moneypop" };
+        sound.ClockClip = new AudioClip { name = "clock" };
+
         CEOManagerList ceolist = Add<CEOManagerList>(ui, "Settings/CEOList");
         CEOButtonScript ceo = Add<CEOButtonScript>(ceolist.transform, "CEOButton");
         ceo.HeadImage = Add<Image>(ceo.transform, "Head");
@@ -214,7 +228,7 @@ public static class GameScene
             "InstantMultiplierButtonScript", "JetSetClubButtonScript", "EventManager", "ManagerScreenScript", "TeddyScript",
             "TeddyScreenScript", "MiningScript", "ConvertScreenScript", "NeonsButtonScript", "JetsButtonScript", "BoostsScript",
             "BoostScript", "ClipManagerScript", "BoostSpecialsScript", "CustomizationScript", "ClothesContent", "SpecialPackScreen",
-            "SoundEffectScript", "LoginScript", "JetSetClubScreenScript" })
+            "LoginScript", "JetSetClubScreenScript" })
             Parts(hidden, type + ":" + type);
         WheelOfFortuneScript wheel = Add<WheelOfFortuneScript>(hidden, "WheelOfFortune");
         wheel.LINK = link;
@@ -308,6 +322,7 @@ public static class GameScene
         LotScript lot = Add<LotScript>(lots, "Lot");
         Add<Image>(lot.transform, "");
         lot.LINK = link;
+        lot.ManagersScript = link.GAMEMANAGER.GetComponent<ManagersScript>();
         lot.Worker = worker;
         lot.AreaScript = area;
         lot.ManagerOptions = options;
@@ -394,7 +409,8 @@ public static class GameScene
         screen.SoundEffectScript = link.SoundEffectScript;
         Add<Text>(screen.transform, "title/name");
         screen.Content = Node(screen.transform, "Content").transform;
-        Parts(screen.Content, "FireQuestion:FireQuestionScript");
+        Parts(screen.Content, "FireQuestion:FireQuestionScript", "FireQuestion/Panel/box/managername:Text");
+        screen.Content.Find("FireQuestion").GetComponent<FireQuestionScript>().Panel = screen.Content.Find("FireQuestion/Panel");
         screen.XpBar = Add<Slider>(screen.Content, "Xp");
         screen.LevelText = Add<Text>(screen.Content, "Level");
         screen.HeadImage = Add<Image>(screen.Content, "Head");
@@ -408,6 +424,8 @@ public static class GameScene
         screen.WatchBoostAdButton = Add<Button>(screen.Content, "BoostAd");
         screen.BoostsButtonsParent = Node(screen.Content, "Boosts");
         screen.gameObject.SetActive(false);
+        link.GAMEMANAGER.GetComponent<ManagersScript>().ManagerScreenScript = screen;
+        link.ManagerScreenScript = screen;
         return options;
     }
 }
