@@ -114,4 +114,37 @@ public class ManagerTests : World
         Assert.True(lot.transform.Find("Manager/button").gameObject.activeSelf);
         NoErrors();
     }
+
+    [Fact]
+    public void PickTheCeoAndAManagersTheme()
+    {
+        LINK link = GameScene.Boot();
+        SpecialPackScreen pack = Screens.SpecialPack(link);
+        ClothesContent themes = Screens.Themes(link);
+        EngineHost.Play();
+        EngineHost.RunSeconds(1);
+        CEOManagerList list = link.CEOManagerList;
+
+        list.transform.Find("GirlBoss").GetComponent<CEOButtonScript>().Select();
+        EngineHost.RunSeconds(2);
+        Assert.Equal("GirlBoss", ES2.Load<string>("CEOManager"));
+        Assert.Same(list.SelectedBackground, list.transform.Find("GirlBoss").GetComponent<CEOButtonScript>().BackgroundImage.sprite);
+        Assert.Same(list.UnselectedBackground, list.transform.Find("NoriYunioshi").GetComponent<CEOButtonScript>().BackgroundImage.sprite);
+        WorkerScript ceo = link.SettingsButtonScript.PersonSlot.GetChild(0).GetComponent<WorkerScript>();
+        Assert.Equal(ManagersScript.Managers.GirlBoss, ceo.Manager);
+
+        themes.transform.Find("Halloween2018").GetComponent<ClothesContentButtonScript>().Press();
+        Assert.True(pack.gameObject.activeSelf);
+        Assert.Equal(SpecialPack.SpecialPackages.Halloween2018, pack.SpecialPackage);
+        Assert.False(ES2.Exists("GirlBossCustom"));
+
+        ES2.Save(true, "Halloween2018");
+        themes.transform.Find("Halloween2018").GetComponent<ClothesContentButtonScript>().Press();
+        EngineHost.RunSeconds(2);
+        Assert.Equal("Halloween2018", ES2.Load<string>("GirlBossCustom"));
+        ceo = link.SettingsButtonScript.PersonSlot.GetChild(0).GetComponent<WorkerScript>();
+        Assert.Equal(ClothesContent.Theme.Halloween2018, ceo.ManagerTheme);
+        Assert.Equal("sprites/workers/manager/GirlBoss/Halloween2018/headoption", list.transform.Find("GirlBoss").GetComponent<CEOButtonScript>().HeadImage.sprite.name);
+        NoErrors();
+    }
 }
