@@ -136,6 +136,7 @@ public static class GameScene
         LanguageScript language = Add<LanguageScript>(managers.transform, "");
         InstantWorker instantworker = Add<InstantWorker>(managers.transform, "");
         Add<InAppPurchaseScript>(managers.transform, "").LINK = link;
+        Add<AdvertisementScript>(managers.transform, "");
         GameObject workerpool = Node(scene, "workerpool");
         instantworker.Worker = WorkerPrefab(workerpool.transform, link);
         instantworker.Worker.SetActive(false);
@@ -224,7 +225,7 @@ public static class GameScene
         language.PennyScript = new Font { name = "PennyScript" };
         LanguageTexts(Node(hidden, "Labels").transform);
         language.BoostInventoryInfo = new[] { Add<Text>(hidden, "BoostInfo0"), Add<Text>(hidden, "BoostInfo1"), Add<Text>(hidden, "BoostInfo2") };
-        foreach (string type in new[] { "ValueScript", "AdvertisementScript", "JetSetClubInventory",
+        foreach (string type in new[] { "ValueScript", "JetSetClubInventory",
             "InstantMultiplierButtonScript", "JetSetClubButtonScript", "EventManager", "ManagerScreenScript", "TeddyScript",
             "TeddyScreenScript", "MiningScript", "ConvertScreenScript", "NeonsButtonScript", "JetsButtonScript", "BoostsScript",
             "BoostScript", "ClipManagerScript", "BoostSpecialsScript", "CustomizationScript", "ClothesContent", "SpecialPackScreen",
@@ -247,6 +248,10 @@ public static class GameScene
         idle.AreaContent = areacontent;
         idle.BoostScript = hidden.GetComponentsInChildren<BoostScript>(true)[0];
         idle.EventManager = hidden.GetComponentsInChildren<EventManager>(true)[0];
+
+        // Every script's LINK field points at the hub, as in the scene.
+        foreach (MonoBehaviour script in scene.GetComponentsInChildren<MonoBehaviour>(true))
+            script.GetType().GetField("LINK")?.SetValue(script, link);
 
         // What the editor did.
         link.FindAllTextObjects();
