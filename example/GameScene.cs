@@ -137,6 +137,7 @@ public static class GameScene
         InstantWorker instantworker = Add<InstantWorker>(managers.transform, "");
         Add<InAppPurchaseScript>(managers.transform, "").LINK = link;
         Add<AdvertisementScript>(managers.transform, "");
+        BoostScript boost = Add<BoostScript>(managers.transform, "");
         GameObject workerpool = Node(scene, "workerpool");
         instantworker.Worker = WorkerPrefab(workerpool.transform, link);
         instantworker.Worker.SetActive(false);
@@ -189,6 +190,14 @@ public static class GameScene
         screens.CloseButton = Add<Button>(screens.transform, "CloseButton");
         screens.IMAGE = Add<Image>(screens.transform, "IMAGE");
         LotScreen(screens.Layer1, link, credit).gameObject.SetActive(false);
+        BoostScreenScript gauge = Add<BoostScreenScript>(screens.Layer2, "screen_globalboost");
+        gauge.BoostScript = boost;
+        gauge.AdvertisementScript = managers.GetComponent<AdvertisementScript>();
+        gauge.BoostActiveText = Add<Text>(gauge.transform, "Active");
+        gauge.BoostSlider = Add<Slider>(gauge.transform, "Slider");
+        gauge.Needle = Node(gauge.transform, "Needle").transform;
+        gauge.gameObject.SetActive(false);
+        boost.BoostScreenScript = gauge;
 
         WOFButtonScript wofbutton = Add<WOFButtonScript>(ui, "WOFButton");
         wofbutton.Animator = Add<Animator>(wofbutton.transform, "");
@@ -228,7 +237,7 @@ public static class GameScene
         foreach (string type in new[] { "ValueScript", "JetSetClubInventory",
             "InstantMultiplierButtonScript", "JetSetClubButtonScript", "EventManager", "ManagerScreenScript", "TeddyScript",
             "TeddyScreenScript", "MiningScript", "ConvertScreenScript", "NeonsButtonScript", "JetsButtonScript", "BoostsScript",
-            "BoostScript", "ClipManagerScript", "BoostSpecialsScript", "CustomizationScript", "ClothesContent", "SpecialPackScreen",
+            "ClipManagerScript", "BoostSpecialsScript", "CustomizationScript", "ClothesContent", "SpecialPackScreen",
             "LoginScript", "JetSetClubScreenScript" })
             Parts(hidden, type + ":" + type);
         WheelOfFortuneScript wheel = Add<WheelOfFortuneScript>(hidden, "WheelOfFortune");
@@ -241,12 +250,13 @@ public static class GameScene
         club.MileageText = Add<Text>(club.transform, "Mileage");
         club.CashOutButton = Add<Button>(club.transform, "CashOut");
         hidden.GetComponentsInChildren<BoostsScript>(true)[0].BoostSlots = new BoostSlot[0];
+        screens.InstantMultiplierButtonScript = hidden.GetComponentsInChildren<InstantMultiplierButtonScript>(true)[0];
 
         idle.CreditScript = credit;
         idle.MapScript = map;
         idle.LINK = link;
         idle.AreaContent = areacontent;
-        idle.BoostScript = hidden.GetComponentsInChildren<BoostScript>(true)[0];
+        idle.BoostScript = boost;
         idle.EventManager = hidden.GetComponentsInChildren<EventManager>(true)[0];
 
         // Every script's LINK field points at the hub, as in the scene.

@@ -120,7 +120,8 @@ public class IAPBoostOption : MonoBehaviour
                 else if (index == 5)
                     amount = 50;
 
-                IAP_Product_Boost.AddAreaBoosts(amount, (IAP_Product_Boost.BoostTypes)index);
+                // All sizes fill the one instant multiplier inventory, Instant0.
+                IAP_Product_Boost.AddAreaBoosts(amount, IAP_Product_Boost.BoostTypes.Instant0);
                 LINK.NeonsButtonScript.SetAmount();
                 // Refreshes the instant multiplier display so the new count shows.
                 LINK.UISCREENS.RefreshInstantMultipliers();

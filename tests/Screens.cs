@@ -96,3 +96,92 @@ public static class IdleScreens
         return club;
     }
 }
+
+public static class BoostScreens
+{
+    /// <summary>The three boost slots of the top bar, taking the place of the ones LINK found.</summary>
+    public static BoostsScript Slots(LINK link)
+    {
+        BoostsScript boosts = GameScene.Add<BoostsScript>(link.UISCREENS.transform.parent, "Boosts");
+        boosts.BoostSlots = new BoostSlot[3];
+        for (int i = 0; i < 3; i++)
+        {
+            BoostSlot slot = boosts.BoostSlots[i] = GameScene.Add<BoostSlot>(boosts.transform, "slot" + i);
+            slot.UISCREENS = link.UISCREENS;
+            slot.Timer = GameScene.Add<Text>(slot.transform, "Timer");
+            slot.BoostImage = GameScene.Add<Image>(slot.transform, "inside/image");
+        }
+        link.BoostsScript = boosts;
+        return boosts;
+    }
+
+    /// <summary>A shop entry as the boost lists clone it.</summary>
+    static IAPBoostOption Option(Transform parent, LINK link)
+    {
+        IAPBoostOption option = GameScene.Add<IAPBoostOption>(parent, "option");
+        option.LINK = link;
+        GameScene.Parts(option.transform, "Image:Image", "title/TitleText:Text", "description1:Text", "description2:Text",
+            "Price/text:Text", "UseButton", "Amount/text:Text");
+        option.PriceButton = option.transform.Find("Price").gameObject;
+        option.ScreenButton = GameScene.Add<Button>(option.transform, "");
+        option.UseButton = option.transform.Find("UseButton").gameObject;
+        return option;
+    }
+
+    /// <summary>The neon boost store, the boost inventory and the twelve entries of the boost shop, built as the editor did.</summary>
+    public static IAP_Boosts Shop(LINK link)
+    {
+        BoostsScript slots = Slots(link);
+        link.NeonsButtonScript.AmountText = GameScene.Add<Text>(link.NeonsButtonScript.transform, "Amount");
+        link.InstantMultiplierButtonScript.AmountText = GameScene.Add<Text>(link.InstantMultiplierButtonScript.transform, "Amount");
+
+        NeonBoostStoreScreen store = GameScene.Add<NeonBoostStoreScreen>(link.UISCREENS.Layer1, "screen_neonbooststore");
+        store.LINK = link;
+        store.AmountText = GameScene.Add<Text>(store.transform, "Amount");
+        store.BoostSlot = slots.BoostSlots[0];
+        store.IAPBoostOption = Option(store.transform, link);
+        store.gameObject.SetActive(false);
+
+        IMBoostStoreScreen instant = GameScene.Add<IMBoostStoreScreen>(link.UISCREENS.Layer1, "screen_instantstore");
+        instant.LINK = link;
+        GameScene.Add<InstantMultiplierScreen>(instant.transform, "").AmountText = GameScene.Add<Text>(instant.transform, "Amount");
+        instant.gameObject.SetActive(false);
+
+        BoostInventoryScreen inventory = GameScene.Add<BoostInventoryScreen>(link.UISCREENS.Layer1, "screen_boostinventory");
+        inventory.BoostsInventory = GameScene.Add<BoostsInventory>(inventory.transform, "list");
+        inventory.BoostsInventory.LINK = link;
+        inventory.BoostsInventory.LanguageScript = link.LanguageScript;
+        Option(inventory.BoostsInventory.transform, link);
+        inventory.BoostsInventory.Setup();
+        inventory.gameObject.SetActive(false);
+
+        IAP_Boosts shop = GameScene.Add<IAP_Boosts>(link.UISCREENS.Layer0, "screen_store/boosts");
+        Option(shop.transform, link);
+        shop.SetupIAPs();
+        return shop;
+    }
+}
+
+public static class SpecialBoostScreens
+{
+    /// <summary>The six special boost cards, built from their template as the editor did.</summary>
+    public static BoostSpecialsScript Cards(LINK link)
+    {
+        BoostSpecialsScript cards = GameScene.Add<BoostSpecialsScript>(link.UISCREENS.Layer0, "screen_store/specials");
+        cards.LINK = link;
+        cards.Colors = new Color[6];
+        BoostSpecialScript card = GameScene.Add<BoostSpecialScript>(cards.transform, "card");
+        card.LINK = link;
+        card.MainImage = GameScene.Add<Image>(card.transform, "Image");
+        card.Title = GameScene.Add<Text>(card.transform, "Title");
+        card.Description = GameScene.Add<Text>(card.transform, "Description");
+        card.CostAmount = GameScene.Add<Text>(card.transform, "price/amount");
+        card.price = card.transform.Find("price").gameObject;
+        card.purchased = GameScene.Node(card.transform, "purchased");
+        card.Clock = GameScene.Node(card.transform, "Clock");
+        card.Needle = GameScene.Node(card.Clock.transform, "Needle").transform;
+        cards.Setup();
+        link.BoostSpecialsScript = cards;
+        return cards;
+    }
+}
