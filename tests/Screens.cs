@@ -185,3 +185,96 @@ public static class SpecialBoostScreens
         return cards;
     }
 }
+
+public static class GameScreens
+{
+    /// <summary>The wheel of fortune screen on layer 2 with its templates, built as the editor did.</summary>
+    public static WheelOfFortuneScript Wheel(LINK link)
+    {
+        WheelOfFortuneScreen screen = GameScene.Add<WheelOfFortuneScreen>(link.UISCREENS.Layer2, "screen_wheeloffortune");
+        WheelOfFortuneScript wheel = GameScene.Add<WheelOfFortuneScript>(screen.transform, "Wheel");
+        screen.WheelOfFortuneScript = wheel;
+        wheel.LINK = link;
+        wheel.CreditScript = link.CreditScript;
+        wheel.InstantWorker = link.InstantWorker;
+        wheel.AmountOfSlices = 11;
+        wheel.Wheel = GameScene.Node(wheel.transform, "Spinner").transform;
+        GameScene.Parts(wheel.Wheel, "Slices/slice:Image", "Pins/pin", "Hitboxes/hitbox/box:CircleCollider2D", "Circle/line",
+            "Prizes/prize:WheelOfFortunePrizeScript", "Prizes/prize/Money", "Prizes/prize/Money/Text:Text,Outline", "Prizes/prize/Money/Icon:Image",
+            "Prizes/prize/Manager/Icon:Image", "Prizes/prize/Boost/Icon:Image", "Prizes/prize/Boost/Text:Text", "Prizes/prize/Teddy",
+            "Prizes/prize/Tree", "Prizes/prize/Token/Text:Text");
+        wheel.Slices = wheel.Wheel.Find("Slices");
+        wheel.Pins = wheel.Wheel.Find("Pins");
+        wheel.Hitboxes = wheel.Wheel.Find("Hitboxes");
+        wheel.Circle = wheel.Wheel.Find("Circle");
+        wheel.Prizes = wheel.Wheel.Find("Prizes");
+        Transform prize = wheel.Prizes.GetChild(0);
+        WheelOfFortunePrizeScript view = prize.GetComponent<WheelOfFortunePrizeScript>();
+        view.CreditScript = link.CreditScript;
+        view.MoneyPrize = prize.Find("Money");
+        view.ManagerPrize = prize.Find("Manager");
+        view.BoostPrize = prize.Find("Boost");
+        view.TeddyPrize = prize.Find("Teddy");
+        view.TreePrize = prize.Find("Tree");
+        view.TokenPrize = prize.Find("Token");
+        view.MoneyIcon = view.MoneyPrize.Find("Icon").GetComponent<Image>();
+        view.MoneyText = view.MoneyPrize.Find("Text").GetComponent<Text>();
+        view.ManagerIcon = view.ManagerPrize.GetComponentInChildren<Image>(); 
+        view.BoostIcon = view.BoostPrize.Find("Icon").GetComponent<Image>();
+        view.BoostText = view.BoostPrize.Find("Text").GetComponent<Text>();
+        view.TokenText = view.TokenPrize.GetComponentInChildren<Text>();
+        wheel.PersonSlotMan = GameScene.Node(screen.transform, "Man").transform;
+        wheel.PersonSlotWoman = GameScene.Node(screen.transform, "Woman").transform;
+        wheel.SpinButton = GameScene.Add<Button>(screen.transform, "Spin");
+        GameScene.Parts(wheel.SpinButton.transform, "spin", "spinning");
+        WOFPrizeWonScreenScript won = wheel.WOFPrizeWonScreenScript = GameScene.Add<WOFPrizeWonScreenScript>(screen.transform, "Won");
+        won.CreditScript = link.CreditScript;
+        won.WheelOfFortuneScript = wheel;
+        GameScene.Parts(won.transform, "panel", "panel/Prizes/Cash", "panel/Prizes/Cash/Text:Text", "panel/Prizes/Cash/Icon:Image");
+        won.Prizes = won.transform.Find("panel/Prizes");
+        won.CashPrize = won.Prizes.Find("Cash").gameObject;
+        won.CashAmountText = won.CashPrize.GetComponentInChildren<Text>();
+        won.CashImage = won.CashPrize.GetComponentInChildren<Image>();
+        wheel.Setup();
+        screen.gameObject.SetActive(false);
+        link.CreditScript.WheelOfFortuneScript = wheel;
+        return wheel;
+    }
+
+    /// <summary>The Teddy screen with its mining and convert views, the Teddy script running, and the out-of screens on layer 2.</summary>
+    public static TeddyScreenScript Teddy(LINK link)
+    {
+        TeddyScreenScript screen = GameScene.Add<TeddyScreenScript>(link.UISCREENS.Layer1, "screen_teddy");
+        screen.LINK = link;
+        screen.MiningScreen = GameScene.Node(screen.transform, "Mining");
+        screen.StartMiningButton = GameScene.Node(screen.MiningScreen.transform, "Start");
+        screen.Mining = GameScene.Node(screen.MiningScreen.transform, "Busy");
+        screen.AddMinuteButton = GameScene.Node(screen.MiningScreen.transform, "AddMinute");
+        screen.TedTokenAmountText = GameScene.Add<Text>(screen.transform, "Tokens");
+        screen.TedCoinAmountText = GameScene.Add<Text>(screen.transform, "Coins");
+        screen.TedcoinToCashText = GameScene.Add<Text>(screen.transform, "Value");
+        screen.UpArrow = GameScene.Node(screen.transform, "Up");
+        screen.DownArrow = GameScene.Node(screen.transform, "Down");
+        MiningScript mining = GameScene.Add<MiningScript>(screen.Mining.transform, "");
+        mining.LINK = link;
+        mining.MiningText = GameScene.Add<Text>(screen.Mining.transform, "Text");
+        mining.ParticleSystem = mining.CoinParticleSystem = GameScene.Add<ParticleSystem>(screen.Mining.transform, "Coins");
+        ConvertScreenScript convert = GameScene.Add<ConvertScreenScript>(screen.transform, "Convert");
+        convert.LINK = link;
+        convert.ConvertTedcoinAmountText = GameScene.Add<Text>(convert.transform, "Tedcoins");
+        convert.ConvertCashAmountText = GameScene.Add<Text>(convert.transform, "Cash");
+        convert.ConvertButton = GameScene.Node(convert.transform, "Convert").transform;
+        convert.gameObject.SetActive(false);
+        screen.gameObject.SetActive(false);
+        TeddyScript teddy = GameScene.Add<TeddyScript>(link.transform, "");
+        teddy.LINK = link;
+        link.TeddyScript = teddy;
+        link.TeddyScreenScript = screen;
+        link.MiningScript = mining;
+        link.ConvertScreenScript = convert;
+        GameScene.Parts(link.UISCREENS.Layer2, "screen_outoftedtoken", "screen_outoftedcoins");
+        link.UISCREENS.Layer2.Find("screen_outoftedtoken").gameObject.SetActive(false);
+        link.UISCREENS.Layer2.Find("screen_outoftedcoins").gameObject.SetActive(false);
+        return screen;
+    }
+}
