@@ -94,4 +94,67 @@ public class PurchaseTests : World
         Assert.False(screen.gameObject.activeSelf);
         Assert.Empty(EngineHost.Errors);
     }
+
+    [Fact]
+    public void BrowseTheShop()
+    {
+        StandInStore.SetPrice("ifi_unicash_0", "EUR 1.09");
+        LINK link = GameScene.Boot();
+        InAppPurchaseScript.m_StoreController = null;
+        ShopScreenScript shop = ShopScreens.Shop(link);
+        IAPUnicashOption last = shop.UnicashStore.transform.GetChild(0).GetChild(5).GetComponent<IAPUnicashOption>();
+        Assert.Equal("$0.99", last.PriceText.text);
+        Assert.Equal("100\nUnicash", last.UnicashAmountText.text);
+        Assert.False(last.TedcoinAmountText.transform.parent.gameObject.activeSelf);
+        EngineHost.Play();
+        EngineHost.Step();
+
+        link.UISCREENS.OpenShopScreen();
+        Assert.True(shop.gameObject.activeSelf);
+        Assert.True(shop.UnicashStore.activeSelf);
+        Assert.Equal("EUR 1.09", last.PriceText.text);
+        Assert.True(ES2.Exists("StoreLastUsed"));
+
+        shop.BoostsView(true);
+        Assert.False(shop.UnicashStore.activeSelf);
+        ShopOfferScript offer = shop.ShopSpecialOffers.transform.GetChild(0).GetComponent<ShopOfferScript>();
+        Assert.True(offer.PriceButton.activeSelf);
+        Assert.Equal("2x", offer.PackageIncludedScript.transform.GetChild(0).GetChild(2).Find("Amount").GetComponent<Text>().text);
+
+        link.UISCREENS.CloseShopScreen();
+        Assert.False(shop.gameObject.activeSelf);
+        NoErrors();
+    }
+
+    [Fact]
+    public void BuyUnicashAndASpecialPackWithRealMoney()
+    {
+        LINK link = GameScene.Boot();
+        PackageReceiveScreen screen = ReceiveScreen(link);
+        SpecialPackScreen pack = Screens.SpecialPack(link);
+        ShopScreenScript shop = ShopScreens.Shop(link);
+        EngineHost.Play();
+        EngineHost.Step();
+        link.UISCREENS.OpenShopScreen();
+        IAPUnicashOption option = shop.UnicashStore.transform.GetChild(0).GetChild(3).GetComponent<IAPUnicashOption>();
+
+        option.BuyOption();
+        pack.Setup(SpecialPack.SpecialPackages.VideoGeekSpecial);
+        pack.BuyPackage();
+        Assert.Equal("0", link.CreditScript.UnicashAmountText.text);
+        Assert.False(link.AdvertisementScript.VideoGeekSpecial);
+        Assert.False(pack.BoughtText.gameObject.activeSelf);
+
+        StandInStore.ApprovePurchases(true);
+        option.BuyOption();
+        Assert.True(screen.gameObject.activeSelf);
+        Assert.Equal(1, link.TeddyScript.LoadTedToken());
+        screen.Receive();
+        Assert.Equal("1,200", link.CreditScript.UnicashAmountText.text);
+
+        pack.BuyPackage();
+        Assert.True(link.AdvertisementScript.VideoGeekSpecial);
+        Assert.True(pack.BoughtText.gameObject.activeSelf);
+        NoErrors();
+    }
 }

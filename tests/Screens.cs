@@ -278,3 +278,52 @@ public static class GameScreens
         return screen;
     }
 }
+
+public static class ShopScreens
+{
+    static PackageIncludedScript Included(Transform parent, LINK link)
+    {
+        PackageIncludedScript included = GameScene.Add<PackageIncludedScript>(parent, "Included");
+        included.LINK = link;
+        GameScene.Parts(included.transform, "Upper/Slot/Icon:Image", "Upper/Slot/Amount:Text", "Lower");
+        included.PersonSlot = GameScene.Node(parent, "PersonSlot").transform;
+        included.BuyButtonText = GameScene.Add<Text>(parent, "BuyText");
+        return included;
+    }
+
+    /// <summary>The shop on layer 0: the Unicash tab with its six options and the boosts tab with the offers, built as the editor did.</summary>
+    public static ShopScreenScript Shop(LINK link)
+    {
+        ShopScreenScript shop = GameScene.Add<ShopScreenScript>(link.UISCREENS.Layer0, "screen_store");
+        shop.InAppPurchaseScript = link.InAppPurchaseScript;
+        shop.UnicashButton = GameScene.Add<Image>(shop.transform, "UnicashButton").gameObject;
+        shop.BoostButton = GameScene.Add<Image>(shop.transform, "BoostButton").gameObject;
+        shop.UnicashStore = GameScene.Node(shop.transform, "Content/Unicash");
+        shop.BoostScreen = GameScene.Node(shop.transform, "Content/Boosts");
+
+        UnicashOptionsScript options = GameScene.Add<UnicashOptionsScript>(shop.UnicashStore.transform, "Options");
+        IAPUnicashOption option = GameScene.Add<IAPUnicashOption>(options.transform, "Option");
+        option.LINK = link;
+        option.UnicashAmountText = GameScene.Add<Text>(option.transform, "Unicash");
+        option.MoneyAmountText = GameScene.Add<Text>(option.transform, "Money");
+        option.TedcoinAmountText = GameScene.Add<Text>(option.transform, "Tedcoin/Text");
+        option.TedtokenAmountText = GameScene.Add<Text>(option.transform, "Tedtoken/Text");
+        option.PriceText = GameScene.Add<Text>(option.transform, "Price");
+        for (int i = 0; i < 6; i++) GameScene.Node(option.transform, "Heads/head" + i);
+        options.Setup();
+
+        ShopSpecialOffers offers = GameScene.Add<ShopSpecialOffers>(shop.BoostScreen.transform, "Offers");
+        GameScene.Add<GridLayoutGroup>(offers.transform, "");
+        offers.InAppPurchaseScript = link.InAppPurchaseScript;
+        offers.UISCREENS = link.UISCREENS;
+        ShopOfferScript offer = GameScene.Add<ShopOfferScript>(offers.transform, "Offer");
+        GameScene.Add<Button>(offer.transform, "");
+        offer.LINK = link;
+        offer.PriceButton = GameScene.Node(offer.transform, "Price");
+        offer.Purchased = GameScene.Node(offer.transform, "Purchased");
+        offer.PackageIncludedScript = Included(offer.transform, link);
+        shop.ShopSpecialOffers = offers;
+        shop.gameObject.SetActive(false);
+        return shop;
+    }
+}
