@@ -327,3 +327,94 @@ public static class ShopScreens
         return shop;
     }
 }
+
+public static class ProgressScreens
+{
+    /// <summary>The achievements checker, its banner and the achievements screen with its five category lists.</summary>
+    public static AchievementsScript_ Achievements(LINK link)
+    {
+        AchievementNotificationScript banner = GameScene.Add<AchievementNotificationScript>(link.UISCREENS.transform.parent, "AchievementBanner");
+        banner.MainText = GameScene.Add<Text>(banner.transform, "Title");
+        banner.DescriptionText = GameScene.Add<Text>(banner.transform, "Description");
+        banner.AchievementSprite = GameScene.Add<Image>(banner.transform, "Icon");
+        banner.Speed = 50;
+        AchievementsScript_ checker = GameScene.Add<AchievementsScript_>(link.transform, "");
+        checker.CreditScript = link.CreditScript;
+        checker.AchievementNotificationScript = banner;
+
+        AR_Achievements screen = GameScene.Add<AR_Achievements>(link.UISCREENS.Layer1, "screen_achievements");
+        screen.Speed = 100;
+        screen.CloseButton = GameScene.Node(screen.transform, "Close");
+        foreach (Achievement.AchievementType type in System.Enum.GetValues(typeof(Achievement.AchievementType)))
+        {
+            GameScene.Add<AR_AchievementButton>(screen.transform, "Buttons/" + type);
+            GameScene.Node(screen.transform, "AchievementView/Scroll/Lists/list_" + type);
+        }
+        screen.transform.Find("Buttons").SetAsFirstSibling();
+        screen.gameObject.SetActive(false);
+        return checker;
+    }
+
+    /// <summary>The badge screen of the main screen's panels, its rows built as the editor did.</summary>
+    public static MainScreenScript Badges(LINK link)
+    {
+        MainScreenScript main = GameScene.Add<MainScreenScript>(link.UISCREENS.Layer1, "screen_main");
+        main.Screen = GameScene.Node(main.transform, "Panels").transform;
+        main.CEOScreen = GameScene.Node(main.Screen, "CEO");
+        main.SettingsScreen = GameScene.Node(main.Screen, "Settings");
+        main.BadgeScreen = GameScene.Node(main.Screen, "Badges");
+        ProductBadgesScript rows = GameScene.Add<ProductBadgesScript>(main.BadgeScreen.transform, "Products");
+        GameScene.Add<LotsBadgesScript>(rows.transform, "Product");
+        LotBadgeScript badge = GameScene.Add<LotBadgeScript>(rows.transform, "Product/Lot");
+        badge.ProductImage = GameScene.Add<Image>(badge.transform, "Image");
+        badge.Background = GameScene.Add<Image>(badge.transform, "Background");
+        badge.LevelText = GameScene.Add<Text>(badge.transform, "Level");
+        badge.DarkMask = GameScene.Node(badge.transform, "Mask");
+        badge.CompletedBackground = new Sprite { name = "completed" };
+        rows.Setup();
+        main.BadgeScreen.SetActive(false);
+        return main;
+    }
+
+    /// <summary>The event manager running, the event screen on layer 1 and the arrow on the map.</summary>
+    public static EventScreenScript Event(LINK link)
+    {
+        EventManager events = link.EventManager;
+        events.transform.SetParent(link.transform, false);
+        events.MapScript = link.MapScript;
+        EventScreenScript screen = GameScene.Add<EventScreenScript>(link.UISCREENS.Layer1, "screen_event");
+        screen.LINK = link;
+        screen.EventManager = events;
+        screen.EventText = GameScene.Add<Text>(screen.transform, "EventText");
+        screen.TimerText = GameScene.Add<Text>(screen.transform, "Timer");
+        screen.TimeSlider = GameScene.Add<Slider>(screen.transform, "Slider");
+        screen.MapContent = link.MapScript.transform;
+        screen.EventSpecialScript = GameScene.Add<EventSpecialScript>(screen.transform, "Special");
+        ShopOfferScript offer = screen.EventSpecialScript.ShopOfferScript = GameScene.Add<ShopOfferScript>(screen.transform, "Special/Offer");
+        GameScene.Add<Button>(offer.transform, "");
+        offer.PriceButton = GameScene.Node(offer.transform, "Price");
+        offer.Purchased = GameScene.Node(offer.transform, "Purchased");
+        offer.PackageIncludedScript = GameScene.Add<PackageIncludedScript>(offer.transform, "Included");
+        screen.gameObject.SetActive(false);
+        events.EventScreenScript = screen;
+        EventArrowScript arrow = GameScene.Add<EventArrowScript>(link.MapScript.transform.parent, "EventArrow");
+        arrow.LINK = link;
+        arrow.LowestArrowPosition = GameScene.Node(link.MapScript.transform.parent, "LowestArrow").transform;
+        return screen;
+    }
+
+    /// <summary>The mascot running, with its slot, start position, knock button and arrows.</summary>
+    public static ClipManagerScript Mascot(LINK link)
+    {
+        ClipManagerScript mascot = link.ClipManagerScript;
+        mascot.transform.SetParent(link.UISCREENS.transform.parent, false);
+        mascot.PersonSlot = GameScene.Node(mascot.transform, "Slot").transform;
+        mascot.PositionsTransform = GameScene.Node(mascot.transform, "Positions").transform;
+        GameScene.Node(mascot.PositionsTransform, "BottomLeft");
+        mascot.KnockButton = GameScene.Node(mascot.transform, "Knock");
+        mascot.Arrows = GameScene.Node(mascot.transform, "Arrows").transform;
+        GameScene.Parts(mascot.Arrows, "Store", "Boost", "NeonBoost", "Manager", "Share", "Rate");
+        mascot.ShowUpSpeed = 10;
+        return mascot;
+    }
+}
