@@ -490,10 +490,10 @@ namespace UnityEngine
             while (Time.fixedTime + Time.fixedDeltaTime <= Time.time + 1e-5f && Time.fixedDeltaTime > 0)
             {
                 Time.fixedTime += Time.fixedDeltaTime;
-                foreach (MonoBehaviour mb in LiveBehaviours()) if (mb.live) Send(mb, "FixedUpdate");
+                foreach (MonoBehaviour mb in LiveBehaviours()) if (mb.live && mb.started) Send(mb, "FixedUpdate");
                 RunCoroutines(true);
             }
-            foreach (MonoBehaviour mb in LiveBehaviours()) if (mb.live) Send(mb, "Update");
+            foreach (MonoBehaviour mb in LiveBehaviours()) if (mb.live && mb.started) Send(mb, "Update");
             foreach (var inv in invokes.ToArray())
             {
                 if (inv.due > Time.time + 1e-5f || !invokes.Remove(inv) || !inv.owner) continue;
@@ -502,7 +502,7 @@ namespace UnityEngine
                 catch (TargetInvocationException ex) { Fail(ex.InnerException, inv.method); }
             }
             RunCoroutines(false);
-            foreach (MonoBehaviour mb in LiveBehaviours()) if (mb.live) Send(mb, "LateUpdate");
+            foreach (MonoBehaviour mb in LiveBehaviours()) if (mb.live && mb.started) Send(mb, "LateUpdate");
             foreach (Object o in pendingDestroy.ToArray()) DestroyNow(o);
             pendingDestroy.Clear();
             if (pendingScene is int scene)

@@ -69,17 +69,21 @@ public class PurchaseTests : World
     {
         LINK link = GameScene.Boot();
         PackageReceiveScreen screen = ReceiveScreen(link);
+        ShopScreenScript shop = ShopScreens.Shop(link);
         EngineHost.Play();
         EngineHost.Step();
+        link.UISCREENS.OpenShopScreen();
+        shop.BoostsView(true);
+        ShopOfferScript offer = shop.ShopSpecialOffers.transform.GetChild(0).GetComponent<ShopOfferScript>();
 
-        link.InAppPurchaseScript.BuyPackage(IAP_Packages.Packages.StarterPack);
+        offer.Buy();
         Assert.False(screen.gameObject.activeSelf);
         Assert.Equal("0", link.CreditScript.UnicashAmountText.text);
         Assert.False(ES2.Exists("StarterPackbought"));
         Assert.Equal(0, IAP_Product_Boost.GetAmountInInventory(IAP_Product_Boost.BoostTypes.Neon0));
 
         StandInStore.ApprovePurchases(true);
-        link.InAppPurchaseScript.BuyPackage(IAP_Packages.Packages.StarterPack);
+        offer.Buy();
         Assert.True(screen.gameObject.activeSelf);
         Assert.True(ES2.Load<bool>("StarterPackbought"));
         Assert.Equal(2, IAP_Product_Boost.GetAmountInInventory(IAP_Product_Boost.BoostTypes.Neon0));
