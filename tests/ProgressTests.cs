@@ -98,8 +98,13 @@ public class ProgressTests : World
         events.StartHour = 0;
         events.EventEnd_Day = now.AddDays(1).DayOfWeek;
         events.EndHour = 0;
+        link.MapProducts.Find("Hotdog").localPosition = new Vector3(0, 50);
+        link.MapScript.transform.parent.Find("LowestArrow").localPosition = new Vector3(0, -100);
         EngineHost.Play();
         EngineHost.RunSeconds(1.5f);
+        Transform arrow = link.MapScript.transform.parent.Find("EventArrow");
+        Assert.True(arrow.gameObject.activeSelf);
+        Assert.True(arrow.position.y > 40);
 
         EventManager.Event inside = events.GetEvent();
         Assert.True(inside.isEvent);
