@@ -40,7 +40,6 @@ namespace UnityEngine.Purchasing
         readonly List<Product> all;
         internal ProductCollection(List<Product> all) { this.all = all; }
         public Product WithID(string id) { return all.FirstOrDefault(p => p.definition.id == id); }
-        public Product[] all_products { get { return all.ToArray(); } }
     }
 
     public class PurchaseEventArgs
