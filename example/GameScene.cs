@@ -51,7 +51,7 @@ public static class GameScene
     }
 
     /// <summary>The worker figure that lots, transports and display slots copy.</summary>
-    public static GameObject WorkerPrefab(Transform parent, LINK link)
+    public static GameObject WorkerPrefab(Transform parent)
     {
         GameObject worker = Node(parent, "Worker");
         string front = "body/Arm_Front/upper/lower/hand", back = "body/Arm_Back/upper/lower/hand";
@@ -70,7 +70,6 @@ public static class GameScene
             "body/extra/PupilLeftSlot/pupil:SpriteRenderer", "body/extra/PupilRightSlot/pupil:SpriteRenderer",
             "body/Skirt:SpriteRenderer", "body/bag:SpriteRenderer");
         WorkerScript script = worker.GetComponent<WorkerScript>();
-        script.LINK = link;
         script.TextBubble = worker.transform.Find("TextBubble");
         script.TextInTextBubble = script.TextBubble.GetChild(0).GetComponent<Text>();
         script.Boost = worker.transform.Find("Boost").gameObject;
@@ -93,10 +92,9 @@ public static class GameScene
     }
 
     /// <summary>An upgrade screen: the five spec rows and the buttons that LotScreenScript.SetAwake reads.</summary>
-    public static LotScreenScript LotScreen(Transform parent, LINK link, CreditScript credit)
+    public static LotScreenScript LotScreen(Transform parent, CreditScript credit)
     {
         LotScreenScript screen = Add<LotScreenScript>(parent, "screen_lot");
-        screen.LINK = link;
         screen.CreditScript = credit;
         screen.Specs = Node(screen.transform, "Specs").transform;
         for (int i = 0; i < 5; i++)
@@ -135,21 +133,19 @@ public static class GameScene
         CreditScript credit = Add<CreditScript>(managers.transform, "");
         LanguageScript language = Add<LanguageScript>(managers.transform, "");
         InstantWorker instantworker = Add<InstantWorker>(managers.transform, "");
-        Add<InAppPurchaseScript>(managers.transform, "").LINK = link;
+        Add<InAppPurchaseScript>(managers.transform, "");
         Add<AdvertisementScript>(managers.transform, "");
         BoostScript boost = Add<BoostScript>(managers.transform, "");
         GameObject workerpool = Node(scene, "workerpool");
-        instantworker.Worker = WorkerPrefab(workerpool.transform, link);
+        instantworker.Worker = WorkerPrefab(workerpool.transform);
         instantworker.Worker.SetActive(false);
 
         Transform areacontent = Node(game, "AreaView/Viewport/Content").transform;
         MapScript map = Add<MapScript>(game, "MapView/Scroll/Holder/Map");
-        map.LINK = link;
         map.GameContent = areacontent;
         map.Products = Node(map.transform, "MapProducts").transform;
         map.posses = new System.Collections.Generic.List<Vector3>();
         AreaButtonScript button = Add<AreaButtonScript>(map.Products, "Watermelon");
-        button.LINK = link;
         button.CreditScript = credit;
         button.IdleCashScript = idle;
         Parts(button.transform, "fruit:SpriteRenderer", "Costs:Text,Outline", "Costs/icon:Image", "GoTo/Text:Text",
@@ -167,12 +163,9 @@ public static class GameScene
         gm.UICanvas = ui;
         gm.LoadingScreen = loading.gameObject;
         gm.MapButton = Add<Button>(ui, "MapButton");
-        gm.LINK = link;
 
-        credit.LINK = link;
         Add<Camera>(scene, "Main Camera").tag = "MainCamera";
         CashPopScript cashpop = Add<CashPopScript>(ui, "CashPopScript");
-        cashpop.LINK = link;
         cashpop.ParticleSystem = Add<ParticleSystem>(cashpop.transform, "");
         cashpop.ParticleSystemRenderer = Add<ParticleSystemRenderer>(cashpop.transform, "");
         credit.CashPopScript = cashpop;
@@ -183,13 +176,12 @@ public static class GameScene
         credit.UnicashNameText = Add<Text>(ui, "TopBar/UnicashName");
 
         UISCREENS screens = Add<UISCREENS>(ui, "UISCREENS");
-        screens.LINK = link;
         screens.Layer0 = Node(screens.transform, "Layer0").transform;
         screens.Layer1 = Node(screens.transform, "Layer1").transform;
         screens.Layer2 = Node(screens.transform, "Layer2").transform;
         screens.CloseButton = Add<Button>(screens.transform, "CloseButton");
         screens.IMAGE = Add<Image>(screens.transform, "IMAGE");
-        LotScreen(screens.Layer1, link, credit).gameObject.SetActive(false);
+        LotScreen(screens.Layer1, credit).gameObject.SetActive(false);
         BoostScreenScript gauge = Add<BoostScreenScript>(screens.Layer2, "screen_globalboost");
         gauge.BoostScript = boost;
         gauge.AdvertisementScript = managers.GetComponent<AdvertisementScript>();
@@ -224,12 +216,10 @@ public static class GameScene
         ceolist.SelectedBackground = new Sprite { name = "selected" };
         ceolist.UnselectedBackground = new Sprite { name = "unselected" };
         SettingsButtonScript settings = Add<SettingsButtonScript>(ui, "SettingsButton");
-        settings.LINK = link;
         settings.PersonSlot = Node(settings.transform, "PersonSlot").transform;
         ceolist.SettingsButtonScript = settings;
 
         // The scripts LINK finds that the boot job does not start.
-        language.LINK = link;
         language.Noteworthy = new Font { name = "Noteworthy" };
         language.PennyScript = new Font { name = "PennyScript" };
         LanguageTexts(Node(hidden, "Labels").transform);
@@ -241,12 +231,10 @@ public static class GameScene
             "LoginScript", "JetSetClubScreenScript" })
             Parts(hidden, type + ":" + type);
         WheelOfFortuneScript wheel = Add<WheelOfFortuneScript>(hidden, "WheelOfFortune");
-        wheel.LINK = link;
         wheel.Prizes = Node(wheel.transform, "Prizes").transform;
         credit.WheelOfFortuneScript = wheel;
         credit.WOFSpinAmountText = Add<Text>(ui, "WOFButton/Spins");
         JetSetClubScreenScript club = hidden.GetComponentsInChildren<JetSetClubScreenScript>(true)[0];
-        club.LINK = link;
         club.MileageText = Add<Text>(club.transform, "Mileage");
         club.CashOutButton = Add<Button>(club.transform, "CashOut");
         hidden.GetComponentsInChildren<BoostsScript>(true)[0].BoostSlots = new BoostSlot[0];
@@ -254,14 +242,11 @@ public static class GameScene
 
         idle.CreditScript = credit;
         idle.MapScript = map;
-        idle.LINK = link;
         idle.AreaContent = areacontent;
         idle.BoostScript = boost;
         idle.EventManager = hidden.GetComponentsInChildren<EventManager>(true)[0];
 
-        // Every script's LINK field points at the hub, as in the scene.
-        foreach (MonoBehaviour script in scene.GetComponentsInChildren<MonoBehaviour>(true))
-            script.GetType().GetField("LINK")?.SetValue(script, link);
+        Wire(scene, link);
 
         // What the editor did.
         link.FindAllTextObjects();
@@ -269,6 +254,13 @@ public static class GameScene
         map.SetAreaButtons();
         ceolist.SetupManagers();
         return link;
+    }
+
+    /// <summary>Every script's LINK field under root points at the hub, as in the scene.</summary>
+    static void Wire(Transform root, LINK link)
+    {
+        foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(true))
+            script.GetType().GetField("LINK")?.SetValue(script, link);
     }
 
     /// <summary>The boot scene's worker pool: GameObject.Find("workerpool") gives the worker template as child 0.</summary>
@@ -295,7 +287,6 @@ public static class GameScene
         GameObject worker = WorkerTemplate();
         AreaScript area = Add<AreaScript>(content, product.ToString());
         area.Product = product;
-        area.LINK = link;
         area.CreditScript = link.CreditScript;
         area.MapScript = link.MapScript;
         area.GAMEMANAGER = link.GAMEMANAGER;
@@ -306,7 +297,6 @@ public static class GameScene
         Transform lots = Node(area.transform, "Lots").transform;
 
         SortingMachineScript silo = Add<SortingMachineScript>(area.transform, "Silo");
-        silo.LINK = link;
         silo.AreaScript = area;
         silo.PS_Silo = Add<ParticleSystem>(silo.transform, "ps");
         silo.PSR_Silo = Add<ParticleSystemRenderer>(silo.transform, "ps");
@@ -336,7 +326,6 @@ public static class GameScene
 
         LotScript lot = Add<LotScript>(lots, "Lot");
         Add<Image>(lot.transform, "");
-        lot.LINK = link;
         lot.ManagersScript = link.GAMEMANAGER.GetComponent<ManagersScript>();
         lot.Worker = worker;
         lot.AreaScript = area;
@@ -358,7 +347,6 @@ public static class GameScene
             "Background/Standard", "Background/" + product, "HireWorkerButton");
 
         BuyLotScript buylot = Add<BuyLotScript>(lots, "BuyLot");
-        buylot.LINK = link;
         buylot.AreaScript = area;
         buylot.CreditScript = link.CreditScript;
         buylot.MoneyIcon = Add<Image>(buylot.transform, "BuyButtonCash/Cost/icon");
@@ -369,7 +357,6 @@ public static class GameScene
         area.TransportScript = transport;
         silo.TransportScript = transport;
         box.TransportScript = transport;
-        transport.LINK = link;
         transport.AreaScript = area;
         transport.Lots = lots;
         transport.ManagerOptions = options;
@@ -391,6 +378,7 @@ public static class GameScene
         driver.TransportScript = transport;
         driver.gameObject.SetActive(true);
         for (int i = 0; i < 3; i++) Node(transport.BoxesScript.transform, "box" + i);
+        Wire(area.transform, link);
         area.gameObject.SetActive(false);
         return area;
     }
@@ -407,7 +395,6 @@ public static class GameScene
         link.MapScript.ManagerOptions = options;
         ManagerOption row = Add<ManagerOption>(options.transform, "row");
         Add<Image>(row.transform, "");
-        row.LINK = link;
         row.CreditScript = link.CreditScript;
         row.CostText = Add<Text>(row.transform, "Cost");
         row.LevelText = Add<Text>(row.transform, "Level");
@@ -417,7 +404,6 @@ public static class GameScene
         layer.Find("screen_hire").gameObject.SetActive(false);
 
         ManagerScreenScript screen = Add<ManagerScreenScript>(layer, "screen_manager");
-        screen.LINK = link;
         screen.ManagerOptions = options;
         screen.CreditScript = link.CreditScript;
         screen.AdvertisementScript = link.AdvertisementScript;
@@ -438,6 +424,7 @@ public static class GameScene
         screen.BoostUnicashButton = Add<Button>(screen.Content, "BoostUnicash");
         screen.WatchBoostAdButton = Add<Button>(screen.Content, "BoostAd");
         screen.BoostsButtonsParent = Node(screen.Content, "Boosts");
+        Wire(layer, link);
         screen.gameObject.SetActive(false);
         link.GAMEMANAGER.GetComponent<ManagersScript>().ManagerScreenScript = screen;
         link.ManagerScreenScript = screen;
