@@ -268,17 +268,16 @@ public class IdleCashScript : MonoBehaviour
     void LoadIdle()
     {
         DateTime timelastplayed = GetTimeLastPlayed();
-        // The global boost lasts one hour from its start time, and only the part of that hour
-        // after the last play counts.
+        // The saved global boost time is its end, and only the part of the boost after the last
+        // play counts.
         DateTime globalboosttime = BoostScript.InitGlobalBoost();
-        DateTime globaltimeplus1 = globalboosttime + TimeSpan.FromHours(1);
         TimeSpan globalboosttaken = TimeSpan.Zero;
 
-        if (timelastplayed < globaltimeplus1)
+        if (timelastplayed < globalboosttime)
         {
 
-            if (DateTime.UtcNow > globaltimeplus1)
-                globalboosttaken = globaltimeplus1 - timelastplayed;
+            if (DateTime.UtcNow > globalboosttime)
+                globalboosttaken = globalboosttime - timelastplayed;
             else
                 globalboosttaken = DateTime.UtcNow - timelastplayed;
         }

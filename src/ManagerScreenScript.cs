@@ -154,6 +154,7 @@ public class ManagerScreenScript : MonoBehaviour {
         }
         
         ManagersScript.RemoveFromHiredAmount(Worker.Manager);
+        ManagerOptions.SetupManagers(ManagerOptions.GAMEMANAGER.ProductOpen);
     }
 
 

@@ -76,6 +76,22 @@ public class IdleTests : World
     }
 
     [Fact]
+    public void WelcomeBackDoublesOnlyTheMinutesBeforeTheGlobalBoostEnded()
+    {
+        ES2.Save(DateTime.UtcNow - TimeSpan.FromMinutes(150), "LastTimePlayed");
+        ES2.Save(DateTime.UtcNow - TimeSpan.FromMinutes(140), "GlobalBoostStartTime");
+        ES2.Save("400", "IdleCashPerMinuteCoconut");
+        LINK link = GameScene.Boot();
+        WelcomeBackScreen screen = IdleScreens.WelcomeBack(link);
+        EngineHost.Play();
+        EngineHost.Step();
+
+        // 10 of 150 minutes boosted: 150 × 4.00 × 1.06 (160/150 cut to two decimals).
+        Assert.Equal("636", screen.CashAmountText.text);
+        NoErrors();
+    }
+
+    [Fact]
     public void JoinTheJetSetClubBuyJetsAndCashOutMileage()
     {
         ES2.Save("15000", "moneyUnicash");

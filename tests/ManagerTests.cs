@@ -112,6 +112,15 @@ public class ManagerTests : World
         Assert.Equal(0, ManagersScript.GetAmountHired(ManagersScript.Managers.NoriYunioshi));
         Assert.False(lot.transform.Find("Manager").GetChild(0).gameObject.activeSelf);
         Assert.True(lot.transform.Find("Manager/button").gameObject.activeSelf);
+
+        // The list opened again shows and charges the price for the lowered count.
+        lot.OpenManagerOptions();
+        ManagerOption nori = lot.ManagerOptions.transform.GetChild(0).GetComponent<ManagerOption>();
+        Assert.Equal("100", nori.CostText.text);
+        link.CreditScript.AddMoney(CreditScript.CreditTypes.Money, 100);
+        nori.Hire();
+        Assert.Equal("0", link.CreditScript.MoneyAmountText.text);
+        Assert.Equal("NoriYunioshi", ES2.Load<string>("Watermelonlot2manager"));
         NoErrors();
     }
 
