@@ -23,6 +23,7 @@ public class IMBoostStoreScreen : MonoBehaviour
 
             SetInventory();
             GetComponent<InstantMultiplierScreen>().CheckMultiplierAmount();
+            LINK.UISCREENS.RefreshInstantMultipliers();
         }
         else
             LINK.UISCREENS.OpenOutOfUnicashScreen();

@@ -17,8 +17,8 @@ public class WOFPrizeWonScreenScript : MonoBehaviour {
 
 
 	/// <summary>
-	/// Hides every prize view, fills in and pays out cash prizes only, then shows the screen. Other
-	/// prize types are shown but not paid out here.
+	/// Hides every prize view, pays out cash, boost and token prizes, then shows the screen. Teddy and
+	/// Tree prizes have no reward here.
 	/// </summary>
 	public void SetWOFPrize(WOFPrize wofprize) {
 		WOFPrize = wofprize;
@@ -28,6 +28,14 @@ public class WOFPrizeWonScreenScript : MonoBehaviour {
 
 		if (wofprize.PrizeType == WOFPrize.PrizeTypes.Cash) {
 			SetupMoneyPrize(wofprize.CreditType, wofprize.Amount);
+		}
+		else if (wofprize.PrizeType == WOFPrize.PrizeTypes.Boost) {
+			IAP_Product_Boost.AddAreaBoosts(BigInteger.ToInt32(wofprize.Amount), wofprize.BoostType);
+			WheelOfFortuneScript.LINK.NeonsButtonScript.SetAmount();
+			WheelOfFortuneScript.LINK.UISCREENS.RefreshInstantMultipliers();
+		}
+		else if (wofprize.PrizeType == WOFPrize.PrizeTypes.Token) {
+			WheelOfFortuneScript.LINK.TeddyScript.AddToken(BigInteger.ToInt32(wofprize.Amount));
 		}
 		SetScreen(true);
 	}

@@ -84,12 +84,36 @@ public class BoostTests : World
 
         store.Buy();
         Assert.Equal("1 left!", store.GetComponent<InstantMultiplierScreen>().AmountText.text);
+        Assert.Equal("1", link.InstantMultiplierButtonScript.AmountText.text);
         Assert.Equal("960", link.CreditScript.UnicashAmountText.text);
 
         shop.transform.GetChild(4).GetComponent<IAPBoostOption>().Buy();
         Assert.Equal(11, IAP_Product_Boost.GetAmountInInventory(IAP_Product_Boost.BoostTypes.Instant0));
         Assert.Equal("11", link.InstantMultiplierButtonScript.AmountText.text);
         Assert.Equal("610", link.CreditScript.UnicashAmountText.text);
+        NoErrors();
+    }
+
+    [Fact]
+    public void UsingAnInstantMultiplierDoublesTheMoneyInUse()
+    {
+        IAP_Product_Boost.AddAreaBoosts(2, IAP_Product_Boost.BoostTypes.Instant0);
+        LINK link = IslandTests.BootWithScreens();
+        BoostScreens.Shop(link);
+        EngineHost.Play();
+        EngineHost.Step();
+        InstantMultiplierScreen screen = link.UISCREENS.Layer1.Find("screen_instantstore").GetComponent<InstantMultiplierScreen>();
+
+        screen.UseIt();
+        Assert.Equal("200", link.CreditScript.MoneyAmountText.text);
+        Assert.Equal("1 left!", screen.AmountText.text);
+        Assert.Equal("1", link.InstantMultiplierButtonScript.AmountText.text);
+
+        // The last one doubles again; with none left nothing is spent or added.
+        screen.UseIt();
+        screen.UseIt();
+        Assert.Equal("400", link.CreditScript.MoneyAmountText.text);
+        Assert.Equal(0, IAP_Product_Boost.GetAmountInInventory(IAP_Product_Boost.BoostTypes.Instant0));
         NoErrors();
     }
 

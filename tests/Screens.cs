@@ -144,7 +144,9 @@ public static class BoostScreens
 
         IMBoostStoreScreen instant = GameScene.Add<IMBoostStoreScreen>(link.UISCREENS.Layer1, "screen_instantstore");
         instant.LINK = link;
-        GameScene.Add<InstantMultiplierScreen>(instant.transform, "").AmountText = GameScene.Add<Text>(instant.transform, "Amount");
+        InstantMultiplierScreen use = GameScene.Add<InstantMultiplierScreen>(instant.transform, "");
+        use.AmountText = GameScene.Add<Text>(instant.transform, "Amount");
+        use.LINK = link;
         instant.gameObject.SetActive(false);
 
         BoostInventoryScreen inventory = GameScene.Add<BoostInventoryScreen>(link.UISCREENS.Layer1, "screen_boostinventory");

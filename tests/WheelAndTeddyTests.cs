@@ -44,16 +44,25 @@ public class WheelAndTeddyTests : World
     }
 
     [Fact]
-    public void CashPrizeIsShownAndPaid()
+    public void CashTokenAndBoostPrizesArePaid()
     {
         LINK link = GameScene.Boot();
         WheelOfFortuneScript wheel = GameScreens.Wheel(link);
+        link.NeonsButtonScript.AmountText = GameScene.Add<Text>(link.NeonsButtonScript.transform, "Amount");
+        link.InstantMultiplierButtonScript.AmountText = GameScene.Add<Text>(link.InstantMultiplierButtonScript.transform, "Amount");
         EngineHost.Play();
         EngineHost.Step();
 
         wheel.WOFPrizeWonScreenScript.SetWOFPrize(wheel.WOFPrizes[1]);
         Assert.Equal("750", wheel.WOFPrizeWonScreenScript.CashAmountText.text);
         Assert.Equal("850", link.CreditScript.MoneyAmountText.text);
+
+        wheel.WOFPrizeWonScreenScript.SetWOFPrize(wheel.WOFPrizes[4]);
+        Assert.Equal(5, link.TeddyScript.LoadTedToken());
+        wheel.WOFPrizeWonScreenScript.SetWOFPrize(wheel.WOFPrizes[2]);
+        Assert.Equal("1", link.NeonsButtonScript.AmountText.text);
+        wheel.WOFPrizeWonScreenScript.SetWOFPrize(wheel.WOFPrizes[6]);
+        Assert.Equal("1", link.InstantMultiplierButtonScript.AmountText.text);
         NoErrors();
     }
 
