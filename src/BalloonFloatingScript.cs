@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Drifts the object by stepping toward offsets from its current position every 0.1 seconds.
+/// Floats the object between Lowest and Highest around its start position, one step every 0.1
+/// seconds on each axis.
 /// </summary>
 public class BalloonFloatingScript : MonoBehaviour
 {
@@ -32,41 +33,40 @@ public class BalloonFloatingScript : MonoBehaviour
 
             if (goingup)
             {
-                // The target is measured from the current position, so the stop check compares
-                // against a moving point.
-                transform.localPosition = Vector3.MoveTowards(transform.localPosition, transform.localPosition + new Vector3(0, Lowest.y), UpDownSpeed);
+                // Each axis aims at its bound around the start position and turns once it is reached.
+                transform.localPosition = Vector3.MoveTowards(transform.localPosition, new Vector3(transform.localPosition.x, StartPos.y + Lowest.y, transform.localPosition.z), UpDownSpeed);
 
-                if (transform.localPosition == transform.localPosition + new Vector3(0, Lowest.y))
+                if (transform.localPosition == new Vector3(transform.localPosition.x, StartPos.y + Lowest.y, transform.localPosition.z))
                 {
-                    goingup = true;
+                    goingup = false;
                 }
             }
             else
             {
-                transform.localPosition = Vector3.MoveTowards(transform.localPosition, transform.localPosition + new Vector3(0, Highest.y), UpDownSpeed);
+                transform.localPosition = Vector3.MoveTowards(transform.localPosition, new Vector3(transform.localPosition.x, StartPos.y + Highest.y, transform.localPosition.z), UpDownSpeed);
 
-                if (transform.localPosition == transform.localPosition + new Vector3(0, Highest.y))
+                if (transform.localPosition == new Vector3(transform.localPosition.x, StartPos.y + Highest.y, transform.localPosition.z))
                 {
-                    goingup = false;
+                    goingup = true;
                 }
             }
 
             if (goingright)
             {
-                transform.localPosition = Vector3.MoveTowards(transform.localPosition, transform.localPosition + new Vector3(Lowest.x, 0), LeftRightSpeed);
+                transform.localPosition = Vector3.MoveTowards(transform.localPosition, new Vector3(StartPos.x + Lowest.x, transform.localPosition.y, transform.localPosition.z), LeftRightSpeed);
 
-                if (transform.localPosition == transform.localPosition + new Vector3(Lowest.x, 0))
+                if (transform.localPosition == new Vector3(StartPos.x + Lowest.x, transform.localPosition.y, transform.localPosition.z))
                 {
-                    goingright = true;
+                    goingright = false;
                 }
             }
             else
             {
-                transform.localPosition = Vector3.MoveTowards(transform.localPosition, transform.localPosition + new Vector3(Highest.x, 0), LeftRightSpeed);
+                transform.localPosition = Vector3.MoveTowards(transform.localPosition, new Vector3(StartPos.x + Highest.x, transform.localPosition.y, transform.localPosition.z), LeftRightSpeed);
 
-                if (transform.localPosition == transform.localPosition + new Vector3(Highest.x, 0))
+                if (transform.localPosition == new Vector3(StartPos.x + Highest.x, transform.localPosition.y, transform.localPosition.z))
                 {
-                    goingright = false;
+                    goingright = true;
                 }
             }
         }

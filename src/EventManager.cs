@@ -87,7 +87,8 @@ public class EventManager : MonoBehaviour
     {
         EventInfo = GetEvent();
 
-        // EventStarted makes the enable run once per event rather than every check.
+        // EventStarted makes the enable run once per event, or once more after the map has shown,
+        // rather than every check.
         if (EventInfo.isEvent && !EventStarted)
         {
             EnableEvent(CheckThisWeeksEvent());

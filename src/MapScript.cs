@@ -38,10 +38,15 @@ public class MapScript : MonoBehaviour {
         CheckButtons();
     }
 
+    /// <summary>
+    /// The event islands are hidden each time the map shows; the event's next check shows its
+    /// island again.
+    /// </summary>
     void OnEnable ()
     {
         CheckButtons();
         DisableEventAreaButtons();
+        LINK.EventManager.EventStarted = false;
     }
 
     public AreaScript.Products GetAreaOpened ()

@@ -100,6 +100,7 @@ public class ProgressTests : World
         events.EndHour = 0;
         link.MapProducts.Find("Hotdog").localPosition = new Vector3(0, 50);
         link.MapScript.transform.parent.Find("LowestArrow").localPosition = new Vector3(0, -100);
+        GameScene.Area(link, AreaScript.Products.Watermelon);
         EngineHost.Play();
         EngineHost.RunSeconds(1.5f);
         Transform arrow = link.MapScript.transform.parent.Find("EventArrow");
@@ -118,6 +119,13 @@ public class ProgressTests : World
         Assert.Equal(left.Days + "d  " + left.Hours + "h  " + left.Minutes + "m  " + left.Seconds + "s", screen.TimerText.text);
         screen.GoToEvent();
         Assert.False(screen.gameObject.activeSelf);
+
+        // After a visit to another island, the map shows the event island again.
+        link.MapProducts.Find("Watermelon").GetComponent<AreaButtonScript>().Pressed();
+        EngineHost.RunSeconds(0.5f);
+        link.GAMEMANAGER.OpenMap();
+        EngineHost.RunSeconds(1.5f);
+        Assert.True(link.MapProducts.Find("Hotdog").gameObject.activeSelf);
 
         // A window that opened and closed within the last hours: the next one is a week on.
         events.EventStart_Day = now.AddHours(-2).DayOfWeek;
@@ -138,6 +146,7 @@ public class ProgressTests : World
     [Fact]
     public void TheMascotWaitsForItsDelayThenShowsTheHint()
     {
+        ES2.Save(DateTime.UtcNow.AddDays(-2), "StoreLastUsed");
         LINK link = GameScene.Boot();
         ClipManagerScript mascot = ProgressScreens.Mascot(link);
         EngineHost.Play();
@@ -161,6 +170,13 @@ public class ProgressTests : World
         mascot.ShowNextNori();
         EngineHost.RunSeconds(3);
         Assert.True(figure.TextBubble.gameObject.activeSelf);
+
+        // Knock after knock, the store hint (the store last used long ago) comes with its arrow.
+        GameObject arrow = mascot.Arrows.Find("StoreArrow").gameObject;
+        for (; !arrow.activeSelf && Time.time < 300; EngineHost.Step())
+            if (mascot.KnockButton.activeSelf) mascot.ShowNextNori();
+        Assert.True(arrow.activeSelf);
+        Assert.Contains(figure.TextInTextBubble.text, new[] { link.LanguageScript.l_CheckStore, link.LanguageScript.l_CheckStore2, link.LanguageScript.l_CheckStore3, link.LanguageScript.l_CheckStore4 });
         NoErrors();
     }
 }

@@ -106,7 +106,9 @@ public class ScreenTests : World
         GameScene.Parts(plane.transform, "object", "startpos", "endpos");
         plane.transform.Find("endpos").localPosition = new Vector3(0, 100);
         BalloonFloatingScript balloon = GameScene.Add<BalloonFloatingScript>(map, "Balloon");
-        balloon.Highest = new Vector2(1, 1);
+        balloon.transform.localPosition = new Vector3(10, 10);
+        balloon.Highest = new Vector2(0.4f, 0.6f);
+        balloon.Lowest = new Vector2(-0.4f, -0.6f);
         RotateObjectScript wheel = GameScene.Add<RotateObjectScript>(map, "Rotating");
         SunRaysScript rays = GameScene.Add<SunRaysScript>(map, "Rays");
         GameScene.Add<SpriteRenderer>(rays.transform, "");
@@ -126,7 +128,7 @@ public class ScreenTests : World
         EngineHost.RunSeconds(1);
         Assert.True(boat.transform.Find("boat").localPosition.x > boatpos.x || boat.transform.Find("boat").localPosition.x == 0);
         Assert.True(plane.transform.Find("object").localPosition.y > planepos.y || plane.transform.Find("object").localPosition.y == 0);
-        Assert.NotEqual(Vector3.zero, balloon.transform.localPosition);
+        Assert.NotEqual(new Vector3(10, 10), balloon.transform.localPosition);
         Assert.NotEqual(0, wheel.transform.localEulerAngles.z);
         Assert.NotEqual(Color.white, rays.GetComponent<SpriteRenderer>().color);
         Assert.NotEqual(Vector3.one, zoom.transform.localScale);
@@ -134,7 +136,14 @@ public class ScreenTests : World
         Assert.NotEqual(Vector3.one, icon.transform.Find("icon").localScale);
         Assert.NotEqual(0, needles.BigNeedle.localEulerAngles.z);
 
-        EngineHost.RunSeconds(5.5f);
+        // The balloon floats within its bounds around its start and turns back on both axes.
+        float left = 10, right = 10, bottom = 10, top = 10;
+        for (float end = Time.time + 5.5f; Time.time < end; EngineHost.Step())
+        {
+            Vector3 at = balloon.transform.localPosition;
+            (left, right, bottom, top) = (Math.Min(left, at.x), Math.Max(right, at.x), Math.Min(bottom, at.y), Math.Max(top, at.y));
+        }
+        Assert.Equal((9.6f, 10.4f, 9.4f, 10.6f), (left, right, bottom, top));
         Assert.NotEqual(0, eventbutton.BackImage.localEulerAngles.z);
         Assert.Contains("Trigger", link.WOFButtonScript.Animator.triggers);
         NoErrors();

@@ -415,7 +415,7 @@ public static class ProgressScreens
         GameScene.Node(mascot.PositionsTransform, "BottomLeft");
         mascot.KnockButton = GameScene.Node(mascot.transform, "Knock");
         mascot.Arrows = GameScene.Node(mascot.transform, "Arrows").transform;
-        GameScene.Parts(mascot.Arrows, "Store", "Boost", "NeonBoost", "Manager", "Share", "Rate");
+        GameScene.Parts(mascot.Arrows, "StoreArrow", "BoostArrow");
         mascot.ShowUpSpeed = 10;
         return mascot;
     }
