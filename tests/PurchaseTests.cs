@@ -52,13 +52,12 @@ public class PurchaseTests : World
         screen.LINK = link;
         screen.CreditScript = link.CreditScript;
         screen.InstantMultiplierButtonScript = link.InstantMultiplierButtonScript;
-        link.InstantMultiplierButtonScript.AmountText = GameScene.Add<Text>(link.InstantMultiplierButtonScript.transform, "Amount");
         screen.PackageIncludedScript = GameScene.Add<PackageIncludedScript>(screen.transform, "Included");
         screen.PackageIncludedScript.LINK = link;
         GameScene.Parts(screen.PackageIncludedScript.transform, "Upper/Slot/Icon:Image", "Upper/Slot/Amount:Text", "Lower");
         screen.PackageIncludedScript.PersonSlot = GameScene.Node(screen.transform, "PersonSlot").transform;
         screen.gameObject.SetActive(false);
-        link.NeonsButtonScript.AmountText = GameScene.Add<Text>(link.NeonsButtonScript.transform, "Amount");
+        BoostScreens.Counts(link);
         link.TeddyScript.LINK = link;
         link.GetComponent<InAppPurchaseScript>().PackageReceiveScreen = screen;
         return screen;

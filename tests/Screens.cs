@@ -99,6 +99,13 @@ public static class IdleScreens
 
 public static class BoostScreens
 {
+    /// <summary>The neon and instant multiplier counts on the top bar.</summary>
+    public static void Counts(LINK link)
+    {
+        link.NeonsButtonScript.AmountText = GameScene.Add<Text>(link.NeonsButtonScript.transform, "Amount");
+        link.InstantMultiplierButtonScript.AmountText = GameScene.Add<Text>(link.InstantMultiplierButtonScript.transform, "Amount");
+    }
+
     /// <summary>The three boost slots of the top bar, taking the place of the ones LINK found.</summary>
     public static BoostsScript Slots(LINK link)
     {
@@ -132,8 +139,7 @@ public static class BoostScreens
     public static IAP_Boosts Shop(LINK link)
     {
         BoostsScript slots = Slots(link);
-        link.NeonsButtonScript.AmountText = GameScene.Add<Text>(link.NeonsButtonScript.transform, "Amount");
-        link.InstantMultiplierButtonScript.AmountText = GameScene.Add<Text>(link.InstantMultiplierButtonScript.transform, "Amount");
+        Counts(link);
 
         NeonBoostStoreScreen store = GameScene.Add<NeonBoostStoreScreen>(link.UISCREENS.Layer1, "screen_neonbooststore");
         store.LINK = link;

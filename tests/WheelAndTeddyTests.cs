@@ -48,8 +48,7 @@ public class WheelAndTeddyTests : World
     {
         LINK link = GameScene.Boot();
         WheelOfFortuneScript wheel = GameScreens.Wheel(link);
-        link.NeonsButtonScript.AmountText = GameScene.Add<Text>(link.NeonsButtonScript.transform, "Amount");
-        link.InstantMultiplierButtonScript.AmountText = GameScene.Add<Text>(link.InstantMultiplierButtonScript.transform, "Amount");
+        BoostScreens.Counts(link);
         EngineHost.Play();
         EngineHost.Step();
 
