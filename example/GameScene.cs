@@ -375,7 +375,6 @@ public static class GameScene
             "ForkliftHolder/forklift/Forklift/lift/box:BoxScript,Image");
         WorkerScript driver = UnityEngine.Object.Instantiate(worker, transport.transform.Find("ForkliftHolder/forklift/Forklift/driver")).GetComponent<WorkerScript>();
         driver.Worker = WorkerScript.Workers.Transporter;
-        driver.TransportScript = transport;
         driver.gameObject.SetActive(true);
         for (int i = 0; i < 3; i++) Node(transport.BoxesScript.transform, "box" + i);
         Wire(area.transform, link);

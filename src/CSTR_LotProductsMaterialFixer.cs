@@ -54,6 +54,7 @@ public class CSTR_LotProductsMaterialFixer : MonoBehaviour
         if(material == null || sprite == null)
         {
             Debug.LogError("Material: " + material + "  Sprite: " + sprite);
+            return;
         }
 
         // Example: a 128 px sprite gives scale 2 and offset -0.5, showing the sprite at the middle

@@ -121,6 +121,6 @@ public class CashCollectScript : MonoBehaviour
             yield return new WaitForFixedUpdate();
         }
 
-        stack.gameObject.SetActive(true);
+        stack.gameObject.SetActive(false);
     }
 }

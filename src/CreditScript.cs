@@ -331,6 +331,7 @@ public class CreditScript : MonoBehaviour
     public void AddUnicashMoneyButton()
     {
         AddMoney(CreditTypes.Unicash, new BigInteger(AddMoneyButtonAmount));
+        SetUnicashText();
     }
 
     public string AddMoneyButtonAmount = "10000";
@@ -672,6 +673,11 @@ public class CreditScript : MonoBehaviour
         if(product == AreaScript.Products.Hotdog)
         {
             return CreditTypes.Hotdog;
+        }
+
+        if(product == AreaScript.Products.Pizza)
+        {
+            return CreditTypes.Pizza;
         }
 
         return CreditTypes.Money;

@@ -121,9 +121,9 @@ public class IKStepStabiliser : MonoBehaviour
         {
             if (Hit_Body.collider != null) //If the raycast didn't reach anything, don't adjust
             {
-                // Hit_Body is cast once in StartRunFloat, so during the float the body is held
-                // against that stored hit point, not against fresh ground.
-                float distanceToFloor = transform.position.y - Hit_Body.point.y;
+                // Hit_Body is cast once in StartRunFloat, so during the float the body is held at
+                // MinBodyToFloorDistance above that stored hit point, not against fresh ground.
+                float distanceToFloor = MinBodyToFloorDistance;
                 transform.position = new Vector3(transform.position.x, Hit_Body.point.y + distanceToFloor + HitpointOffset, transform.position.z);
             }
 
@@ -188,10 +188,10 @@ public class IKStepStabiliser : MonoBehaviour
     {
         RunFloatStartTime = Time.time; //Time set
 
-        Hit_Body = Physics2D.Raycast(transform.position, Vector2.down); 
+        Hit_Body = Physics2D.Raycast(transform.position, Vector2.down, 100, layerMask);
 
         //if only 1 leg is out of the ground. then float
-        if (IK_BackLeg.position.x - Hit_BackLeg.point.x < HitpointOffset || IK_FrontLeg.position.x - Hit_FrontLeg.point.x < HitpointOffset)
+        if (IK_BackLeg.position.y - Hit_BackLeg.point.y < HitpointOffset || IK_FrontLeg.position.y - Hit_FrontLeg.point.y < HitpointOffset)
         {
             RunFloat = true;
         }

@@ -238,6 +238,7 @@ public class LotScript : MonoBehaviour
         LoadManager();
         LoadLevel();
 
+        SetBasket();
         if (BasketParticleSystem != null)
         {
             var main = BasketParticleSystem.main;
@@ -665,6 +666,17 @@ public class LotScript : MonoBehaviour
     private void OnDisable()
     {
         SaveBoost(BoostTimeLeft);
+
+        // Disabling stops the emptying coroutines: a tip cut short hands back the belt space it
+        // claimed for what has not left the basket yet, and the basket can be emptied again.
+        if (EmptyBasketRoutine != null)
+        {
+            SortingMachineScript.RemoveFromBelt(BasketEmptyingAmount);
+            BasketEmptyingAmount = 0;
+            EmptyBasketRoutine = null;
+            AllowEmptyingBasket = true;
+        }
+        isEmptyingBasket = false;
     }
 
     public void BoughtEffect()

@@ -177,21 +177,18 @@ public class SortingMachineScript : MonoBehaviour {
 
     /// <summary>
     /// Sets the target height between the min and max, in proportion to stock divided by silo size.
-    /// For example, stock 50 in a silo of 100 gives a ratio of 2.00, 1/2 = 0.5, and 45 + 70 × 0.5 =
-    /// 80.
+    /// For example, stock 50 in a silo of 100 gives 0.50, and 45 + 70 × 0.5 = 80.
     /// </summary>
     void SetSiloStockImage()
     {
         float SizeHeight = MaxSiloStockHeight - MinSiloStockHeight;
-        float SiloSizeProcentageTo100 = 0;
-        if (StockAmount != 0)
-            SiloSizeProcentageTo100 = BigInteger.ToInt32(TransportScript.GetSiloSize() * 100 / StockAmount) / 100f;
+        float Procent = BigInteger.ToInt32(StockAmount * 100 / TransportScript.GetSiloSize()) / 100f;
 
-        float Procent = 1 / SiloSizeProcentageTo100;
-        // An empty silo gives 1/0 = infinity, and an overfull silo gives a value above 1. Both end
-        // at the minimum height.
-        if (!(Procent >= 0 && Procent <= 1))
+        // An empty silo ends at the minimum height and a full or overfull one at the maximum.
+        if (!(Procent >= 0))
             Procent = 0;
+        if (Procent > 1)
+            Procent = 1;
         SizeHeight *= Procent;
 
         SiloStockImageSize = MinSiloStockHeight + SizeHeight;

@@ -243,8 +243,8 @@ public class WorkerScript : MonoBehaviour {
 
 	/// <summary>
 	/// Every SetWorker overload ends here. It first hides all optional parts, then turns on only
-	/// what the chosen costume provides. A transporter keeps its bag and coat, and its LotScript
-	/// and TransportScript are left as they were.
+	/// what the chosen costume provides. A transporter keeps its bag and coat, and its
+	/// TransportScript when none is passed in.
 	/// </summary>
 	public void SetWorker(WorkerScript.Workers worker, ManagersScript.Managers manager, LotScript lotscript, TransportScript transportscript, ManagerOptions.Managers managertype) {
 		if (Balloon != null) {
@@ -259,9 +259,9 @@ public class WorkerScript : MonoBehaviour {
 			BasketSlider = LotScript.transform.Find("Basket").Find("Slider").GetComponent<Slider>();
 			Product = lotscript.transform.parent.GetComponentInParent<AreaScript>().Product;
 		}
-		// A transporter keeps its existing TransportScript, because StartWorker passes it in again
-		// on every enable.
-		if (worker != WorkerScript.Workers.Transporter) {
+		// A transporter keeps its existing TransportScript when none is passed in; StartWorker
+		// passes in its vehicle's on every enable.
+		if (worker != WorkerScript.Workers.Transporter || transportscript != null) {
 			TransportScript = transportscript;
 		}
 		if (Worker == WorkerScript.Workers.Transporter) {
@@ -751,8 +751,8 @@ public class WorkerScript : MonoBehaviour {
 		} else if (Worker == WorkerScript.Workers.Lifter) {
 			Animator.SetBool("Lifter", true);
 		} else if (Worker == WorkerScript.Workers.Transporter) {
-			// The TransportScript is found three levels above the driver.
-			SetWorker(WorkerScript.Workers.Transporter, ManagersScript.Managers.None, null, transform.parent.parent.parent.GetComponent<TransportScript>(), ManagerOptions.Managers.LotManager);
+			// The TransportScript is found above the driver's vehicle, three levels up.
+			SetWorker(WorkerScript.Workers.Transporter, ManagersScript.Managers.None, null, transform.parent.parent.parent.GetComponentInParent<TransportScript>(), ManagerOptions.Managers.LotManager);
 		}
 		if (LotScript != null) {
 			if (LotScript.AssignedManager == ManagersScript.Managers.None) {
@@ -1015,7 +1015,10 @@ public class WorkerScript : MonoBehaviour {
 						Animator.SetTrigger("Saucing");
 						SetGirlRandomFace ();
 					} else if (workstate == WorkerScript.WorkStates.SaucingMustard) {
-						SetSauceBottle(Sauces.Mustard); 
+						ActivateSeasoning(false);
+						ActivateSauceBottle(true);
+						SetSauceBottle(Sauces.Mustard);
+						Animator.SetTrigger("Saucing");
 						SetGirlRandomFace ();
 					} else if (workstate == WorkerScript.WorkStates.LiftingBag) {
 						ActivateSauceBottle(false);
@@ -1149,7 +1152,7 @@ public class WorkerScript : MonoBehaviour {
 			Animator.ResetTrigger("HighCut");
 			Animator.ResetTrigger("LiftingBag");
 		} else if (worker == WorkerScript.Workers.Special) {
-			Animator.ResetTrigger ("BreakArm");
+			Animator.ResetTrigger ("BreakArms");
 			Animator.ResetTrigger ("Clapping");
 		}
 	}

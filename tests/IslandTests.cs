@@ -95,6 +95,23 @@ public class IslandTests : World
     }
 
     [Fact]
+    public void PizzaEarningsShowOnThePizzaIsland()
+    {
+        LINK link = GameScene.Boot();
+        GameScene.Area(link, AreaScript.Products.Pizza);
+        EngineHost.Play();
+        EngineHost.RunSeconds(3.5f);
+
+        link.MapScript.EnableEventArea(AreaScript.Products.Pizza);
+        link.MapProducts.Find("Pizza").GetComponent<AreaButtonScript>().StartArea();
+        EngineHost.RunSeconds(0.5f);
+        link.CreditScript.AddMoney(AreaScript.Products.Pizza, 500);
+        Assert.Equal(CreditScript.CreditTypes.Pizza, link.CreditScript.CreditTypeUsed);
+        Assert.Equal("105", link.CreditScript.MoneyAmountText.text);
+        NoErrors();
+    }
+
+    [Fact]
     public void BuyALotUntilTheRowHidesAtTen()
     {
         ES2.Save("100000000", "moneyMoney");

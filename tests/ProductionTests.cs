@@ -1,3 +1,4 @@
+using ScottGarland;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -62,6 +63,31 @@ public class ProductionTests : World
         Assert.True(transport.BoxesScript.transform.GetChild(0).gameObject.activeSelf);
         Assert.False(transport.BoxesScript.transform.GetChild(1).gameObject.activeSelf);
         Assert.Equal("0", ES2.Load<string>("WatermelonSM0"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void ABasketTipCutShortEmptiesLaterAndABigSiloShowsASmallStock()
+    {
+        ES2.Save("5000", "Watermelonlot2basketamount");
+        ES2.Save(99, "WatermelonareaTrolleyLevel");
+        ES2.Save("1", "WatermelonSM1");
+        AreaScript area = OpenWatermelon(out LINK link);
+        LotScript lot = area.transform.Find("Lots").GetChild(2).GetComponent<LotScript>();
+        SortingMachineScript silo = lot.SortingMachineScript;
+        BigInteger space = silo.GetSpaceLeftInSilo();
+        Assert.Equal(silo.MinSiloStockHeight, silo.SiloStockImage.sizeDelta.y);
+
+        lot.PressBasket();
+        EngineHost.Step(3);
+        lot.gameObject.SetActive(false);
+        lot.gameObject.SetActive(true);
+        Assert.Equal(space, silo.GetSpaceLeftInSilo());
+
+        lot.PressBasket();
+        while (lot.BasketAmount != 0 && Time.time < 20) EngineHost.Step();
+        Assert.Equal(0, lot.BasketAmount);
+        Assert.Equal(space - 5000, silo.GetSpaceLeftInSilo());
         NoErrors();
     }
 

@@ -78,6 +78,7 @@ public class ProgressTests : World
         LotBadgeScript second = coconut.GetChild(1).GetComponent<LotBadgeScript>();
         LotBadgeScript third = coconut.GetChild(2).GetComponent<LotBadgeScript>();
         Assert.Equal("5/100", first.LevelText.text);
+        Assert.Equal("Coconut Shake", coconut.GetChild(3).name);
         Assert.False(first.DarkMask.activeSelf);
         Assert.Equal("100/100", second.LevelText.text);
         Assert.Same(second.CompletedBackground, second.Background.sprite);

@@ -154,13 +154,13 @@ namespace Products
                         case CoconutProducts.Full: str = "Whole Coconuts"; break;
                         case CoconutProducts.Half: str = "Sliced Coconuts"; break;
                         case CoconutProducts.Water: str = "Coconut Water"; break;
-                        case CoconutProducts.Shake: str = "Small Watermelons Slices"; break;
-                        case CoconutProducts.Shrimp: str = "Watermelons Juice"; break;
-                        case CoconutProducts.Curry: str = "Watermelon Icecream"; break;
-                        case CoconutProducts.Cream: str = "Watermelon Lollypops"; break;
-                        case CoconutProducts.ChocolateBar: str = "Dried Watermelon"; break;
-                        case CoconutProducts.Pudding: str = "Watermelon Syrup"; break;
-                        case CoconutProducts.Cake: str = "Watermelon Vitamin"; break;
+                        case CoconutProducts.Shake: str = "Coconut Shake"; break;
+                        case CoconutProducts.Shrimp: str = "Coconut Shrimp"; break;
+                        case CoconutProducts.Curry: str = "Coconut Curry"; break;
+                        case CoconutProducts.Cream: str = "Coconut Cream"; break;
+                        case CoconutProducts.ChocolateBar: str = "Coconut Chocolate Bars"; break;
+                        case CoconutProducts.Pudding: str = "Coconut Pudding"; break;
+                        case CoconutProducts.Cake: str = "Coconut Cake"; break;
 
                         default: str = "Coconuts"; break;
                     }
@@ -170,16 +170,16 @@ namespace Products
 
                     switch ((Product.HotdogProducts)index)
                     {
-                        case HotdogProducts.Normal: str = "Whole Coconut"; break;
-                        case HotdogProducts.Mustard: str = "Sliced Coconut"; break;
-                        case HotdogProducts.MustardFull: str = "Coconut Water"; break;
-                        case HotdogProducts.Meat: str = "Small Watermelons Slices"; break;
-                        case HotdogProducts.Pepper: str = "Watermelons Juice"; break;
-                        case HotdogProducts.Fries: str = "Watermelon Icecream"; break;
-                        case HotdogProducts.Nachos: str = "Watermelon Lollypops"; break;
-                        case HotdogProducts.NachosSpecial: str = "Dried Watermelon"; break;
-                        case HotdogProducts.Special: str = "Watermelon Syrup"; break;
-                        case HotdogProducts.MeatFries: str = "Watermelon Vitamin"; break;
+                        case HotdogProducts.Normal: str = "Hotdogs"; break;
+                        case HotdogProducts.Mustard: str = "Mustard Hotdogs"; break;
+                        case HotdogProducts.MustardFull: str = "Full Mustard Hotdogs"; break;
+                        case HotdogProducts.Meat: str = "Meat Hotdogs"; break;
+                        case HotdogProducts.Pepper: str = "Pepper Hotdogs"; break;
+                        case HotdogProducts.Fries: str = "Hotdog Fries"; break;
+                        case HotdogProducts.Nachos: str = "Hotdog Nachos"; break;
+                        case HotdogProducts.NachosSpecial: str = "Special Hotdog Nachos"; break;
+                        case HotdogProducts.Special: str = "Special Hotdogs"; break;
+                        case HotdogProducts.MeatFries: str = "Meat Hotdog Fries"; break;
 
                         default: str = "Hotdog"; break;
                     }
