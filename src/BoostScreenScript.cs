@@ -88,7 +88,7 @@ public class BoostScreenScript : MonoBehaviour
     public void SetSlider(float value)
     {
         float InValue = NeedleToSliderValueMax - NeedleToSliderValueMin;
-        float percToOriginalValue = value / InValue;
+        float percToOriginalValue = (value - NeedleToSliderValueMin) / InValue;
         float NeedleSliderValue = SliderValueMax - SliderValueMin;
 
         float newVal = percToOriginalValue * NeedleSliderValue;

@@ -88,13 +88,17 @@ public class BoostSpecialScript : MonoBehaviour
         Clock.SetActive(show);
     }
     
+    /// <summary>
+    /// Once a timed special runs out, the card is checked again and shows its price.
+    /// </summary>
     private IEnumerator NeedleRoutine()
     {
-        while(true)
+        while(GetComponentInParent<BoostSpecialsScript>().GetIfPermanentBoostIsBought(BoostSpecial))
         {
             SetNeedle();
             yield return new WaitForSeconds(1);
         }
+        CheckIfPurchased();
     }
 
     private void SetNeedle()

@@ -314,14 +314,17 @@ public class ManagerScreenScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Boost buttons hide while a lot boost runs. For transports the parent's active state is left
-    /// as it is.
+    /// Boost buttons hide while the boost of the lot, or of the bag or box manager, runs.
     /// </summary>
     void CheckBoosts()
     {
         if (LotScript != null)
         {
             BoostsButtonsParent.SetActive(!LotScript.BoostActive);
+        }
+        else if (TransportScript != null)
+        {
+            BoostsButtonsParent.SetActive(!(Manager == ManagerOptions.Managers.BagManager ? TransportScript.BagBoostActive : TransportScript.BoxBoostActive));
         }
         if (BoostsButtonsParent.activeSelf)
         {

@@ -219,8 +219,8 @@ public class ManagersScript : MonoBehaviour {
                 break;
         }
 
-        // The price comes from the fixed base "10000" scaled by the hire count and the product.
-        managerspecs.Cost = GetCosts( manager, 10000.ToString(), product);
+        // The price comes from the manager's own base scaled by the hire count and the product.
+        managerspecs.Cost = GetCosts( manager, costs, product);
 
 
 
@@ -287,7 +287,8 @@ public class ManagersScript : MonoBehaviour {
     public static bool GetIfManagerIsLocked (Managers manager)
     {
         string prefname = "ManagerUnlocked" + manager.ToString();
-        bool locked = false;
+        // The managers that the wheel of fortune gives away start locked.
+        bool locked = manager == Managers.BillyOnaire || manager == Managers.MrDaddy || manager == Managers.MrChai || manager == Managers.MrRSilver;
         if (!Application.isPlaying)
             return locked;
 
@@ -446,15 +447,15 @@ public class ManagersScript : MonoBehaviour {
         return level;
     }
     /// <summary>
-    /// Returns {level, last threshold reached, next threshold, remaining XP}.
+    /// Returns {level, last threshold reached, next threshold, XP}.
     /// </summary>
     public static BigInteger[] GetLevelStats(Managers manager)
     {
         return GetLevelStats(GetManagerLevelXp(manager));
     }
     /// <summary>
-    /// Each level's XP is subtracted in turn. 1000 XP passes 100 and 800 and then stops at 2700,
-    /// giving {2, 800, 2700, 100}.
+    /// XP is measured against each level's total threshold, as AddXp does. 1000 XP passes 100 and
+    /// 800 and then stops at 2700, giving {2, 800, 2700, 1000}.
     /// </summary>
     public static BigInteger[] GetLevelStats (BigInteger amountxp)
     {
@@ -464,7 +465,6 @@ public class ManagersScript : MonoBehaviour {
         {
             if (amountxp >= GetAmountXp(i))
             {
-                amountxp -= GetAmountXp(i);
                 levels[0] += 1;
                 levels[1] = GetAmountXp(i);
             }

@@ -47,7 +47,7 @@ public class WelcomeBackScreen : MonoBehaviour
 
     SpecialCashAmountText.gameObject.SetActive(specialamount != 0 && GetEvent.isEvent);
 
-    // Uses 1440 per hour and 60 per minute, e.g. 3000 gives 2 and 2 with a remainder of 0.
+    // timegone is in minutes: 1440 a day and 60 an hour, e.g. 3000 gives 2 days, 2 hours, 0 minutes.
     int hour = Mathf.FloorToInt((float)(timegone / 1440));
     int minute = Mathf.FloorToInt((float)((timegone - (hour * 1440)) / 60));
     int second = (int)timegone - ((hour * 1440) + (minute * 60));
@@ -59,8 +59,8 @@ public class WelcomeBackScreen : MonoBehaviour
     JetBonusText.gameObject.SetActive(amount_of_jet > 0);
     if (amount_of_jet > 0)
     {
-      // Shows 1% per jet, while ReceiveAmount pays 5% per jet.
-      JetBonusText.text = "+" + amount_of_jet + "% bonus";
+      // ReceiveAmount pays 5% per jet.
+      JetBonusText.text = "+" + (amount_of_jet * 5) + "% bonus";
     }
     WatchAdButton.gameObject.SetActive(true);
     RetrieveButton.gameObject.SetActive(true);

@@ -387,10 +387,10 @@ public class WheelOfFortuneScript : MonoBehaviour {
 			WinIndex++;
 		}
 
-		// Slices are counted in the opposite direction to the wheel's rotation. Any out-of-range
-		// result falls back to prize 0. For example, 11 minus 0 gives 11, which becomes 0.
-		WinIndex = 11 - WinIndex;
-		if (WinIndex >= WOFPrizes.Length)
+		// Slices are counted in the opposite direction to the wheel's rotation. A full turn falls
+		// back to prize 0. For example, with 11 slices 11 minus 0 gives 11, which becomes 0.
+		WinIndex = Angles.Count - WinIndex;
+		if (WinIndex >= Angles.Count)
 			WinIndex = 0;
 		print("Win Index: " + WinIndex);
 

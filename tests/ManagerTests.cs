@@ -18,6 +18,11 @@ public class ManagerTests : World
         Assert.True(screen.activeSelf);
         ManagerOption nori = options.transform.GetChild(0).GetComponent<ManagerOption>();
         Assert.Equal("100", nori.CostText.text);
+        // Each manager has a price of its own; the wheel's managers are locked until won.
+        Assert.Equal("250", options.transform.GetChild(1).GetComponent<ManagerOption>().CostText.text);
+        ManagerOption billy = options.transform.GetChild(6).GetComponent<ManagerOption>();
+        Assert.True(billy.LockScreen.activeSelf);
+        Assert.False(nori.LockScreen.activeSelf);
 
         nori.Hire();
         Assert.Equal("0", link.CreditScript.MoneyAmountText.text);
@@ -82,6 +87,8 @@ public class ManagerTests : World
         ES2.Save("100", "NoriYunioshilevelxp");
         ES2.Save(true, "NoriYunioshiAwaitingPromotion");
         ES2.Save("1000", "moneyUnicash");
+        ES2.Save("NatsyMeanraz", "Watermelonareaboxmanager");
+        ES2.Save(0, "Watermelonareaboxmanagerlevel");
         AreaScript area = ProductionTests.OpenWatermelon(out LINK link);
         LotScript lot = area.transform.Find("Lots").GetChild(2).GetComponent<LotScript>();
         ManagerScreenScript screen = link.ManagerScreenScript;
@@ -95,6 +102,7 @@ public class ManagerTests : World
         Assert.Equal("99", link.CreditScript.MoneyAmountText.text);
         Assert.True(ES2.Load<bool>("AchMyFirstPromotion"));
         Assert.Equal("2", screen.LevelText.text);
+        Assert.Equal(100, ManagersScript.GetManagerSpecs(ManagersScript.Managers.NoriYunioshi).XpNow);
 
         screen.PayUnicashForBoost();
         Assert.True(lot.BoostActive);
@@ -103,6 +111,11 @@ public class ManagerTests : World
         Assert.False(screen.gameObject.activeSelf);
         EngineHost.RunSeconds(2);
         Assert.True(lot.Manager.BoostActivated);
+
+        // The box manager's screen shows its boost buttons after the boosted lot's.
+        area.TransportScript.OpenBoxManagerOptions();
+        Assert.True(screen.BoostsButtonsParent.activeSelf);
+        screen.gameObject.SetActive(false);
 
         lot.OpenManagerOptions();
         screen.OpenFireQuestion(true);

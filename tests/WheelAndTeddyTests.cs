@@ -44,6 +44,28 @@ public class WheelAndTeddyTests : World
     }
 
     [Fact]
+    public void ATenSliceWheelPaysThePrizeUnderThePointer()
+    {
+        LINK link = GameScene.Boot();
+        WheelOfFortuneScript wheel = GameScreens.Wheel(link);
+        wheel.AmountOfSlices = 10;
+        wheel.Setup();
+        EngineHost.Play();
+        EngineHost.Step();
+        link.UISCREENS.OpenWheelOfFortuneScreen();
+        // The spin turns the wheel by 312 degrees here: it stops at 36, between the first two lines,
+        // where prize 9 sits under the pointer.
+        wheel.Wheel.localRotation = Quaternion.Euler(0, 0, 42);
+
+        wheel.Spin();
+        while (wheel.isSpinning && Time.time < 60) EngineHost.Step();
+        Assert.InRange(wheel.Wheel.localEulerAngles.z, 30f, 42f);
+        Assert.Same(wheel.WOFPrizes[9], wheel.WOFPrizeWonScreenScript.WOFPrize);
+        Assert.Equal(CreditScript.GetMoneyText(10000 + wheel.WOFPrizes[9].Amount, true), link.CreditScript.MoneyAmountText.text + link.CreditScript.MoneyNameText.text);
+        NoErrors();
+    }
+
+    [Fact]
     public void CashTokenAndBoostPrizesArePaid()
     {
         LINK link = GameScene.Boot();
