@@ -42,7 +42,8 @@ public class AchievementNotificationScript : MonoBehaviour
 
     void Start()
     {
-        SetTargetPosX(0);
+        // Starts closed, so a queued achievement opens the notice instead of counting as closed.
+        TargetPosX = 0;
         RT.sizeDelta = new Vector2(0f, RT.sizeDelta.y);
     }
 

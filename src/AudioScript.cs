@@ -16,8 +16,6 @@ public class AudioScript : MonoBehaviour
     {
         MusicScript = GetComponent<MusicScript>();
 
-        // Only sound on, music on and sound volume are loaded; MusicVolume keeps its field
-        // default.
         LoadAudioOptions();
     }
 
@@ -30,6 +28,12 @@ public class AudioScript : MonoBehaviour
         else
         {
             SoundOn = true;
+        }
+
+        // Loaded before the music is switched on, which applies it.
+        if (ES2.Exists("MusicVolume"))
+        {
+            MusicVolume = ES2.Load<float>("MusicVolume");
         }
 
         if (ES2.Exists("MusicOn"))
@@ -95,6 +99,8 @@ public class AudioScript : MonoBehaviour
         MusicVolume = volume;
 
         ES2.Save(MusicVolume, "MusicVolume");
+
+        SetMusic(MusicOn);
     }
 
     public void SetSound(bool on)
@@ -116,9 +122,8 @@ public class AudioScript : MonoBehaviour
             MusicSource = FindObjectOfType<NewMusicScript>().GetComponent<AudioSource>();
         }
 
-        // Music on or off is applied as volume 1 or 0; the MusicVolume setting is not applied
-        // here.
+        // Music on plays at the MusicVolume setting; off is volume 0.
         if (MusicSource != null)
-            MusicSource.volume = on ? 1 : 0;
+            MusicSource.volume = on ? MusicVolume : 0;
     }
 }

@@ -21,7 +21,7 @@ public class MusicScript : MonoBehaviour
 
     private void Awake()
     {
-        
+        AudioScript = GetComponent<AudioScript>();
     }
 
     void Start ()
@@ -89,6 +89,9 @@ public class MusicScript : MonoBehaviour
 
     public void SetVolume(int volume)
     {
+        // Kept for the tracks that follow.
+        MusicVolume = volume;
+
         if(audioSource == null)
         {
             // Falls back to the persistent NewMusicScript source when no track has played yet.

@@ -36,7 +36,7 @@ public class ShopSpecialOffers : MonoBehaviour
         GridLayoutGroup grid = GetComponent<GridLayoutGroup>();
         // Sets the height to padding plus rows plus gaps between rows. For example, 3 rows of 200
         // with spacing 20 and top padding 10 give 10 + 600 + 40 = 650.
-        own.sizeDelta = new Vector2(own.sizeDelta.x, grid.padding.top + grid.cellSize.y * packages.Count + grid.spacing.y * (packages.Count - 1));
+        own.sizeDelta = new Vector2(own.sizeDelta.x, grid.padding.top + grid.cellSize.y * packages.Count + grid.spacing.y * System.Math.Max(packages.Count - 1, 0));
 
         RectTransform parent = transform.parent.GetComponent<RectTransform>();
         // The parent gets 50 units more than the list.

@@ -30,6 +30,8 @@ public class SettingsTests : World
         EngineHost.Step();
         link.SoundEffectScript.PlayClick();
         Assert.Equal(1, Played(link));
+        link.SoundEffectScript.GetComponent<AudioScript>().SetMusicVolume(0.3f);
+        Assert.Equal(0.3f, link.SoundEffectScript.GetComponent<AudioScript>().MusicSource.volume);
 
         sound.SwitchAudioButton();
         music.SwitchAudioButton();
@@ -51,7 +53,30 @@ public class SettingsTests : World
         link.SoundEffectScript.PlayClick();
         Assert.Equal(0, Played(link));
         music.SwitchAudioButton();
-        Assert.Equal(1, link.SoundEffectScript.GetComponent<AudioScript>().MusicSource.volume);
+        Assert.Equal(0.3f, link.SoundEffectScript.GetComponent<AudioScript>().MusicSource.volume);
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheNextTrackKeepsALoweredMusicVolume()
+    {
+        LINK link = GameScene.Boot();
+        MusicScript music = link.SoundEffectScript.gameObject.AddComponent<MusicScript>();
+        music.AudioPool = GameScene.Add<ObjectPoolCreator>(music.transform, "MusicPool");
+        music.AudioPool.AmountOfObject = 2;
+        GameScene.Add<AudioSource>(music.AudioPool.transform, "Source");
+        music.MusicTracks = new[] { new AudioClip { name = "a", length = 2 }, new AudioClip { name = "b", length = 2 } };
+        music.TracksToBePlayed = new System.Collections.Generic.List<AudioClip>();
+        EngineHost.Play();
+        EngineHost.Step();
+
+        music.PlayMusic();
+        AudioClip first = music.audioSource.clip;
+        Assert.Equal(1, music.audioSource.playCount);
+        music.SetVolume(40);
+        EngineHost.RunSeconds(3.5f);
+        Assert.NotSame(first, music.audioSource.clip);
+        Assert.Equal(0.4f, music.audioSource.volume);
         NoErrors();
     }
 
