@@ -47,7 +47,7 @@ public class ForkliftScript : MonoBehaviour
         // Drops within 1 second of the last one are ignored.
         if (Time.time > timedropped + 1)
         {
-            WorkerScript.Dropbox();
+            WorkerScript.DropBox();
             print(gameObject);
             timedropped = Time.time;
         }

@@ -14,15 +14,15 @@ using Anima2D;
 /// </summary>
 public class WorkerScript : MonoBehaviour {
 	public LINK LINK;
-	public WorkerScript.Workers Worker;
+	public Workers Worker;
 	[Space (15)]
-	public WorkerScript.HarvesterHeads HarvesterHead;
-	public WorkerScript.HarvesterCostumes HarvesterCostume;
+	public HarvesterHeads HarvesterHead;
+	public HarvesterCostumes HarvesterCostume;
 	[Space (15)]
 	public ManagersScript.Managers Manager;
 	public ClothesContent.Theme ManagerTheme;
 	[Space (15)]
-	public WorkerScript.SpecialWorkers SpecialWorker;
+	public SpecialWorkers SpecialWorker;
 	[HideInInspector] public SpriteRenderer Body;
 	[HideInInspector] public SpriteRenderer Head;
 	[HideInInspector] public SpriteRenderer Hair;
@@ -80,7 +80,7 @@ public class WorkerScript : MonoBehaviour {
 	private int Level;
 	private Animator Animator;
 	private Coroutine WorkRoutine;
-	public WorkerScript.WorkStates WorkState;
+	public WorkStates WorkState;
 	private GameObject Money;
 	private bool emptyhanded = true;
 	private bool SentAsIdle = false;
@@ -90,7 +90,7 @@ public class WorkerScript : MonoBehaviour {
 	private float HarvestingSpeed = 1f;
 	private float ProductQuality = 1f;
 	private bool AllowPointAnimation = true;
-	private Coroutine ManageRoutine, ManageRoutine2;
+	private Coroutine ManageRoutine, PromotionRoutine;
 	private CreditScript CreditScript;
 	private BoxScript BoxScript;
 	private Vector3 StartPos;
@@ -167,8 +167,7 @@ public class WorkerScript : MonoBehaviour {
 		Money = transform.Find("Money").gameObject;
 		if (FruitParticleSystem != null) {
 			var fpsmain = FruitParticleSystem.main;
-			float r = LINK.ValueScript.FruitParticleBaseSize * ((float)Screen.width/(float)Screen.height);
-			fpsmain.startSize = r;
+			fpsmain.startSize = LINK.ValueScript.FruitParticleBaseSize * ((float)Screen.width/Screen.height);
 		}
 	}
 
@@ -229,15 +228,15 @@ public class WorkerScript : MonoBehaviour {
 		SetWorker(Worker, Manager, LotScript);
 	}
 
-	public void SetWorker(WorkerScript.Workers worker, ManagersScript.Managers manager) {
+	public void SetWorker(Workers worker, ManagersScript.Managers manager) {
 		SetWorker(worker, manager, null, null, ManagerOptions.Managers.LotManager);
 	}
 
-	public void SetWorker(WorkerScript.Workers worker, ManagersScript.Managers manager, LotScript lotscript) {
+	public void SetWorker(Workers worker, ManagersScript.Managers manager, LotScript lotscript) {
 		SetWorker(worker, manager, lotscript, null, ManagerOptions.Managers.LotManager);
 	}
 
-	public void SetWorker(WorkerScript.Workers worker, ManagersScript.Managers manager, TransportScript transportscript) {
+	public void SetWorker(Workers worker, ManagersScript.Managers manager, TransportScript transportscript) {
 		SetWorker(worker, manager, null, transportscript, ManagerOptions.Managers.LotManager);
 	}
 
@@ -246,7 +245,7 @@ public class WorkerScript : MonoBehaviour {
 	/// what the chosen costume provides. A transporter keeps its bag and coat, and its
 	/// TransportScript when none is passed in.
 	/// </summary>
-	public void SetWorker(WorkerScript.Workers worker, ManagersScript.Managers manager, LotScript lotscript, TransportScript transportscript, ManagerOptions.Managers managertype) {
+	public void SetWorker(Workers worker, ManagersScript.Managers manager, LotScript lotscript, TransportScript transportscript, ManagerOptions.Managers managertype) {
 		if (Balloon != null) {
 			Balloon.SetActive(false);
 		}
@@ -261,10 +260,10 @@ public class WorkerScript : MonoBehaviour {
 		}
 		// A transporter keeps its existing TransportScript when none is passed in; StartWorker
 		// passes in its vehicle's on every enable.
-		if (worker != WorkerScript.Workers.Transporter || transportscript != null) {
+		if (worker != Workers.Transporter || transportscript != null) {
 			TransportScript = transportscript;
 		}
-		if (Worker == WorkerScript.Workers.Transporter) {
+		if (Worker == Workers.Transporter) {
 			// The transporter is animated by an Animator on its vehicle, three levels up, not on
 			// this object.
 			Animator = transform.parent.parent.GetComponentInParent<Animator>();
@@ -275,14 +274,14 @@ public class WorkerScript : MonoBehaviour {
 		Hair.gameObject.SetActive (false);
 		Hat.gameObject.SetActive (false);
 		Skirt.gameObject.SetActive (false);
-		if (Worker != WorkerScript.Workers.Transporter) {
+		if (Worker != Workers.Transporter) {
 			Bag.gameObject.SetActive (false);
 		}
 		EyeLidLeft.gameObject.SetActive (false);
 		EyeLidRight.gameObject.SetActive (false);
 		PupilLeft.gameObject.SetActive (true);
 		PupilRight.gameObject.SetActive (true);
-		if (Worker != WorkerScript.Workers.Transporter) {
+		if (Worker != Workers.Transporter) {
 			Coat_Front.gameObject.SetActive (false);
 			Coat_Back0.gameObject.SetActive(false);
 			Coat_Back1.gameObject.SetActive(false);
@@ -304,37 +303,37 @@ public class WorkerScript : MonoBehaviour {
 		// At play time the costume is always derived from the worker role and product, replacing
 		// whatever is set in the Inspector. In the editor the Inspector values are kept for
 		// preview.
-		if (Worker == WorkerScript.Workers.Harvester || Worker == WorkerScript.Workers.Lifter || Worker == WorkerScript.Workers.Transporter) {
+		if (Worker == Workers.Harvester || Worker == Workers.Lifter || Worker == Workers.Transporter) {
 			if (Application.isPlaying) {
-				HarvesterCostume = WorkerScript.HarvesterCostumes.Basic;
-				HarvesterHead = WorkerScript.HarvesterHeads.Blondie;
-				if (Worker == WorkerScript.Workers.Harvester) {
+				HarvesterCostume = HarvesterCostumes.Basic;
+				HarvesterHead = HarvesterHeads.Blondie;
+				if (Worker == Workers.Harvester) {
 					if (Product == AreaScript.Products.Hotdog) {
-						HarvesterCostume = WorkerScript.HarvesterCostumes.Hotdog;
+						HarvesterCostume = HarvesterCostumes.Hotdog;
 					} else if (Product == AreaScript.Products.Coconut) {
-						HarvesterCostume = WorkerScript.HarvesterCostumes.Coconut;
+						HarvesterCostume = HarvesterCostumes.Coconut;
 					} else if (Product == AreaScript.Products.Pineapple) {
-						HarvesterCostume = WorkerScript.HarvesterCostumes.Pineapple;
-						HarvesterHead = WorkerScript.HarvesterHeads.Pineapple;
+						HarvesterCostume = HarvesterCostumes.Pineapple;
+						HarvesterHead = HarvesterHeads.Pineapple;
 					} else if (Product == AreaScript.Products.Apple) {
-						HarvesterCostume = WorkerScript.HarvesterCostumes.Apple;
+						HarvesterCostume = HarvesterCostumes.Apple;
 					}
-				} else if (Worker == WorkerScript.Workers.Lifter) {
-					HarvesterCostume = WorkerScript.HarvesterCostumes.Lifter;
+				} else if (Worker == Workers.Lifter) {
+					HarvesterCostume = HarvesterCostumes.Lifter;
 					if (Product == AreaScript.Products.Hotdog) {
-						HarvesterCostume = WorkerScript.HarvesterCostumes.Hotdog;
+						HarvesterCostume = HarvesterCostumes.Hotdog;
 					} else if (Product == AreaScript.Products.Coconut) {
-						HarvesterCostume = WorkerScript.HarvesterCostumes.Lifter;
+						HarvesterCostume = HarvesterCostumes.Lifter;
 					}
-				} else if (Worker == WorkerScript.Workers.Transporter) {
-					HarvesterCostume = WorkerScript.HarvesterCostumes.Transporter;
+				} else if (Worker == Workers.Transporter) {
+					HarvesterCostume = HarvesterCostumes.Transporter;
 				}
 			}
 			// Fallback paths: any part missing from the chosen costume or head folder is loaded
 			// from the basic costume and the Blondie head, so a partial costume still shows a
 			// complete figure.
 			string harvester_body_path = "sprites/workers/harvester/costumes/basic/";
-			string harvester_head_path = "sprites/workers/harvester/heads/" + WorkerScript.HarvesterHeads.Blondie.ToString() + "/";
+			string harvester_head_path = "sprites/workers/harvester/heads/" + HarvesterHeads.Blondie.ToString() + "/";
 			Body.sprite = GetWorkerSprite(HarvesterCostume, "body");
 			Leg_Front.spriteMesh = GetWorkerSpriteMesh(HarvesterCostume, "leg");
 			Leg_Back.spriteMesh = GetWorkerSpriteMesh(HarvesterCostume, "leg");
@@ -343,7 +342,7 @@ public class WorkerScript : MonoBehaviour {
 			Hat.sprite = GetWorkerSprite(HarvesterCostume, "hat");
 			HandNormal = GetWorkerSprite(HarvesterCostume, "hand_normal");
 			Skirt.sprite = GetWorkerSprite(HarvesterCostume, "skirt");
-			if (Worker == WorkerScript.Workers.Harvester) {
+			if (Worker == Workers.Harvester) {
 				Bag.sprite = GetWorkerSprite(HarvesterCostume, "bag");
 			}
 
@@ -384,7 +383,7 @@ public class WorkerScript : MonoBehaviour {
 				// costume leave them out.
 				Hat.gameObject.SetActive(Hat.sprite != null);
 				Skirt.gameObject.SetActive(Skirt.sprite != null);
-				if (Worker == WorkerScript.Workers.Harvester) {
+				if (Worker == Workers.Harvester) {
 					Bag.gameObject.SetActive(Bag.sprite != null);
 				}
 
@@ -407,7 +406,7 @@ public class WorkerScript : MonoBehaviour {
 					PupilRight.sprite = Resources.Load<Sprite>(harvester_head_path + "pupil");
 				}
 
-			if (Worker == WorkerScript.Workers.Harvester) {
+			if (Worker == Workers.Harvester) {
 				Animator.SetBool("Harvester", true);
 				index = transform.parent.GetSiblingIndex();
 				// Each harvester is offset by its slot index. Example: slot 2 gives (-1.5, 40, 3);
@@ -418,12 +417,12 @@ public class WorkerScript : MonoBehaviour {
 					// offset as AddHarvestToBasket.
 					FruitParticleSystem.GetComponent<ParticleSystemRenderer>().material = Products.Product.GetProductMaterial(Product, lotscript.transform.GetSiblingIndex() - 2);
 				}
-			} else if (Worker == WorkerScript.Workers.Lifter) {
+			} else if (Worker == Workers.Lifter) {
 				Animator.SetBool("Lifter", true);
 				GetComponent<SortingGroup>().sortingOrder = 40;
 				index = transform.GetSiblingIndex();
 				StartPos = new Vector3((20 * index), 0 + (20 * index), index + 1);
-			} else if (Worker == WorkerScript.Workers.Transporter) {
+			} else if (Worker == Workers.Transporter) {
 				BoxScript = transform.parent.parent.Find ("lift").GetChild (0).GetComponent<BoxScript> ();
 				if (Application.isPlaying) {
 					SetBoxesHolding(0);
@@ -434,7 +433,7 @@ public class WorkerScript : MonoBehaviour {
 			PupilRight.transform.parent.localPosition = new Vector3(-7.99f, 22.12f, 0f);
 			PupilLeft.transform.parent.localPosition = new Vector3(14.77f, 24.61f);
 			SetHandNormal();
-		} else if (Worker == WorkerScript.Workers.Special) {
+		} else if (Worker == Workers.Special) {
 			Body.sprite = GetSpecialWorkerSprite(SpecialWorker, "body");
 			Leg_Front.spriteMesh = GetSpecialWorkerSpriteMesh(SpecialWorker, "leg");
 			Leg_Back.spriteMesh = GetSpecialWorkerSpriteMesh(SpecialWorker, "leg");
@@ -454,17 +453,17 @@ public class WorkerScript : MonoBehaviour {
 			SetHandNormal();
 			Hair.sprite = GetSpecialWorkerSprite(SpecialWorker, "hair");
 			Hair.gameObject.SetActive (Hair.sprite != null);
-			if (SpecialWorker == WorkerScript.SpecialWorkers.RedDressy) {
-			} else if (SpecialWorker == WorkerScript.SpecialWorkers.Hotdogger) {
+			if (SpecialWorker == SpecialWorkers.RedDressy) {
+			} else if (SpecialWorker == SpecialWorkers.Hotdogger) {
 				Head.sprite = ManagersScript.GetManagerSprite(ManagersScript.Managers.NoriYunioshi, "head", ManagerTheme);
-				Arm_Front.spriteMesh = GetWorkerSpriteMesh(WorkerScript.HarvesterCostumes.Hotdog, "arm");
+				Arm_Front.spriteMesh = GetWorkerSpriteMesh(HarvesterCostumes.Hotdog, "arm");
 				Arm_Back.spriteMesh = Arm_Front.spriteMesh;
 				PupilLeft.sprite = ManagersScript.GetManagerSprite(ManagersScript.Managers.NoriYunioshi, "pupil", ManagerTheme);
 				PupilRight.sprite = PupilLeft.sprite;
 				Hat.transform.localPosition = new Vector3(-5.6f, 66.7f);
-			} else if (SpecialWorker == WorkerScript.SpecialWorkers.TuxedoJoe) {
+			} else if (SpecialWorker == SpecialWorkers.TuxedoJoe) {
 				Head.sprite = ManagersScript.GetManagerSprite(ManagersScript.Managers.NoriYunioshi, "head", ManagerTheme);
-			} else if (SpecialWorker == WorkerScript.SpecialWorkers.MrShowOff) {
+			} else if (SpecialWorker == SpecialWorkers.MrShowOff) {
 				Manager = ManagersScript.Managers.NoriYunioshi;
 				Head.sprite = ManagersScript.GetManagerSprite(Manager, "head", ManagerTheme);
 				Body.sprite = ManagersScript.GetManagerSprite(Manager, "body", ManagerTheme);
@@ -488,14 +487,14 @@ public class WorkerScript : MonoBehaviour {
 				// Special workers that lack a hand or pupil sprite fall back to the basic
 				// harvester costume.
 				if (HandNormal == null) {
-					HandNormal = GetWorkerSprite (WorkerScript.HarvesterCostumes.Basic, "hand_normal");
+					HandNormal = GetWorkerSprite (HarvesterCostumes.Basic, "hand_normal");
 				}
 				if (PupilLeft.sprite == null) {
-					PupilLeft.sprite = GetWorkerSprite (WorkerScript.HarvesterCostumes.Basic, "pupil");
+					PupilLeft.sprite = GetWorkerSprite (HarvesterCostumes.Basic, "pupil");
 					PupilRight.sprite = PupilLeft.sprite;
 				}
 			Hat.gameObject.SetActive (Hat.sprite != null);
-		} else if (Worker == WorkerScript.Workers.Manager) {
+		} else if (Worker == Workers.Manager) {
 			GetComponent<Image>().enabled = false;
 			if (Application.isPlaying) {
 				// At play time the manager's theme comes from the saved "Custom" key. When no such
@@ -567,10 +566,9 @@ public class WorkerScript : MonoBehaviour {
 			} else {
 				Axe.SetActive(false);
 				Balloon.SetActive(false);
-				Balloon.SetActive(false);
 			}
 			SetLevel(ManagersScript.GetManagerLevel(manager));
-		} else if (Worker == WorkerScript.Workers.CEO) {
+		} else if (Worker == Workers.CEO) {
 		}
 		SetOrder();
 		SetWorkingSpeed();
@@ -578,32 +576,32 @@ public class WorkerScript : MonoBehaviour {
 
 
 
-	public static Sprite GetSpecialWorkerSprite(WorkerScript.SpecialWorkers worker, string name) {
+	public static Sprite GetSpecialWorkerSprite(SpecialWorkers worker, string name) {
 		string path = "sprites/workers/special/" + worker.ToString() + "/" + name;
 		return Resources.Load<Sprite>(path);
 	}
 
-	public static SpriteMesh GetSpecialWorkerSpriteMesh(WorkerScript.SpecialWorkers worker, string name) {
+	public static SpriteMesh GetSpecialWorkerSpriteMesh(SpecialWorkers worker, string name) {
 		string path = "sprites/workers/special/" + worker.ToString() + "/" + name;
 		return Resources.Load<SpriteMesh>(path);
 	}
 
-	public static Sprite GetWorkerSprite(WorkerScript.HarvesterCostumes worker, string name) {
+	public static Sprite GetWorkerSprite(HarvesterCostumes worker, string name) {
 		string path = "sprites/workers/harvester/costumes/" + worker.ToString() + "/" + name;
 		return Resources.Load<Sprite>(path);
 	}
 
-	public static SpriteMesh GetWorkerSpriteMesh(WorkerScript.HarvesterCostumes worker, string name) {
+	public static SpriteMesh GetWorkerSpriteMesh(HarvesterCostumes worker, string name) {
 		string path = "sprites/workers/harvester/costumes/" + worker.ToString() + "/" + name;
 		return Resources.Load<SpriteMesh>(path);
 	}
 
-	public static Sprite GetWorkerSprite(WorkerScript.HarvesterHeads worker, string name) {
+	public static Sprite GetWorkerSprite(HarvesterHeads worker, string name) {
 		string path = "sprites/workers/harvester/heads/" + worker.ToString() + "/" + name;
 		return Resources.Load<Sprite>(path);
 	}
 
-	public static SpriteMesh GetWorkerSpriteMesh(WorkerScript.HarvesterHeads worker, string name) {
+	public static SpriteMesh GetWorkerSpriteMesh(HarvesterHeads worker, string name) {
 		string path = "sprites/workers/harvester/heads/" + worker.ToString() + "/" + name;
 		return Resources.Load<SpriteMesh>(path);
 	}
@@ -731,42 +729,42 @@ public class WorkerScript : MonoBehaviour {
 	/// arrow is shown only for lot-manager setups.
 	/// </summary>
 	public void StartWorker() {
-		if (Worker == WorkerScript.Workers.Manager || Worker == WorkerScript.Workers.Special) {
+		if (Worker == Workers.Manager || Worker == Workers.Special) {
 			if (ManageRoutine != null) {
 				StopCoroutine (ManageRoutine);
 			}
-			if (ManageRoutine2 != null) {
-				StopCoroutine(ManageRoutine2);
+			if (PromotionRoutine != null) {
+				StopCoroutine(PromotionRoutine);
 			}
 			if (HasNormalRoutine) {
 				ManageRoutine = StartCoroutine (ManagingRoutine ());
-				ManageRoutine2 = StartCoroutine(ManagingRoutine2());
+				PromotionRoutine = StartCoroutine(CheckingPromotion());
 			} else if (isTrumpeteer) {
 				Animator.SetTrigger("TrumpetCash");
 			} else if (isSambaballer) {
 				Animator.SetTrigger("Sambaballing");
 			}
-		} else if (Worker == WorkerScript.Workers.Harvester) {
+		} else if (Worker == Workers.Harvester) {
 			Animator.SetBool("Harvester", true);
-		} else if (Worker == WorkerScript.Workers.Lifter) {
+		} else if (Worker == Workers.Lifter) {
 			Animator.SetBool("Lifter", true);
-		} else if (Worker == WorkerScript.Workers.Transporter) {
+		} else if (Worker == Workers.Transporter) {
 			// The TransportScript is found above the driver's vehicle, three levels up.
-			SetWorker(WorkerScript.Workers.Transporter, ManagersScript.Managers.None, null, transform.parent.parent.parent.GetComponentInParent<TransportScript>(), ManagerOptions.Managers.LotManager);
+			SetWorker(Workers.Transporter, ManagersScript.Managers.None, null, transform.parent.parent.parent.GetComponentInParent<TransportScript>(), ManagerOptions.Managers.LotManager);
 		}
 		if (LotScript != null) {
 			if (LotScript.AssignedManager == ManagersScript.Managers.None) {
 				SetArrow(true);
 			}
 		} else if (TransportScript != null) {
-			if (Worker == WorkerScript.Workers.Transporter && TransportScript.AssignedBoxManager == ManagersScript.Managers.None && TransportScript.BoxesAmount > 0) {
+			if (Worker == Workers.Transporter && TransportScript.AssignedBoxManager == ManagersScript.Managers.None && TransportScript.BoxesAmount > 0) {
 				SetArrow(true);
 			}
 		}
 	}
 
 	public void SetOrder() {
-		if (Worker == WorkerScript.Workers.Transporter) {
+		if (Worker == Workers.Transporter) {
 			GetComponentInParent<SortingGroup>().sortingOrder = 1600;
 		}
 	}
@@ -835,16 +833,16 @@ public class WorkerScript : MonoBehaviour {
 	public void Press() {
 		// StuckOnIdle makes sure a single press starts only one harvest cycle; WorkingRoutine sets
 		// it again when the cycle ends.
-		if (Worker == WorkerScript.Workers.Harvester && StuckOnIdle) {
-			if (WorkState == WorkerScript.WorkStates.Idle) {
-				SetWorkingState (WorkerScript.WorkStates.Idle);
+		if (Worker == Workers.Harvester && StuckOnIdle) {
+			if (WorkState == WorkStates.Idle) {
+				SetWorkingState (WorkStates.Idle);
 				StuckOnIdle = false;
 			}
-		} else if (Worker == WorkerScript.Workers.Transporter) {
-			if (WorkState == WorkerScript.WorkStates.Idle) {
+		} else if (Worker == Workers.Transporter) {
+			if (WorkState == WorkStates.Idle) {
 				// The forklift starts only when there are boxes to carry.
 				if (TransportScript.BoxesAmount > 0) {
-					SetWorkingState(WorkerScript.WorkStates.Transporting);
+					SetWorkingState(WorkStates.Transporting);
 				}
 			}
 		}
@@ -859,10 +857,10 @@ public class WorkerScript : MonoBehaviour {
 			WorkingSpeed = LotScript.GetHarvestingSpeed();
 			GetComponent<Animator>().SetFloat("WorkingSpeed", WorkingSpeed);
 		} else if (TransportScript != null) {
-			if (Worker == WorkerScript.Workers.Lifter) {
+			if (Worker == Workers.Lifter) {
 				WorkingSpeed = TransportScript.GetBagLiftingSpeed();
 				Animator.SetFloat("WorkingSpeed", WorkingSpeed);
-			} else if (Worker == WorkerScript.Workers.Transporter) {
+			} else if (Worker == Workers.Transporter) {
 				WorkingSpeed = TransportScript.GetTransportingSpeed();
 				Animator.SetFloat("WorkingSpeed", WorkingSpeed);
 			}
@@ -881,12 +879,12 @@ public class WorkerScript : MonoBehaviour {
 	public void DisableAllAnimations() {
 	}
 
-	public void SetWorkingState(WorkerScript.WorkStates workstate) {
+	public void SetWorkingState(WorkStates workstate) {
 		SetWorkingState(workstate, false);
 	}
 
 	private void SetRandomWorkingState() {
-		WorkerScript.WorkStates newworkstate = WorkerScript.WorkStates.Idle;
+		WorkStates newworkstate = WorkStates.Idle;
 		if (Product == AreaScript.Products.Hotdog) {
 			bool notdone = true;
 			// notdone makes the loop run at least once. After that it keeps drawing until the new
@@ -967,20 +965,20 @@ public class WorkerScript : MonoBehaviour {
 		Animator.SetBool("IDLE", false);
 	}
 
-	public void SetWorkingState(WorkerScript.WorkStates workstate, bool first) {
+	public void SetWorkingState(WorkStates workstate, bool first) {
 		
-		if (Worker == WorkerScript.Workers.Harvester || Worker == WorkerScript.Workers.Lifter || Worker == WorkerScript.Workers.Transporter) {
-			SetArrow(workstate == WorkerScript.WorkStates.Idle);
+		if (Worker == Workers.Harvester || Worker == Workers.Lifter || Worker == Workers.Transporter) {
+			SetArrow(workstate == WorkStates.Idle);
 		}
 
-		if (Worker == WorkerScript.Workers.Transporter) {
+		if (Worker == Workers.Transporter) {
 			Animator = transform.parent.parent.GetComponentInParent<Animator>();
 		}
 		SetWorkingSpeed();
 
 		// The Idle trigger is set from the previous WorkState before it is overwritten, so a
 		// harvester leaving any busy state passes through Idle first.
-		if (Worker == WorkerScript.Workers.Harvester && WorkState != WorkerScript.WorkStates.Idle) {
+		if (Worker == Workers.Harvester && WorkState != WorkStates.Idle) {
 			Animator.SetTrigger("Idle");
 		}
 		WorkState = workstate;
@@ -988,10 +986,10 @@ public class WorkerScript : MonoBehaviour {
 		// On an inactive object the new state is recorded but no animator work is done and no
 		// coroutine is started, because StartCoroutine fails on inactive objects.
 		if (gameObject.activeSelf) {
-			if (Worker != WorkerScript.Workers.Harvester) {
+			if (Worker != Workers.Harvester) {
 				ResetTriggers (Worker);
 			}
-			if (Worker == WorkerScript.Workers.Harvester) {
+			if (Worker == Workers.Harvester) {
 				DisableAllTools ();
 				Animator.SetBool("Harvester", true);
 
@@ -1000,52 +998,52 @@ public class WorkerScript : MonoBehaviour {
 				}
 
 				if (Product == AreaScript.Products.Hotdog) {
-					if (workstate == WorkerScript.WorkStates.Idle) {
+					if (workstate == WorkStates.Idle) {
 						Animator.SetBool("IDLE", true);
 						SetGirlFaceNormal ();
 						SetDirectionRight ();
-					} else if (workstate == WorkerScript.WorkStates.Seasoning) {
+					} else if (workstate == WorkStates.Seasoning) {
 						ActivateSeasoning(true);
 						Animator.SetTrigger("Seasoning");
 						SetGirlRandomFace ();
-					} else if (workstate == WorkerScript.WorkStates.SaucingKetchup) {
+					} else if (workstate == WorkStates.SaucingKetchup) {
 						ActivateSeasoning(false);
 						ActivateSauceBottle(true);
 						SetSauceBottle(Sauces.Ketchup);
 						Animator.SetTrigger("Saucing");
 						SetGirlRandomFace ();
-					} else if (workstate == WorkerScript.WorkStates.SaucingMustard) {
+					} else if (workstate == WorkStates.SaucingMustard) {
 						ActivateSeasoning(false);
 						ActivateSauceBottle(true);
 						SetSauceBottle(Sauces.Mustard);
 						Animator.SetTrigger("Saucing");
 						SetGirlRandomFace ();
-					} else if (workstate == WorkerScript.WorkStates.LiftingBag) {
+					} else if (workstate == WorkStates.LiftingBag) {
 						ActivateSauceBottle(false);
 						Animator.SetTrigger("LiftingBag");
 						SetGirlRandomFace ();
-					} else if (workstate == WorkerScript.WorkStates.ReturningToLot) {
+					} else if (workstate == WorkStates.ReturningToLot) {
 						SetGirlFaceNormal ();
 						SetDirectionLeft ();
 						Animator.SetBool ("Walking", true);
 					}
 				
 				} else {
-					if (workstate == WorkerScript.WorkStates.Idle) {
+					if (workstate == WorkStates.Idle) {
 						SetDirectionRight ();
 						Animator.SetBool("IDLE", true);
 						SetGirlFaceNormal ();
 						SetHedgeCutter (false);
-					} else if (workstate == WorkerScript.WorkStates.Raking) {
+					} else if (workstate == WorkStates.Raking) {
 						SetGirlRandomFace ();
 						SetHedgeCutter (false);
 						Animator.SetTrigger("Rake");
 						SetRake ();
-					} else if (workstate == WorkerScript.WorkStates.PickingTree) {
+					} else if (workstate == WorkStates.PickingTree) {
 						SetGirlRandomFace ();
 						Animator.SetTrigger("Pick");
 						SetPick ();
-					} else if (workstate == WorkerScript.WorkStates.Watering) {
+					} else if (workstate == WorkStates.Watering) {
 						SetGirlRandomFace ();
 						if (first) {
 							transform.parent.GetComponent<HarvestSlotScript>().PopUpDirt();
@@ -1056,7 +1054,7 @@ public class WorkerScript : MonoBehaviour {
 						// the parameterless private SetWateringPot overload, so that the Water
 						// animation has begun first.
 						Invoke ("SetWateringPot", 0.2f);
-					} else if (workstate == WorkerScript.WorkStates.Harvesting) {
+					} else if (workstate == WorkStates.Harvesting) {
 						SetGirlRandomFace ();
 						SetWateringPot (false);
 						if (Product == AreaScript.Products.Passionfruit) {
@@ -1065,30 +1063,30 @@ public class WorkerScript : MonoBehaviour {
 							Animator.SetTrigger("GroundCut");
 						}
 						SetHedgeCutter ();
-					} else if (workstate == WorkerScript.WorkStates.LiftingBag) {
+					} else if (workstate == WorkStates.LiftingBag) {
 						SetGirlRandomFace ();
 						SetHedgeCutter (false);
 						SetPick (false);
 						Animator.SetTrigger("LiftingBag");
-					} else if (workstate == WorkerScript.WorkStates.ReturningToLot) {
+					} else if (workstate == WorkStates.ReturningToLot) {
 						SetGirlFaceNormal ();
 						SetDirectionLeft ();
 						Animator.SetBool ("Walking", true);
-					} else if (workstate == WorkerScript.WorkStates.CuttingPineapple) {
+					} else if (workstate == WorkStates.CuttingPineapple) {
 						SetGirlRandomFace ();
 						Animator.SetTrigger ("CuttingPineapple");
 						SetKnife ();
-					} else if (workstate == WorkerScript.WorkStates.PickingApple) {
+					} else if (workstate == WorkStates.PickingApple) {
 						SetGirlRandomFace ();
 						Animator.SetTrigger ("PickingApple");
 					}
 				}
-			} else if (Worker == WorkerScript.Workers.Lifter) {
+			} else if (Worker == Workers.Lifter) {
 				// Lifter states go in a fixed order: WalkingToBags, GrabbingBag, LiftingToBoxes,
 				// DroppingBag, WalkingToIdle, Idle. GrabbedBag and DroppedBag move the state
 				// forward themselves.
 				Animator.SetBool("Lifter", true);
-				if (workstate == WorkerScript.WorkStates.Idle) {
+				if (workstate == WorkStates.Idle) {
 					SetGirlFaceNormal ();
 					// Idle saves the current position as the point the lifter returns to.
 					StartPos = transform.localPosition;
@@ -1096,37 +1094,37 @@ public class WorkerScript : MonoBehaviour {
 					SetDirectionRight ();
 					Animator.SetBool ("Walking", false);
 					Animator.SetTrigger ("Idle");
-				} else if (workstate == WorkerScript.WorkStates.WalkingToBags) {
+				} else if (workstate == WorkStates.WalkingToBags) {
 					SetTrolleyBoxesDisabled ();
 					SetTrolley ();
 					Animator.SetBool ("Walking", true);
-				} else if (workstate == WorkerScript.WorkStates.GrabbingBag) {
+				} else if (workstate == WorkStates.GrabbingBag) {
 					SetGirlRandomFace ();
 					Animator.SetBool ("Walking", false);
 					Animator.SetTrigger ("GrabBag");
 					GrabbedBag ();
-				} else if (workstate == WorkerScript.WorkStates.LiftingToBoxes) {
+				} else if (workstate == WorkStates.LiftingToBoxes) {
 					SetGirlRandomFace ();
 					SetTrolleyBoxes ();
 					SetDirectionLeft ();
 					Animator.SetTrigger ("LiftBag");
-				} else if (workstate == WorkerScript.WorkStates.DroppingBag) {
+				} else if (workstate == WorkStates.DroppingBag) {
 					SetGirlRandomFace ();
 					DroppedBag ();
 					SetTrolleyBoxesDisabled ();
 					Animator.SetTrigger ("DropBag");
-				} else if (workstate == WorkerScript.WorkStates.WalkingToIdle) {
+				} else if (workstate == WorkStates.WalkingToIdle) {
 					SetGirlFaceNormal ();
 					if (!emptyhanded) {
 						SetDirectionRight ();
 					}
 					Animator.SetBool ("Walking", true);
 				}
-			} else if (Worker == WorkerScript.Workers.Transporter) {
-				if (workstate == WorkerScript.WorkStates.Idle) {
+			} else if (Worker == Workers.Transporter) {
+				if (workstate == WorkStates.Idle) {
 					SetGirlFaceNormal ();
 					Animator.SetTrigger("Idle");
-				} else if (workstate == WorkerScript.WorkStates.Transporting) {
+				} else if (workstate == WorkStates.Transporting) {
 					SetGirlRandomFace ();
 					Animator.SetTrigger("Transport");
 				}
@@ -1135,7 +1133,7 @@ public class WorkerScript : MonoBehaviour {
 			// starting when WorkingRoutine itself calls SetWorkingState. Transporters never get
 			// one; their work is driven by Press and by animation events.
 			if (!RoutineStarted && WorkRoutine == null) {
-				if (Worker != WorkerScript.Workers.Transporter) {
+				if (Worker != Workers.Transporter) {
 					RoutineStarted = true;
 					WorkRoutine = StartCoroutine(WorkingRoutine());
 				}
@@ -1143,15 +1141,15 @@ public class WorkerScript : MonoBehaviour {
 		}
 	}
 
-	private void ResetTriggers(WorkerScript.Workers worker) {
-		if (worker == WorkerScript.Workers.Harvester) {
+	private void ResetTriggers(Workers worker) {
+		if (worker == Workers.Harvester) {
 			Animator.ResetTrigger("Idle");
 			Animator.ResetTrigger("Rake");
 			Animator.ResetTrigger("Water");
 			Animator.ResetTrigger("GroundCut");
 			Animator.ResetTrigger("HighCut");
 			Animator.ResetTrigger("LiftingBag");
-		} else if (worker == WorkerScript.Workers.Special) {
+		} else if (worker == Workers.Special) {
 			Animator.ResetTrigger ("BreakArms");
 			Animator.ResetTrigger ("Clapping");
 		}
@@ -1174,7 +1172,7 @@ public class WorkerScript : MonoBehaviour {
 	}
 
 	private IEnumerator WorkingRoutine() {
-		if (Worker == WorkerScript.Workers.Harvester) {
+		if (Worker == Workers.Harvester) {
 			HarvestSlotScript harvestSlotScript = transform.parent.GetComponent<HarvestSlotScript>();
 			float starttime = Time.time;
 			float worktime = LINK.ValueScript.HarvestTimePeriod / GetHarvestingSpeed();
@@ -1187,13 +1185,13 @@ public class WorkerScript : MonoBehaviour {
 			float stoptime = starttime + worktime;
 			float randomindex = 0;
 			if (Product == AreaScript.Products.Hotdog) {
-				SetWorkingState(WorkerScript.WorkStates.Seasoning);
+				SetWorkingState(WorkStates.Seasoning);
 			} else if (Product == AreaScript.Products.Passionfruit) {
-				SetWorkingState(WorkerScript.WorkStates.Raking);
+				SetWorkingState(WorkStates.Raking);
 			} else if (Product == AreaScript.Products.Pineapple) {
-				SetWorkingState(WorkerScript.WorkStates.CuttingPineapple);
+				SetWorkingState(WorkStates.CuttingPineapple);
 			} else if (Product == AreaScript.Products.Apple) {
-				SetWorkingState(WorkerScript.WorkStates.PickingApple);
+				SetWorkingState(WorkStates.PickingApple);
 			} else {
 				SetRandomWorkingState ();
 			}
@@ -1204,7 +1202,7 @@ public class WorkerScript : MonoBehaviour {
 				if (Time.time >= stoptime) {
 					PopFruit();
 					if (LotScript.AssignedManager == ManagersScript.Managers.None) {
-						SetWorkingState(WorkerScript.WorkStates.Idle);
+						SetWorkingState(WorkStates.Idle);
 						AllowSoilPopping = false;
 						if (SoilRoutine != null) {
 							StopCoroutine(SoilRoutine);
@@ -1247,19 +1245,19 @@ public class WorkerScript : MonoBehaviour {
 	private void AddHarvestToBasket() {
 		// The product index is the lot's sibling index minus 2, which assumes two non-lot siblings
 		// come first. SaveWorkState uses minus 1 for the same lot, so these two indices differ.
-		BigInteger r = LotScript.GetProductValue (LotScript.transform.GetSiblingIndex () - 2);
+		BigInteger harvest = LotScript.GetProductValue (LotScript.transform.GetSiblingIndex () - 2);
 		if (LotScript.AssignedManager != ManagersScript.Managers.None) {
-			r *= 4;
+			harvest *= 4;
 		}
 		if (LotScript.Manager != null) {
 			if (LotScript.Manager.BoostActivated) {
 				// The boost multiplier is 2, or 3 with VideoGeekSpecial, and is multiplied by
 				// another 3 when the speedy boat is owned. The largest result is ×9, applied on
 				// top of the ×4 used when there is no lot manager.
-				r *= (LINK.AdvertisementScript.VideoGeekSpecial ? 3 : 2) * (SaveScript.LoadSpeedyBoat() ? 3 : 1);
+				harvest *= (LINK.AdvertisementScript.VideoGeekSpecial ? 3 : 2) * (SaveScript.LoadSpeedyBoat() ? 3 : 1);
 			}
 		}
-		LotScript.AddToBasket (r);
+		LotScript.AddToBasket (harvest);
 	}
 
 	/// <summary>
@@ -1268,16 +1266,16 @@ public class WorkerScript : MonoBehaviour {
 	public void DropBagInBasket() {
 		LotScript.AddToBasket(AmountHolding);
 		AmountHolding = 0;
-		SetWorkingState(WorkerScript.WorkStates.WalkingToIdle);
+		SetWorkingState(WorkStates.WalkingToIdle);
 	}
 
 	public void GrabbedBag() {
-		SetWorkingState (WorkerScript.WorkStates.LiftingToBoxes);
+		SetWorkingState (WorkStates.LiftingToBoxes);
 		SetTrolleyBoxes ();
 	}
 
 	public void SetToIdle() {
-		SetWorkingState(WorkerScript.WorkStates.Idle);
+		SetWorkingState(WorkStates.Idle);
 	}
 
 	/// <summary>
@@ -1288,7 +1286,7 @@ public class WorkerScript : MonoBehaviour {
 		SetTrolleyBoxesDisabled ();
 		TransportScript.AddToBoxes(AmountHolding);
 		AmountHolding = 0;
-		SetWorkingState(WorkerScript.WorkStates.WalkingToIdle);
+		SetWorkingState(WorkStates.WalkingToIdle);
 	}
 
 	public void GrabBox() {
@@ -1309,7 +1307,7 @@ public class WorkerScript : MonoBehaviour {
 		SetBoxesHolding(boxamount);
 	}
 
-	public void Dropbox() {
+	public void DropBox() {
 		BigInteger addition = 1;
 		if (TransportScript.GetComponentInParent<AreaScript>().GetDoubleBoost()) {
 			addition *= 2;
@@ -1331,8 +1329,8 @@ public class WorkerScript : MonoBehaviour {
 	}
 
 	public void ShowXpBar(long amount, long[] xpbarpercentage) {
-		double currentamount = (double)xpbarpercentage[3];
-		double target = (double)xpbarpercentage[2];
+		double currentamount = xpbarpercentage[3];
+		double target = xpbarpercentage[2];
 		float newvalue = (float)(currentamount / target);
 		XpBarScript.SetXpBar(amount, newvalue);
 	}
@@ -1400,7 +1398,7 @@ public class WorkerScript : MonoBehaviour {
 		}
 	}
 
-	private IEnumerator ManagingRoutine2() {
+	private IEnumerator CheckingPromotion() {
 		while(true) {
 			yield return new WaitForSecondsRealtime(5);
 			SetLevel(ManagersScript.GetManagerLevel(Manager));
@@ -1443,7 +1441,7 @@ public class WorkerScript : MonoBehaviour {
 
 	private void CheckIfForkliftIsIdle() {
 		WorkerScript forklift = TransportScript.Driver.GetChild(0).GetComponent<WorkerScript>();
-		if (forklift.gameObject.activeSelf && forklift.WorkState == WorkerScript.WorkStates.Idle) {
+		if (forklift.gameObject.activeSelf && forklift.WorkState == WorkStates.Idle) {
 			PointAnimation();
 			forklift.Press();
 		}
@@ -1453,7 +1451,7 @@ public class WorkerScript : MonoBehaviour {
 		// Checks exactly three lifter children; it stops after waking the first idle one.
 		for (int i = 0; i < 3; i++) {
 			WorkerScript lifter = TransportScript.Lifters.GetChild(i).GetComponent<WorkerScript>();
-			if (lifter.gameObject.activeSelf && lifter.WorkState == WorkerScript.WorkStates.Idle) {
+			if (lifter.gameObject.activeSelf && lifter.WorkState == WorkStates.Idle) {
 				PointAnimation();
 				lifter.Press();
 				break;
@@ -1465,7 +1463,7 @@ public class WorkerScript : MonoBehaviour {
 		// Assumes LotHarvesters holds at least three entries; every idle harvester is woken.
 		for (int i = 0; i < 3; i++) {
 			WorkerScript harvester = LotScript.LotHarvesters[i];
-			if (harvester.gameObject.activeSelf && harvester.WorkState == WorkerScript.WorkStates.Idle) {
+			if (harvester.gameObject.activeSelf && harvester.WorkState == WorkStates.Idle) {
 				PointAnimation();
 				harvester.Press();
 			}
@@ -1546,13 +1544,13 @@ public class WorkerScript : MonoBehaviour {
 	}
 
 	public void ClappingAnimation() {
-		Sprite h = HandClap;
-		if (h == null) {
-			h = HandNormal;
+		Sprite hand = HandClap;
+		if (hand == null) {
+			hand = HandNormal;
 		}
-		HandFront.sprite = h;
-		HandBack.sprite = h;
-		ResetTriggers(WorkerScript.Workers.Special);
+		HandFront.sprite = hand;
+		HandBack.sprite = hand;
+		ResetTriggers(Workers.Special);
 		Animator.SetTrigger("Clapping");
 	}
 
@@ -1612,13 +1610,13 @@ public class WorkerScript : MonoBehaviour {
 	}
 
 	private void SetSauceBottle(Sauces sauce) {
-		Color c = Color.red;
+		Color color = Color.red;
 		if (sauce == Sauces.Mustard) {
-			c = Color.yellow;
+			color = Color.yellow;
 		}
-		SauceBottle.GetComponent<SpriteRenderer>().color = c;
+		SauceBottle.GetComponent<SpriteRenderer>().color = color;
 		ParticleSystem.MainModule main = SauceEffect.main;
-		main.startColor = c;
+		main.startColor = color;
 
 	}
 	public void StartSaucing() {
