@@ -42,13 +42,10 @@ public class BeltProductScript : MonoBehaviour
         BeltRenderer = transform.parent.parent.Find("Belt").GetComponent<MeshRenderer>();
         RectTransform = GetComponent<RectTransform>();
 
-        AreaScript AreaScript = transform.parent.parent.GetComponent<AreaScript>();
+        product = transform.parent.parent.GetComponent<AreaScript>().Product;
 
         // AmountOfProducts is always 1 here, so the first CheckProduct call deactivates the group.
-        int AmountInAreaLocked = 1;
-
-        product = AreaScript.Product;
-        AmountOfProducts = AmountInAreaLocked;
+        AmountOfProducts = 1;
     }
 
     public void SetTransportWorth(ScottGarland.BigInteger amount)
@@ -106,21 +103,21 @@ public class BeltProductScript : MonoBehaviour
         // sibling forwards the product to the second, and any other sibling drops it.
         if (transform.position.y < 50 || transform.GetSiblingIndex() == 1)  // bug fix
         {
-            this.gameObject.SetActive(true);
+            gameObject.SetActive(true);
 
-            GameObject gameObject = pool.GetObjectFromThisPool();
+            GameObject productObject = pool.GetObjectFromThisPool();
 
-            gameObject.GetComponent<ProductScript>().SetProduct(index, transportworth); ;
+            productObject.GetComponent<ProductScript>().SetProduct(index, transportworth);
 
-            for (int i = 0; i < gameObject.transform.childCount; i++)
+            for (int i = 0; i < productObject.transform.childCount; i++)
             {
-                gameObject.transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = productsprite;
+                productObject.transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = productsprite;
             }
 
             // The product is parented first so that the ordering scan below compares it with this
             // group's own children.
-            gameObject.transform.SetParent(transform);
-            gameObject.transform.position = new Vector3(gameObject.transform.position.x, positiony, gameObject.transform.position.z);
+            productObject.transform.SetParent(transform);
+            productObject.transform.position = new Vector3(productObject.transform.position.x, positiony, productObject.transform.position.z);
 
             // Moves the new product in front of the first child that sits lower, which keeps the
             // children ordered from highest y down.
@@ -128,7 +125,7 @@ public class BeltProductScript : MonoBehaviour
             {
                 if (positiony > transform.GetChild(i).position.y)
                 {
-                    gameObject.transform.SetSiblingIndex(i);
+                    productObject.transform.SetSiblingIndex(i);
                     break;
                 }
             }

@@ -61,8 +61,7 @@ public class BuyLotScript : MonoBehaviour
     /// </summary>
     BigInteger GetLotCost()
     {
-        BigInteger cost = 1;
-        cost = LINK.ValueScript.GetProductValue(AreaScript.Product);
+        BigInteger cost = LINK.ValueScript.GetProductValue(AreaScript.Product);
 
         cost = cost * 4;
 

@@ -123,8 +123,7 @@ public class IKStepStabiliser : MonoBehaviour
             {
                 // Hit_Body is cast once in StartRunFloat, so during the float the body is held at
                 // MinBodyToFloorDistance above that stored hit point, not against fresh ground.
-                float distanceToFloor = MinBodyToFloorDistance;
-                transform.position = new Vector3(transform.position.x, Hit_Body.point.y + distanceToFloor + HitpointOffset, transform.position.z);
+                transform.position = new Vector3(transform.position.x, Hit_Body.point.y + MinBodyToFloorDistance + HitpointOffset, transform.position.z);
             }
 
             if (Time.time > RunFloatStartTime + RunFloatTime) //When we reach the Run Float Time, do not run the method any longer

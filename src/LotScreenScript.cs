@@ -458,7 +458,7 @@ public class LotScreenScript : MonoBehaviour
                 // A step priced at zero falls back to basecost × lotindex.
                 if (upgcost == 0) // LEGACY
                 {
-                    upgcost = BigInteger.Multiply(basecost, new BigInteger((long)lotindex));
+                    upgcost = BigInteger.Multiply(basecost, new BigInteger(lotindex));
                 }
 
                 // Stopping at the affordable limit applies only when the bound is past level 50.
@@ -477,7 +477,7 @@ public class LotScreenScript : MonoBehaviour
 
                 if (upgcost == 0) // LEGACY
                 {
-                    upgcost = BigInteger.Multiply(basecost, new BigInteger((long)lotindex));
+                    upgcost = BigInteger.Multiply(basecost, new BigInteger(lotindex));
                 }
 
                 if (times > 50 && result[0] + upgcost > money)
@@ -492,7 +492,7 @@ public class LotScreenScript : MonoBehaviour
 
                 if (upgcost == 0)
                 {
-                    upgcost = BigInteger.Multiply(basecost, new BigInteger((long)lotindex));
+                    upgcost = BigInteger.Multiply(basecost, new BigInteger(lotindex));
                 }
 
                 if (times > 50 && result[0] + upgcost > money)
@@ -735,7 +735,7 @@ public class LotScreenScript : MonoBehaviour
         // updates childCount at once, which the cloning loop below relies on.
         for (int i = Specs.childCount - 1; i > 0; i--)
         {
-            if (Specs.GetChild(i).gameObject.name != ("line"))
+            if (Specs.GetChild(i).gameObject.name != "line")
             {
                 DestroyImmediate(Specs.GetChild(i).gameObject);
             }
@@ -748,8 +748,8 @@ public class LotScreenScript : MonoBehaviour
         for (int i = 1; i < 5; i++)
         {
             var gameobj = Instantiate(Specs.GetChild(0).gameObject, Specs);
-            gameobj.transform.localPosition = Specs.GetChild(0).localPosition - new Vector3(0, ((rectheight + SpaceBetweenTexts) * i), 0);
-            gameobj.name = ("spec" + i);
+            gameobj.transform.localPosition = Specs.GetChild(0).localPosition - new Vector3(0, (rectheight + SpaceBetweenTexts) * i, 0);
+            gameobj.name = "spec" + i;
         }
 
         // Moves the line to the last position so it sits after the rows. An out-of-range index

@@ -160,7 +160,7 @@ public class LotScript : MonoBehaviour
         BasketParticleSystem = BasketChild.GetChild(0).GetChild(0).GetComponent<ParticleSystem>();
 
         BasketShiner = BasketChild.GetChild(0).GetComponent<_2dxFX_Shiny_Reflect>();
-        SetBasketShine(BasketAmount > 0 ? true : false);
+        SetBasketShine(BasketAmount > 0);
     }
 
     void DisableHarvestOptions()
@@ -242,8 +242,7 @@ public class LotScript : MonoBehaviour
         if (BasketParticleSystem != null)
         {
             var main = BasketParticleSystem.main;
-            float scale = LINK.ValueScript.FruitBasketParticleBaseSize * ((float)Screen.width / (float)Screen.height);
-            main.startSize = scale;
+            main.startSize = LINK.ValueScript.FruitBasketParticleBaseSize * ((float)Screen.width / Screen.height);
         }
     }
 
@@ -324,15 +323,13 @@ public class LotScript : MonoBehaviour
 
         // Quality interpolates from LotMinGroundQuality at level 0 to LotMaxGroundQuality at level
         // 99 and is truncated to a whole number.
-        float q = (int)(basequality + (((LINK.ValueScript.LotMaxGroundQuality - basequality) / 99) * level));
+        float quality = (int)(basequality + (((LINK.ValueScript.LotMaxGroundQuality - basequality) / 99) * level));
 
-        return (int)q;
+        return (int)quality;
     }
 
     public BigInteger GetUpgradeCost(int index, int level, BigInteger basecost)
     {
-        BigInteger cost = 100;
-
         // The growth factor steps only every ten levels because (level + 1) / 10 is integer
         // division, and the long cast drops the fraction, e.g. level 9 gives 1.5^2 = 2.25, stored
         // as 2.
@@ -340,7 +337,7 @@ public class LotScript : MonoBehaviour
 
         // Cost scales with the lot index and the level, so level 0 always costs zero whatever the
         // base cost.
-        cost = (((basecost * 1) * index) + basecost) * (level);
+        BigInteger cost = ((basecost * index) + basecost) * level;
 
         return cost;
     }
@@ -383,28 +380,26 @@ public class LotScript : MonoBehaviour
 
     public BigInteger GetProductionPerMinute(AreaScript.Products product, int index, int level)
     {
-        BigInteger amountpm = 0;
-        float h = 1;
         float spinningspeed = GetHarvestingSpeed(index, level);
         // The time is scaled by 100 and cast to int so the BigInteger division below keeps two
         // decimals of precision; the matching 100 appears in productamount.
-        h = LINK.ValueScript.HarvestTimePeriod / spinningspeed * 100;
-        int speed = (int)(h);
+        float harvesttime = LINK.ValueScript.HarvestTimePeriod / spinningspeed * 100;
+        int speed = (int)harvesttime;
 
         // The product of value, harvesters and 60 gives produce per minute; the extra 100 cancels
         // the scaling of speed above.
         BigInteger productamount = GetProductValue(index, level) * GetHarvestersAmount(index, level) * 60 * 100;
-        BigInteger q = productamount / speed;
+        BigInteger production = productamount / speed;
 
         if (Manager != null)
         {
             // The bonus is applied as a whole percentage so BigInteger can multiply it; any
             // fraction below 1% is lost.
-            q *= (int)(ManagersScript.GetManagerBonus(Manager.Manager, Manager.GetLevel()) * 100);
-            q /= 100;
+            production *= (int)(ManagersScript.GetManagerBonus(Manager.Manager, Manager.GetLevel()) * 100);
+            production /= 100;
         }
 
-        return q;
+        return production;
     }
 
     public BigInteger GetProductValue(int index)
@@ -900,7 +895,7 @@ public class LotScript : MonoBehaviour
         }
         else
         {
-            SetBasketAmount((BigInteger)0);
+            SetBasketAmount(0);
         }
     }
 

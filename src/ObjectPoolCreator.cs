@@ -46,7 +46,7 @@ public class ObjectPoolCreator : MonoBehaviour
 
     public GameObject GetObjectFromThisPool()
     {
-        GameObject animal = null;
+        GameObject pooledObject = null;
 
         int index = 0;
         // LeaveOneObject keeps the template out of circulation by starting the search at index 1.
@@ -57,21 +57,21 @@ public class ObjectPoolCreator : MonoBehaviour
         {
             if (transform.GetChild(i).gameObject.activeSelf == false)
             {
-                animal = transform.GetChild(i).gameObject;
-                animal.SetActive(true);
+                pooledObject = transform.GetChild(i).gameObject;
+                pooledObject.SetActive(true);
                 break;
             }
         }
 
 
         // If no child is inactive, the pool grows by one more clone instead of failing.
-        if (animal == null)
+        if (pooledObject == null)
         {
-            animal = Instantiate(transform.GetChild(0).gameObject, transform);
-            animal.SetActive(true);
+            pooledObject = Instantiate(transform.GetChild(0).gameObject, transform);
+            pooledObject.SetActive(true);
         }
 
-        return animal;
+        return pooledObject;
     }
 
 }

@@ -8,29 +8,29 @@ public class PlaneScript : MonoBehaviour
 {
     public float Speed = 0.1f;
     private Vector3 StartPos, EndPos;
-    private Transform Boat;
+    private Transform Plane;
 
     private void OnEnable()
     {
-        Boat = transform.Find("object");
+        Plane = transform.Find("object");
 
         StartPos = transform.Find("startpos").localPosition;
         EndPos = transform.Find("endpos").localPosition;
 
         // Puts the object at a random point on the start-end line each time it is enabled. For
         // example, 0.25 places it a quarter of the way along; z is kept.
-        var ran = Random.Range(0f, 1f);
+        var randomtime = Random.Range(0f, 1f);
 
-        Boat.localPosition = new Vector3(StartPos.x + ((EndPos.x - StartPos.x) * ran), StartPos.y + ((EndPos.y - StartPos.y) * ran), Boat.localPosition.z);
+        Plane.localPosition = new Vector3(StartPos.x + ((EndPos.x - StartPos.x) * randomtime), StartPos.y + ((EndPos.y - StartPos.y) * randomtime), Plane.localPosition.z);
     }
 
     private void FixedUpdate()
     {
         // Speed is a distance per physics step. The equality check holds because MoveTowards
         // returns EndPos exactly once it is within one step.
-        Boat.localPosition = Vector3.MoveTowards(Boat.localPosition, EndPos, Speed);
+        Plane.localPosition = Vector3.MoveTowards(Plane.localPosition, EndPos, Speed);
 
-        if (Boat.localPosition == EndPos)
+        if (Plane.localPosition == EndPos)
         {
             RestartTrip();
         }
@@ -38,6 +38,6 @@ public class PlaneScript : MonoBehaviour
 
     private void RestartTrip()
     {
-        Boat.localPosition = StartPos;
+        Plane.localPosition = StartPos;
     }
 }

@@ -32,7 +32,7 @@ public class ProductGroupScript : MonoBehaviour
 
         for (int i = 0; i < amount; i++)
         {
-            var group = Instantiate(transform.GetChild(0).gameObject, transform);
+            Instantiate(transform.GetChild(0).gameObject, transform);
         }
     }
 

@@ -39,11 +39,11 @@ public class SortingMachineScript : MonoBehaviour {
 	public void Start () {
         // Uses the width-to-height ratio of the screen, so the particle size scales with the
         // aspect ratio.
-        float ScreenWidthProcent = (float)Screen.width / (float)Screen.height;
+        float ScreenWidthProcent = (float)Screen.width / Screen.height;
         ParticleSystem.MainModule main = PS_Silo.main;
         main.startSize = LINK.ValueScript.FruitSortingParticleBaseSize * ScreenWidthProcent;
         main = PS_Pipe.main;
-        main.startSize = LINK.ValueScript.FruitSortingParticleBaseSize * ((float)Screen.width / (float)Screen.height);
+        main.startSize = LINK.ValueScript.FruitSortingParticleBaseSize * ScreenWidthProcent;
 
         LoadStock();
 
@@ -63,9 +63,9 @@ public class SortingMachineScript : MonoBehaviour {
         StockAmount = GetStockAmount();
         SetStockAmountText();
         SiloStockAmount = StockAmount;
-        string BSRkey = AreaScript.Product.ToString() + "BiggestStockReached";
-        BigInteger BSRvalue = ES2.Exists(BSRkey) ? new BigInteger(ES2.Load<string>(BSRkey)) : 0;
-        SetBiggestStock(BSRvalue);
+        string biggeststock_id = AreaScript.Product.ToString() + "BiggestStockReached";
+        BigInteger biggeststock = ES2.Exists(biggeststock_id) ? new BigInteger(ES2.Load<string>(biggeststock_id)) : 0;
+        SetBiggestStock(biggeststock);
 
         SetSiloStockImage();
         // This overload is empty, so the line has no effect.
@@ -92,8 +92,8 @@ public class SortingMachineScript : MonoBehaviour {
         // Only raises the value and saves it, so a drop in stock never lowers it.
         if (amount > BiggestStockReached) {
             BiggestStockReached = amount;
-            string BSRkey = AreaScript.Product.ToString() + "BiggestStockReached";
-            ES2.Save(BiggestStockReached.ToString(), BSRkey);
+            string biggeststock_id = AreaScript.Product.ToString() + "BiggestStockReached";
+            ES2.Save(BiggestStockReached.ToString(), biggeststock_id);
         }
     }
 
@@ -244,7 +244,7 @@ public class SortingMachineScript : MonoBehaviour {
     }
 
     public bool CheckIfSpaceInSilo() {
-        return ((StockAmount + OnBelt) >= TransportScript.GetSiloSize()) ? false : true;
+        return StockAmount + OnBelt < TransportScript.GetSiloSize();
     }
 
     public void AddToBelt(BigInteger amount) {

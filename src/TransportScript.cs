@@ -17,7 +17,7 @@ public class TransportScript : MonoBehaviour
     private CreditScript CreditScript = null;
     private GameObject Worker;
     public BigInteger BoxesAmount = 0;
-    [RangeAttribute(1, 3)]
+    [Range(1, 3)]
     public int LiftersAmount = 1;
     [HideInInspector]
     public Transform Lifters;
@@ -297,15 +297,15 @@ public class TransportScript : MonoBehaviour
     {
         AssignedBagManager = manager;
         BagManagerLevel = level;
-        Transform tgtriangle = transform.Find("BagManager").GetChild(0);
+        Transform managerTransform = transform.Find("BagManager").GetChild(0);
         if (manager != ManagersScript.Managers.None)
         {
-            BagManager = tgtriangle.GetComponent<WorkerScript>();
+            BagManager = managerTransform.GetComponent<WorkerScript>();
             BagManager.SetWorker(WorkerScript.Workers.Manager, manager, null, this, ManagerOptions.Managers.BagManager);
         }
         else
             BagManager = null;
-        tgtriangle.gameObject.SetActive(active);
+        managerTransform.gameObject.SetActive(active);
         SetBagManagerClipboard(!active);
         SaveBagManager();
     }
@@ -324,15 +324,15 @@ public class TransportScript : MonoBehaviour
     {
         AssignedBoxManager = manager;
         BoxManagerLevel = level;
-        Transform tgtriangle = transform.Find("ScissorLift").Find("BoxManager").GetChild(0);
+        Transform managerTransform = transform.Find("ScissorLift").Find("BoxManager").GetChild(0);
         if (manager != ManagersScript.Managers.None)
         {
-            BoxManager = tgtriangle.GetComponent<WorkerScript>();
+            BoxManager = managerTransform.GetComponent<WorkerScript>();
             BoxManager.SetWorker(WorkerScript.Workers.Manager, manager, null, this, ManagerOptions.Managers.BoxManager);
         }
         else
             BoxManager = null;
-        tgtriangle.gameObject.SetActive(active);
+        managerTransform.gameObject.SetActive(active);
         SetBoxManagerClipboard(!active);
         SaveBoxManager();
     }
@@ -362,8 +362,7 @@ public class TransportScript : MonoBehaviour
     {
         if (ES2.Exists(boxesamount_id))
         {
-            string tempAmount = ES2.Load<string>(boxesamount_id);
-            SetBoxesAmount(tempAmount);
+            SetBoxesAmount(ES2.Load<string>(boxesamount_id));
         }
         else
             SetBoxesAmount(0);
@@ -373,8 +372,7 @@ public class TransportScript : MonoBehaviour
 
     private void SaveBoxes()
     {
-        string tempAmount = BoxesAmount.ToString();
-        ES2.Save<string>(tempAmount, boxesamount_id);
+        ES2.Save(BoxesAmount.ToString(), boxesamount_id);
     }
 
     private void SetBoxesAmount(string amount)
@@ -464,7 +462,7 @@ public class TransportScript : MonoBehaviour
     }
     #endregion
 
-    #region calulations
+    #region calculations
 
     #region transportation numbers
     public BigInteger GetProductionPerMinutePackaging(AreaScript.Products product)
@@ -485,14 +483,12 @@ public class TransportScript : MonoBehaviour
 
     public BigInteger GetProductionPerMinuteTransportation(AreaScript.Products product, int index, int level)
     {
-        BigInteger SpeedPerMinuteTransport = 0;
-        float AmountPerTransportRound = 0;
         float FullSpeedUpgradeMultiplier = GetWorkSpeed(index, level);//transportspeed
-        AmountPerTransportRound = LINK.ValueScript.ForkliftBaseTime / FullSpeedUpgradeMultiplier;
+        float TransportRoundTime = LINK.ValueScript.ForkliftBaseTime / FullSpeedUpgradeMultiplier;
         // The round time is truncated to whole seconds. It must be at least 1, or the division
         // below fails.
-        int val = (int)AmountPerTransportRound;
-        SpeedPerMinuteTransport = GetBoxSize(TrolleyLevel) * GetAmountOfBoxes(level) * 60 / val;
+        int roundseconds = (int)TransportRoundTime;
+        BigInteger SpeedPerMinuteTransport = GetBoxSize(TrolleyLevel) * GetAmountOfBoxes(level) * 60 / roundseconds;
 
         if (BoxManager != null)
         {
@@ -611,12 +607,12 @@ public class TransportScript : MonoBehaviour
         { //trolley
             // Trolley cost is 3×basecost×level. For example, basecost 10 at level 2 gives 60.
             // Level 0 costs 0.
-            cost = ((basecost * 1 + basecost * 2 + index * 25) * level * Mathf.RoundToInt(sizemultiplier * 100)) / 100;
+            cost = ((basecost + basecost * 2 + index * 25) * level * Mathf.RoundToInt(sizemultiplier * 100)) / 100;
         }
         else if (index == 1)  //forklift
         {
             // Forklift cost is (4×basecost + 25)×level.
-            cost = ((basecost * 1 + basecost * 3 + index * 25) * level * Mathf.RoundToInt(sizemultiplier * 100)) / 100;
+            cost = ((basecost + basecost * 3 + index * 25) * level * Mathf.RoundToInt(sizemultiplier * 100)) / 100;
         }
         return cost;
     }
@@ -631,9 +627,8 @@ public class TransportScript : MonoBehaviour
 
     public int GetWorkersAmount(int level)
     {
-        int amount = 1;
         // This gives one extra worker every 10 levels: level 10 → 2, and level 20 and up → 3.
-        amount = Mathf.FloorToInt(1 + 0.1f * level);
+        int amount = Mathf.FloorToInt(1 + 0.1f * level);
         if (amount > 3)
             amount = 3;
         return amount;
@@ -642,8 +637,8 @@ public class TransportScript : MonoBehaviour
     public float GetWorkSpeed(int index, int level)
     {
         // This is 1 at level 0 and ForkliftMaxSpeed at level 99, rounded to two decimals.
-        float worker = (1 + (LINK.ValueScript.ForkliftMaxSpeed - 1) / 99f * level);
-        return Mathf.Round(worker * 100f)/100f;
+        float speed = 1 + (LINK.ValueScript.ForkliftMaxSpeed - 1) / 99f * level;
+        return Mathf.Round(speed * 100f)/100f;
     }
 
     public void AddTrolleyLevel(int amount)
@@ -823,23 +818,23 @@ public class TransportScript : MonoBehaviour
     private float GetBagBoostTimeLeft()
     {
         string id = AreaScript.Product.ToString() + "BagBoost";
-        float BagBoostTimeLeft = 0;
+        float timeleft = 0;
         if (ES2.Exists(id))
         {
-            BagBoostTimeLeft = ES2.Load<float>(id);
+            timeleft = ES2.Load<float>(id);
         }
-        return BagBoostTimeLeft;
+        return timeleft;
     }
 
     private float GetBoxBoostTimeLeft()
     {
         string id = AreaScript.Product.ToString() + "BoxBoost";
-        float BoxBoostTimeLeft = 0;
+        float timeleft = 0;
         if (ES2.Exists(id))
         {
-            BoxBoostTimeLeft = ES2.Load<float>(id);
+            timeleft = ES2.Load<float>(id);
         }
-        return BoxBoostTimeLeft;
+        return timeleft;
     }
 
     private IEnumerator BagBoostTimer(float timeleft) {

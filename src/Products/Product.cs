@@ -47,9 +47,7 @@ namespace Products
         /// </summary>
         public static string GetProductName(AreaScript.Products product)
         {
-            var name = product.ToString();
-
-            return name;
+            return product.ToString();
         }
 
         /// <summary>
@@ -62,17 +60,17 @@ namespace Products
             var str = "sprites/products/" + product.ToString() + "/" + product.ToString() + "_";
             str += GetProductString(product, index);
 
-            var Mat = Resources.Load<Material>(str);
+            var material = Resources.Load<Material>(str);
 
-            if (Mat == null)
+            if (material == null)
             {
                 str = "sprites/products/" + product.ToString() + "/";
                 str += GetProductString(product, index);
 
-                Mat = Resources.Load<Material>(str);
+                material = Resources.Load<Material>(str);
             }
 
-            return Mat;
+            return material;
         }
 
         /// <summary>
@@ -106,12 +104,12 @@ namespace Products
 
             switch (product)
             {
-                case AreaScript.Products.Watermelon: str = ((Product.WatermelonProducts)index).ToString(); break;
-                case AreaScript.Products.Hotdog: str = ((Product.HotdogProducts)index).ToString(); break;
-                case AreaScript.Products.Coconut: str = ((Product.CoconutProducts)index).ToString(); break;
-                case AreaScript.Products.Pineapple: str = ((Product.PineappleProducts)index).ToString(); break;
-                case AreaScript.Products.Pizza: str = ((Product.PizzaProducts)index).ToString(); break;
-                case AreaScript.Products.Apple: str = ((Product.AppleProducts)index).ToString(); break;
+                case AreaScript.Products.Watermelon: str = ((WatermelonProducts)index).ToString(); break;
+                case AreaScript.Products.Hotdog: str = ((HotdogProducts)index).ToString(); break;
+                case AreaScript.Products.Coconut: str = ((CoconutProducts)index).ToString(); break;
+                case AreaScript.Products.Pineapple: str = ((PineappleProducts)index).ToString(); break;
+                case AreaScript.Products.Pizza: str = ((PizzaProducts)index).ToString(); break;
+                case AreaScript.Products.Apple: str = ((AppleProducts)index).ToString(); break;
             }
 
 
@@ -130,7 +128,7 @@ namespace Products
             {
                 case AreaScript.Products.Watermelon:
 
-                    switch ((Product.WatermelonProducts)index)
+                    switch ((WatermelonProducts)index)
                     {
                         case WatermelonProducts.Full: str = "Whole Watermelons"; break;
                         case WatermelonProducts.Sliced: str = "Sliced Watermelons"; break;
@@ -149,7 +147,7 @@ namespace Products
 
                 case AreaScript.Products.Coconut:
 
-                    switch ((Product.CoconutProducts)index)
+                    switch ((CoconutProducts)index)
                     {
                         case CoconutProducts.Full: str = "Whole Coconuts"; break;
                         case CoconutProducts.Half: str = "Sliced Coconuts"; break;
@@ -168,7 +166,7 @@ namespace Products
 
                 case AreaScript.Products.Hotdog:
 
-                    switch ((Product.HotdogProducts)index)
+                    switch ((HotdogProducts)index)
                     {
                         case HotdogProducts.Normal: str = "Hotdogs"; break;
                         case HotdogProducts.Mustard: str = "Mustard Hotdogs"; break;
