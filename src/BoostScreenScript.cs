@@ -67,7 +67,7 @@ public class BoostScreenScript : MonoBehaviour
     public void SetScreen(TimeSpan boosttimeleft)
     {
         // One hour or more fills the gauge. Example: 30 minutes left gives 0.5.
-        float boostvalue = ((float)boosttimeleft.TotalHours / 1);
+        float boostvalue = (float)boosttimeleft.TotalHours;
 
         if (OverrideValue <= 1)
             boostvalue = OverrideValue;
@@ -78,7 +78,7 @@ public class BoostScreenScript : MonoBehaviour
         SetNeedleValue(boostvalue);
 
         // Only the first 8 characters are shown, which is hh:mm:ss when less than a day is left.
-        SetBoostActiveText(boosttimeleft > TimeSpan.Zero ? true : false, boosttimeleft.ToString());
+        SetBoostActiveText(boosttimeleft > TimeSpan.Zero, boosttimeleft.ToString());
     }
 
     /// <summary>
@@ -116,14 +116,14 @@ public class BoostScreenScript : MonoBehaviour
 
     private void FixedUpdate()
     {
-        float newsp = NeedleWiggleSpeed;
+        float speed = NeedleWiggleSpeed;
         // A rise of more than 0.05 moves at 0.2 per step. Falls always move at the wiggle speed.
         if (NewNeedleValue - NeedleValue > 0.05f)
         {
-            newsp = 0.2f;
+            speed = 0.2f;
         }
 
-        NeedleValue = Mathf.MoveTowards(NeedleValue, NewNeedleValue, newsp);
+        NeedleValue = Mathf.MoveTowards(NeedleValue, NewNeedleValue, speed);
 
         if(NeedleValue ==NewNeedleValue)
         {

@@ -107,7 +107,7 @@ public class BoostScript : MonoBehaviour
 
     public bool GetIfGlobalBoostActive()
     {
-        return GlobalBoostTimer > TimeSpan.Zero ? true : false;
+        return GlobalBoostTimer > TimeSpan.Zero;
     }
 
     private IEnumerator SecondTimer()

@@ -35,9 +35,9 @@ public class BoostSpecialsScript : MonoBehaviour
         {
             if (i != 0)
             {
-                GameObject o = Instantiate(transform.GetChild(0).gameObject, transform);
-                o.SetActive(true);
-                o.gameObject.name = (transform.GetChild(0).gameObject.name);
+                GameObject newspecial = Instantiate(transform.GetChild(0).gameObject, transform);
+                newspecial.SetActive(true);
+                newspecial.name = transform.GetChild(0).gameObject.name;
             }
 
             transform.GetChild(i).GetComponent<BoostSpecialScript>().BoostSpecial = (BoostSpecials)i + 1;
@@ -53,9 +53,9 @@ public class BoostSpecialsScript : MonoBehaviour
         for (int i = 0; i < transform.childCount; i++)
         {
             // Colors must have at least as many entries as there are children.
-            string[] s = LINK.LanguageScript.GetBoostSpecialText((BoostSpecials)i + 1);
+            string[] texts = LINK.LanguageScript.GetBoostSpecialText((BoostSpecials)i + 1);
 
-            transform.GetChild(i).GetComponent<BoostSpecialScript>().SetupTexts(s[0], Colors[i], s[1]);
+            transform.GetChild(i).GetComponent<BoostSpecialScript>().SetupTexts(texts[0], Colors[i], texts[1]);
         }
     }
 

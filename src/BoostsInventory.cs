@@ -27,19 +27,19 @@ public class BoostsInventory : MonoBehaviour
         {
             if (i != 0)
             {
-                GameObject o = Instantiate(transform.GetChild(0).gameObject, transform);
-                o.SetActive(true);
+                GameObject newoption = Instantiate(transform.GetChild(0).gameObject, transform);
+                newoption.SetActive(true);
             }
 
             IAP_Product_Boost iap = new IAP_Product_Boost(i);
 
-            int sd = iap.GetCosts();
+            int costs = iap.GetCosts();
 
             string title = iap.GetTitle();
             string desc1 = iap.GetDescription1();
             string desc2 = iap.GetDescription2();
 
-            transform.GetChild(i).GetComponent<IAPBoostOption>().SetupOption(i, sd, title, desc1, desc2);
+            transform.GetChild(i).GetComponent<IAPBoostOption>().SetupOption(i, costs, title, desc1, desc2);
 
             // LanguageScript.BoostInventoryInfo must hold at least three entries.
             LanguageScript.BoostInventoryInfo[i] = transform.GetChild(i).Find("description1").GetComponent<Text>();

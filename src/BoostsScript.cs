@@ -40,16 +40,16 @@ public class BoostsScript : MonoBehaviour
 
     private float[] GetBoostsSecondsLeft()
     {
-        float[] ints = new float[3];
+        float[] seconds = new float[3];
 
-        for (int i = 0; i < ints.Length; i++)
+        for (int i = 0; i < seconds.Length; i++)
         {
             string ID = "Boost" + i + "Time";
 
-            ints[i] = ES2.Exists(ID) ? ES2.Load<float>(ID) : 0;
+            seconds[i] = ES2.Exists(ID) ? ES2.Load<float>(ID) : 0;
         }
 
-        return ints;
+        return seconds;
     }
 
     public void SaveBoosts()

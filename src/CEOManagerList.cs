@@ -29,7 +29,7 @@ public class CEOManagerList : MonoBehaviour
         // Child i is given enum value i + 1, so enum value 1 and the last value get no button.
         for (int i = 1; i < amountofmanagers-1; i++)
         {
-            GameObject obj = Instantiate(transform.GetChild(0).gameObject, transform);
+            Instantiate(transform.GetChild(0).gameObject, transform);
             transform.GetChild(i).GetComponent<CEOButtonScript>().Setup((ManagersScript.Managers)(i + 1));
         }
     }

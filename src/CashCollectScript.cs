@@ -40,8 +40,8 @@ public class CashCollectScript : MonoBehaviour
             }
             else
             {
-                GameObject obj = Instantiate(stack.GetChild(0).gameObject, stack).gameObject;
-                obj.transform.localPosition = stack.GetChild(i - 1).localPosition + (Vector3)StackNoteOffset;
+                GameObject note = Instantiate(stack.GetChild(0).gameObject, stack);
+                note.transform.localPosition = stack.GetChild(i - 1).localPosition + (Vector3)StackNoteOffset;
             }
             // Earlier notes get higher sorting order so the first note draws on top.
             stack.GetChild(i).GetComponent<SpriteRenderer>().sortingOrder = 3000 - i;

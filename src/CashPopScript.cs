@@ -50,7 +50,7 @@ public class CashPopScript : MonoBehaviour
         if (size == 0)
         {
             // Scales with aspect ratio, so a 1080 by 1920 screen uses 0.5625 times the base size.
-            size = LINK.ValueScript.PopCashBaseSize * ((float)Screen.width / (float)Screen.height);
+            size = LINK.ValueScript.PopCashBaseSize * ((float)Screen.width / Screen.height);
         }
         main.startSize = size;
         ParticleSystem.GetComponent<ParticleSystemRenderer>().sortingOrder = order;
@@ -63,8 +63,7 @@ public class CashPopScript : MonoBehaviour
     }
     void SetParticles(CreditScript.CreditTypes credittype)
     {
-        Material mat = CreditScript.GetMoneyMaterial(credittype);
-        ParticleSystemRenderer.material = mat;
+        ParticleSystemRenderer.material = CreditScript.GetMoneyMaterial(credittype);
     }
 
     public CashPopScript SpawnNew(CreditScript.CreditTypes credittype)
@@ -81,10 +80,10 @@ public class CashPopScript : MonoBehaviour
     /// </summary>
     public CashPopScript SpawnNew(CreditScript.CreditTypes credittype, Vector2 position, float size, int order)
     {
-        CashPopScript obj = Instantiate(gameObject, gameObject.transform.parent).GetComponent<CashPopScript>();
-        obj.PopCash(credittype, position, size, order);
-        obj.StartDestroy();
-        return obj;
+        CashPopScript newpop = Instantiate(gameObject, transform.parent).GetComponent<CashPopScript>();
+        newpop.PopCash(credittype, position, size, order);
+        newpop.StartDestroy();
+        return newpop;
     }
 
     public void StartDestroy()

@@ -94,11 +94,11 @@ public class CreditScript : MonoBehaviour
     {
         BigInteger amount = 0;
 
-        if (ES2.Exists(milagesavestring))
+        if (ES2.Exists(mileagesavestring))
         {
             // Mileage is stored as a decimal string because BigInteger has no native Easy Save
             // type.
-            amount = new BigInteger(ES2.Load<string>(milagesavestring));
+            amount = new BigInteger(ES2.Load<string>(mileagesavestring));
         }
 
         return amount;
@@ -106,16 +106,16 @@ public class CreditScript : MonoBehaviour
 
     public void AddMileage(BigInteger amount)
     {
-        BigInteger milage = LoadMileage() + amount;
+        BigInteger mileage = LoadMileage() + amount;
 
-        ES2.Save<string>(milage.ToString(), milagesavestring);
+        ES2.Save<string>(mileage.ToString(), mileagesavestring);
 
-        SetMileageText(milage);
+        SetMileageText(mileage);
     }
 
     public void SetMileage(BigInteger amount)
     {
-        ES2.Save<string>(amount.ToString(), milagesavestring);
+        ES2.Save<string>(amount.ToString(), mileagesavestring);
 
         SetMileageText(amount);
     }
@@ -149,7 +149,7 @@ public class CreditScript : MonoBehaviour
 
     public DateTime GetDayLastReceivedWOFSpins()
     {
-        System.DateTime time = System.DateTime.MinValue;
+        DateTime time = DateTime.MinValue;
 
         if (ES2.Exists("DayLastReceivedWOFSpin"))
         {
@@ -172,9 +172,9 @@ public class CreditScript : MonoBehaviour
     /// </summary>
     public bool CheckIfWOFSpinToAdd()
     {
-        System.DateTime dayLastSpinReceived = GetDayLastReceivedWOFSpins();
+        DateTime dayLastSpinReceived = GetDayLastReceivedWOFSpins();
 
-        System.DateTime Today = System.DateTime.Today;
+        DateTime Today = DateTime.Today;
 
         // Both dates are midnight, so this is true only on a later calendar day than the stored
         // one.
@@ -215,16 +215,14 @@ public class CreditScript : MonoBehaviour
         CashPopScript.PopCash();
     }
 
-    public void PopCash(global::CreditScript.CreditTypes credittype)
+    public void PopCash(CreditTypes credittype)
     {
         CashPopScript.SpawnNew(credittype);
     }
 
     public float GetIncomeMultiplier()
     {
-        float incomemultiplier = incomeboostmultiplier;
-
-        return incomemultiplier;
+        return incomeboostmultiplier;
     }
 
     // Start is called before the first frame update
@@ -688,28 +686,28 @@ public class CreditScript : MonoBehaviour
         Color color; Color color2;
 
         string hexcolor;
-        string hexColor2;
+        string hexcolor2;
 
         if (credittype == CreditTypes.Hotdog)
         {
             hexcolor = "F3CF71";
-            hexColor2 = "EEA841";
+            hexcolor2 = "EEA841";
         }
         else if (credittype == CreditTypes.Unicash)
         {
             hexcolor = "FF00FF";
-            hexColor2 = "AB00AB";
+            hexcolor2 = "AB00AB";
         }
         else
         {
             hexcolor = "C4E582";
-            hexColor2 = "8BAC58";
+            hexcolor2 = "8BAC58";
         }
 
 
         // A failed parse leaves the output color at its default, clear black.
         ColorUtility.TryParseHtmlString("#" + hexcolor, out color);
-        ColorUtility.TryParseHtmlString("#" + hexColor2, out color2);
+        ColorUtility.TryParseHtmlString("#" + hexcolor2, out color2);
 
         return new Color[] { color, color2 };
     }
@@ -719,6 +717,6 @@ public class CreditScript : MonoBehaviour
         return Resources.Load<Material>("sprites/UI/CashPop" + credittype.ToString());
     }
 
-    private readonly static string milagesavestring = "MileageAmount";
+    private readonly static string mileagesavestring = "MileageAmount";
 
 }

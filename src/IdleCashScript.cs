@@ -79,7 +79,7 @@ public class IdleCashScript : MonoBehaviour
     public void SetIdleCashPerMinute(AreaScript.Products product, BigInteger amount)
     {
         // The stored rate is one twentieth of the given amount, e.g. 2000 is stored as 100.
-        ES2.Save(((amount / 20) + ""), "IdleCashPerMinute" + product.ToString());
+        ES2.Save((amount / 20) + "", "IdleCashPerMinute" + product.ToString());
     }
 
     /// <summary>
@@ -90,7 +90,7 @@ public class IdleCashScript : MonoBehaviour
     {
         // Jets add 1% each on top of the 100% base, e.g. 5 jets give 105, divided back by 100
         // below.
-        int amountofjets = (100 + JetSetClubScreenScript.GetAmountOfJets());
+        int amountofjets = 100 + JetSetClubScreenScript.GetAmountOfJets();
 
         for (int i = 0; i < Enum.GetValues(typeof(AreaScript.Products)).Length;i++)
         {
@@ -115,7 +115,7 @@ public class IdleCashScript : MonoBehaviour
             BigInteger amount = new BigInteger(amountofminutes) * timemultiplier * new BigInteger(GetIdleCashPerMinute(product));
             // Dividing by 100 here undoes the percentage scaling before jets are applied; dividing
             // after each step keeps the intermediate numbers smaller.
-            amount /= (BigInteger)100;
+            amount /= 100;
 
             amount *= amountofjets;
 
@@ -127,7 +127,7 @@ public class IdleCashScript : MonoBehaviour
             amount = IdleCashMultiplier(amount);
 
             // Removes the 100 scale that the jets factor added.
-            amount /= (BigInteger)100;
+            amount /= 100;
 
             if (startgame)
                 AddIdleCash(product, amount);
@@ -142,22 +142,22 @@ public class IdleCashScript : MonoBehaviour
     {
         if (LINK.BoostSpecialsScript.GetIfPermanentBoostIsBought(BoostSpecialsScript.BoostSpecials.EspressoBoost))
         {
-            amount *= (BigInteger)LINK.ValueScript.EspressoBoost1;
+            amount *= LINK.ValueScript.EspressoBoost1;
         }
 
         if (LINK.BoostSpecialsScript.GetIfPermanentBoostIsBought(BoostSpecialsScript.BoostSpecials.DoubleEspresso))
         {
-            amount *= (BigInteger)LINK.ValueScript.EspressoBoost2;
+            amount *= LINK.ValueScript.EspressoBoost2;
         }
 
         if (LINK.BoostSpecialsScript.GetIfPermanentBoostIsBought(BoostSpecialsScript.BoostSpecials.TripleEspresso))
         {
-            amount *= (BigInteger)LINK.ValueScript.EspressoBoost3;
+            amount *= LINK.ValueScript.EspressoBoost3;
         }
 
         if (LINK.BoostSpecialsScript.GetIfPermanentBoostIsBought(BoostSpecialsScript.BoostSpecials.WeekendGetaway))
         {
-            amount *= (BigInteger)LINK.ValueScript.WeekendGetaway;
+            amount *= LINK.ValueScript.WeekendGetaway;
         }
 
         return amount;

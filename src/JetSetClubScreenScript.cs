@@ -23,8 +23,8 @@ public class JetSetClubScreenScript : MonoBehaviour
 
     public Text CostAmountText;
 
-    static string savestring = "JetSetClubJoined";
-    static string savestring2 = "JetSetClubAmountOfJets";
+    static string joinedsavestring = "JetSetClubJoined";
+    static string jetssavestring = "JetSetClubAmountOfJets";
 
     void OnEnable()
     {
@@ -64,9 +64,9 @@ public class JetSetClubScreenScript : MonoBehaviour
 
         bool HasJoined = false;
 
-        if (ES2.Exists(savestring))
+        if (ES2.Exists(joinedsavestring))
         {
-            HasJoined = ES2.Load<bool>(savestring);
+            HasJoined = ES2.Load<bool>(joinedsavestring);
         }
 
         return HasJoined;
@@ -78,9 +78,9 @@ public class JetSetClubScreenScript : MonoBehaviour
 
         int AmountOfJets = 0;
 
-        if (ES2.Exists(savestring2))
+        if (ES2.Exists(jetssavestring))
         {
-            AmountOfJets = ES2.Load<int>(savestring2);
+            AmountOfJets = ES2.Load<int>(jetssavestring);
         }
 
         return AmountOfJets;
@@ -108,7 +108,7 @@ public class JetSetClubScreenScript : MonoBehaviour
 
         HasAmountOfJets += 1;
 
-        ES2.Save(HasAmountOfJets, savestring2);
+        ES2.Save(HasAmountOfJets, jetssavestring);
 
         JetSetClubInventory.SetAmount(HasAmountOfJets);
 
@@ -125,7 +125,7 @@ public class JetSetClubScreenScript : MonoBehaviour
     public void Join()
     {
 
-        ES2.Save(true, savestring);
+        ES2.Save(true, joinedsavestring);
 
         Achievement.Achieve(Achievement.SpecialAchievements.JoinedJetSetClub);
 
@@ -156,14 +156,14 @@ public class JetSetClubScreenScript : MonoBehaviour
         if (HasAmountOfJets < 20)
         {
 
-            if (CreditScript.LoadMoney(CreditScript.CreditTypes.Unicash) >= (ScottGarland.BigInteger)JetCost)
+            if (CreditScript.LoadMoney(CreditScript.CreditTypes.Unicash) >= JetCost)
             {
 
                 // AddJet raises HasAmountOfJets first; RemoveMoney then uses JetCost computed from
                 // the old count, so the buyer pays the price shown before purchase.
                 AddJet();
 
-                LINK.CreditScript.RemoveMoney(CreditScript.CreditTypes.Unicash, (ScottGarland.BigInteger)JetCost);
+                LINK.CreditScript.RemoveMoney(CreditScript.CreditTypes.Unicash, JetCost);
 
             }
             else
@@ -216,9 +216,9 @@ public class JetSetClubScreenScript : MonoBehaviour
     {
 
         // Each mileage unit pays out 100 Money; mileage is then reset to zero.
-        LINK.CreditScript.AddMoney(CreditScript.CreditTypes.Money, LINK.CreditScript.LoadMileage() * new ScottGarland.BigInteger(100L));
+        LINK.CreditScript.AddMoney(CreditScript.CreditTypes.Money, LINK.CreditScript.LoadMileage() * 100);
 
-        LINK.CreditScript.SetMileage((ScottGarland.BigInteger)0);
+        LINK.CreditScript.SetMileage(0);
 
         LINK.CashPopScript.PopCash(CreditScript.CreditTypes.Money);
 

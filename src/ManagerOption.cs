@@ -150,7 +150,6 @@ public class ManagerOption : MonoBehaviour {
     {
         SetBackgroundColor(index);
 
-        GameObject gamemanager = GameObject.Find("GAMEMANAGER");
         Manager = (ManagersScript.Managers)(index + 1);
         ManagersScript managerspecs = ManagersScript.GetManagerSpecs(Manager, product);
 

@@ -6,7 +6,7 @@ using System;
 /// the list.
 /// </summary>
 public class ManagerOptions : MonoBehaviour {
-    private LotScript Lotscript;
+    private LotScript LotScript;
     private TransportScript TransportScript;
     private Managers Manager;
     public Transform AreaContent;
@@ -19,7 +19,7 @@ public class ManagerOptions : MonoBehaviour {
     {
         Manager = Managers.LotManager;
 
-        Lotscript = script;
+        LotScript = script;
     }
     public void SetManagerOptions(TransportScript script, Managers manager)
     {
@@ -64,9 +64,9 @@ public class ManagerOptions : MonoBehaviour {
     /// </summary>
     public void HireLotManager(ManagersScript.Managers manager)
     {
-        if(Lotscript != null)
+        if(LotScript != null)
         {
-            Lotscript.SetManager(true, manager, 0);
+            LotScript.SetManager(true, manager, 0);
         }
         transform.parent.parent.parent.gameObject.SetActive (false);
     }
@@ -112,9 +112,9 @@ public class ManagerOptions : MonoBehaviour {
 
         // Managers has 14 values counting None. The loop below adds rows 1 to 12, giving 13 rows
         // for the 13 real managers.
-        int amountofworkers = Enum.GetValues(typeof(ManagersScript.Managers)).Length;
+        int amountofmanagers = Enum.GetValues(typeof(ManagersScript.Managers)).Length;
 
-        for (int i = 1; i < amountofworkers-1; i++)
+        for (int i = 1; i < amountofmanagers-1; i++)
         {
             GameObject instance = Instantiate(transform.GetChild(0).gameObject, this.transform);
 
@@ -128,6 +128,6 @@ public class ManagerOptions : MonoBehaviour {
         // The height covers every enum value, including None, so there is room for one row more
         // than is shown.
         RectTransform rt = this.GetComponent<RectTransform>();
-        rt.sizeDelta = new Vector2(GetComponent<RectTransform>().sizeDelta.x, (ManagerOptionHeight*amountofworkers));
+        rt.sizeDelta = new Vector2(GetComponent<RectTransform>().sizeDelta.x, (ManagerOptionHeight*amountofmanagers));
     }
 }

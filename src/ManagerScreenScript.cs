@@ -16,7 +16,7 @@ public class ManagerScreenScript : MonoBehaviour {
     private ManagersScript ManagersScript;
     public Slider XpBar;
     public Text LevelText;
-    private ManagersScript managersScript;
+    private ManagersScript ManagerSpecs;
     private FireQuestionScript FireQuestionScript;
     public Transform Content;
     public Image HeadImage;
@@ -91,8 +91,8 @@ public class ManagerScreenScript : MonoBehaviour {
         FireQuestion.SetActive(false);
         if (Worker != null)
         {
-            managersScript = ManagersScript.GetManagerSpecs(Worker.Manager, Worker.Product);
-            transform.GetChild(0).GetChild(0).GetComponent<Text>().text = managersScript.Name;
+            ManagerSpecs = ManagersScript.GetManagerSpecs(Worker.Manager, Worker.Product);
+            transform.GetChild(0).GetChild(0).GetComponent<Text>().text = ManagerSpecs.Name;
             HeadImage.sprite = FromResources.GetManagerHeadoptionSprite(Worker.Manager, WorkerScript.GetManagerTheme (Worker.Manager));
             HeadImage.SetNativeSize();
 
@@ -188,14 +188,14 @@ public class ManagerScreenScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// managersScript is only filled in OnEnable when Worker is set, so opening the dialog needs
+    /// ManagerSpecs is only filled in OnEnable when Worker is set, so opening the dialog needs
     /// that to have happened.
     /// </summary>
     public void OpenFireQuestion(bool open)
     {
         if (open)
         {
-            FireQuestionScript.SetName(managersScript.Name);
+            FireQuestionScript.SetName(ManagerSpecs.Name);
         }
         FireQuestion.SetActive(open);
     }
@@ -273,24 +273,24 @@ public class ManagerScreenScript : MonoBehaviour {
     /// </summary>
     public void ActivateBoost()
     {
-        WorkerScript WorkerScript = null;
+        WorkerScript manager = null;
         if (LotScript != null)
         {
-            WorkerScript = LotScript.StartBoost();
+            manager = LotScript.StartBoost();
         }
         else if (TransportScript != null)
         {
             if (Manager == ManagerOptions.Managers.BagManager)
             {
-                WorkerScript = TransportScript.StartBagBoost();
+                manager = TransportScript.StartBagBoost();
             }
             else if (Manager == ManagerOptions.Managers.BoxManager)
             {
-                WorkerScript = TransportScript.StartBoxBoost();
+                manager = TransportScript.StartBoxBoost();
             }
         }
 
-        WorkerScript.StartBoostCashPop();
+        manager.StartBoostCashPop();
 
         gameObject.SetActive(false);
     }

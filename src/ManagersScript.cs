@@ -382,10 +382,10 @@ public class ManagersScript : MonoBehaviour {
         long amountxpprevious = GetAmountXp(level);
         
 
-        if (xp - ((BigInteger)amountxpprevious)  > ((BigInteger)(GetAmountXp(level+1) - amountxpprevious)))
+        if (xp - amountxpprevious > GetAmountXp(level+1) - amountxpprevious)
             return 1;
         
-        return (float)((double)(BigInteger.ToInt64(xp) - amountxpprevious)/(double)(GetAmountXp(level +1) - amountxpprevious)); 
+        return (float)((double)(BigInteger.ToInt64(xp) - amountxpprevious)/(GetAmountXp(level +1) - amountxpprevious)); 
     }
     /// <summary>
     /// The level goes up by one and the awaiting flag clears. Saved XP is kept, so the bar is
@@ -419,7 +419,7 @@ public class ManagersScript : MonoBehaviour {
     /// </summary>
     public static float GetManagerBonus (Managers manager, int level)
     {
-        return 1 + (float)((float)level/10f);
+        return 1 + level / 10f;
     }
     /// <summary>
     /// The cost is 100 times the cube of the displayed level. A level 0 manager pays 100, and a
@@ -536,22 +536,22 @@ public class ManagersScript : MonoBehaviour {
     {
         string path;
 
-        Anima2D.SpriteMesh sprite = null;
+        Anima2D.SpriteMesh spritemesh = null;
 
         if (theme != ClothesContent.Theme.None)
         {
             path = "sprites/workers/manager/" + manager.ToString() + "/" + theme.ToString() + "/" + name;
-            sprite = Resources.Load<Anima2D.SpriteMesh>(path);
+            spritemesh = Resources.Load<Anima2D.SpriteMesh>(path);
         }
 
 
-        if (sprite == null)
+        if (spritemesh == null)
         {
             path = "sprites/workers/manager/" + manager.ToString() + "/" + name;
-            sprite = Resources.Load<Anima2D.SpriteMesh>(path);
+            spritemesh = Resources.Load<Anima2D.SpriteMesh>(path);
         }
 
-        return sprite;
+        return spritemesh;
 
     }
 

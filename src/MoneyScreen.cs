@@ -24,15 +24,15 @@ public class MoneyScreen : MonoBehaviour
         for (int i = 2; i < System.Enum.GetValues(typeof(CreditScript.NumberDictionary)).Length - 1; i++)
         {
             GameObject NameObject = Instantiate(Names.GetChild(0).gameObject, Names);
-            RectTransform _NameTransform = NameObject.GetComponent<RectTransform>();
+            RectTransform NameTransform = NameObject.GetComponent<RectTransform>();
             // Even indices are anchored right with left-aligned text placed 60 units out, so
             // labels alternate sides of the bar.
             if (i % 2 == 0)
             {
-                _NameTransform.anchorMin = new Vector2(1, 0.5f);
-                _NameTransform.anchorMax = new Vector2(1, 0.5f);
+                NameTransform.anchorMin = new Vector2(1, 0.5f);
+                NameTransform.anchorMax = new Vector2(1, 0.5f);
 
-                _NameTransform.pivot = new Vector2(0, 0.5f);
+                NameTransform.pivot = new Vector2(0, 0.5f);
 
                 RectTransform NameRect = NameObject.transform.GetChild(0).GetComponent<RectTransform>();
 

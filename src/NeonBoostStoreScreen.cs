@@ -24,10 +24,10 @@ public class NeonBoostStoreScreen : MonoBehaviour
 
     public void Buy()
     {
-        BigInteger Unicash = CreditScript.LoadMoney(CreditScript.CreditTypes.Unicash);
-        if (Unicash >= (BigInteger)(CostAmount * 100))
+        BigInteger unicash = CreditScript.LoadMoney(CreditScript.CreditTypes.Unicash);
+        if (unicash >= CostAmount * 100)
         {
-            LINK.CreditScript.RemoveMoney(CreditScript.CreditTypes.Unicash, (BigInteger)4000);
+            LINK.CreditScript.RemoveMoney(CreditScript.CreditTypes.Unicash, CostAmount * 100);
             IAP_Product_Boost.AddAreaBoosts(1, IAP_Product_Boost.BoostTypes.Neon0);
             SetInventory();
             LINK.NeonsButtonScript.SetAmount();
@@ -60,12 +60,12 @@ public class NeonBoostStoreScreen : MonoBehaviour
 
     public void SetInventory()
     {
-        int amounttext = GetInventoryAmount();
-        AmountText.text = amounttext.ToString() + " left!";
+        int amount = GetInventoryAmount();
+        AmountText.text = amount.ToString() + " left!";
 
         // Use is enabled only with stock left and an empty boost slot, where boostindex 999 and
         // zero seconds mean nothing is active.
-        bool Total = (amounttext > 0 && BoostSlot.boostindex == 999 && BoostSlot.SecondsLeft == 0) ? true : false;
-        IAPBoostOption.SetUseButton(Total);
+        bool canuse = amount > 0 && BoostSlot.boostindex == 999 && BoostSlot.SecondsLeft == 0;
+        IAPBoostOption.SetUseButton(canuse);
     }
 }

@@ -31,17 +31,17 @@ public class ReturnScript : MonoBehaviour
         }
         else
         {
-            suspence();
+            Suspend();
         }
         # endregion
     }
 
     void OnApplicationQuit()
     {
-        suspence();
+        Suspend();
     }
 
-    void suspence()
+    void Suspend()
     {
     }
 

@@ -79,10 +79,9 @@ public class ValueScript : MonoBehaviour
   public BigInteger GetProductValue(AreaScript.Products product)
   {
     // The int is widened to BigInteger, so the values stay within int range.
-    BigInteger value = GetProductValueString(product);
-    return value;
+    return GetBaseProductValue(product);
   }
-  public static int GetProductValueString(AreaScript.Products product)
+  public static int GetBaseProductValue(AreaScript.Products product)
   {
     // Products that are not listed, such as Hotdog and Pizza, are worth 100.
     int value = 100;

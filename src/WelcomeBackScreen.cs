@@ -34,24 +34,24 @@ public class WelcomeBackScreen : MonoBehaviour
 
   public void SetScreen(BigInteger amount, BigInteger specialamount, CreditScript.CreditTypes specialcredittype, double timegone)
   {
-    EventManager.Event GetEvent = LINK.EventManager.GetEvent();
+    EventManager.Event currentevent = LINK.EventManager.GetEvent();
     IdleAmount = amount;
     IdleAmountSpecial = specialamount;
     SpecialCredittype = specialcredittype;
 
-    print(GetEvent.EventProduct);
-    SpecialCashIcon.sprite = FromResources.GetBigCashSprite(CreditScript.GetCreditType(GetEvent.EventProduct));
+    print(currentevent.EventProduct);
+    SpecialCashIcon.sprite = FromResources.GetBigCashSprite(CreditScript.GetCreditType(currentevent.EventProduct));
 
     SetTextCash(amount);
     SetTextSpecialCash(specialamount);
 
-    SpecialCashAmountText.gameObject.SetActive(specialamount != 0 && GetEvent.isEvent);
+    SpecialCashAmountText.gameObject.SetActive(specialamount != 0 && currentevent.isEvent);
 
     // timegone is in minutes: 1440 a day and 60 an hour, e.g. 3000 gives 2 days, 2 hours, 0 minutes.
-    int hour = Mathf.FloorToInt((float)(timegone / 1440));
-    int minute = Mathf.FloorToInt((float)((timegone - (hour * 1440)) / 60));
-    int second = (int)timegone - ((hour * 1440) + (minute * 60));
-    TimeGone.text = LINK.LanguageScript.GetTimeGoneText(hour, minute, second);
+    int days = Mathf.FloorToInt((float)(timegone / 1440));
+    int hours = Mathf.FloorToInt((float)((timegone - (days * 1440)) / 60));
+    int minutes = (int)timegone - ((days * 1440) + (hours * 60));
+    TimeGone.text = LINK.LanguageScript.GetTimeGoneText(days, hours, minutes);
     // The time text is hidden when less than one unit has passed.
     TimeGone.gameObject.SetActive(timegone >= 1f);
 
@@ -107,7 +107,7 @@ public class WelcomeBackScreen : MonoBehaviour
     {
       while (true) { CashAmountText.transform.localScale = Vector3.MoveTowards(CashAmountText.transform.localScale, IncreaseAmount, IncreaseSpeed); if (CashAmountText.transform.localScale == IncreaseAmount) break; yield return new WaitForFixedUpdate(); }
 
-      CashPopScript newpop = CashPopScript.SpawnNew(CreditScript.CreditTypes.Money, CashAmountText.transform.position);
+      CashPopScript.SpawnNew(CreditScript.CreditTypes.Money, CashAmountText.transform.position);
       SetTextCash(IdleAmount);
 
       while (true) { CashAmountText.transform.localScale = Vector3.MoveTowards(CashAmountText.transform.localScale, Vector3.one, IncreaseSpeed); if (CashAmountText.transform.localScale == Vector3.one) break; yield return new WaitForFixedUpdate(); }
@@ -117,7 +117,7 @@ public class WelcomeBackScreen : MonoBehaviour
     {
       while (true) { SpecialCashAmountText.transform.localScale = Vector3.MoveTowards(SpecialCashAmountText.transform.localScale, IncreaseAmount, IncreaseSpeed); if (SpecialCashAmountText.transform.localScale == IncreaseAmount) break; yield return new WaitForFixedUpdate(); }
 
-      CashPopScript newpop = CashPopScript.SpawnNew(SpecialCredittype, SpecialCashAmountText.transform.position);
+      CashPopScript.SpawnNew(SpecialCredittype, SpecialCashAmountText.transform.position);
       SetTextSpecialCash(IdleAmountSpecial);
 
       while (true) { SpecialCashAmountText.transform.localScale = Vector3.MoveTowards(SpecialCashAmountText.transform.localScale, Vector3.one, IncreaseSpeed); if (SpecialCashAmountText.transform.localScale == Vector3.one) break; yield return new WaitForFixedUpdate(); }

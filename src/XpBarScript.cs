@@ -43,21 +43,21 @@ public class XpBarScript : MonoBehaviour
 
     bool CheckIfCanDisable()
     {
-        bool returnv = true;
+        bool candisable = true;
 
         // Any active pool child keeps the bar visible. A pool with no children lets it hide at the
         // next check.
-        for (int xx = 0; xx < TextsPool.transform.childCount; xx++)
+        for (int i = 0; i < TextsPool.transform.childCount; i++)
         {
-            if (TextsPool.transform.GetChild(xx).gameObject.activeSelf)
+            if (TextsPool.transform.GetChild(i).gameObject.activeSelf)
             {
 
-                returnv = false;
+                candisable = false;
             }
 
         }
 
-        return returnv;
+        return candisable;
 
     }
 }
