@@ -30,12 +30,12 @@ public class AR_Achievements : MonoBehaviour
         //Set up list
 	    for (int i = 0; i < Achievement.GetAchievementTypeLength(); i++)
         {
-            GameObject newbu = listtransform.GetChild(0).gameObject;
+            GameObject newbutton = listtransform.GetChild(0).gameObject;
 
             if (i != 0)
-                newbu = Instantiate(listtransform.GetChild(0).gameObject, listtransform);
+                newbutton = Instantiate(listtransform.GetChild(0).gameObject, listtransform);
 
-            SetImage(newbu.GetComponent<Image>(), i);
+            SetImage(newbutton.GetComponent<Image>(), i);
             
         }
 

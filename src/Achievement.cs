@@ -249,7 +249,7 @@ public class Achievement
 
     public static Sprite GetAchievementTypeSprite(string ach_name)
     {
-        return Resources.Load<Sprite>(("sprites/UI/Achievements/Icons/" + ach_name));
+        return Resources.Load<Sprite>("sprites/UI/Achievements/Icons/" + ach_name);
     }
 
     public float GetPercentageCompleted(BigInteger progress, BigInteger needed)

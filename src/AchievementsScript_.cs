@@ -138,9 +138,9 @@ public class AchievementsScript_ : MonoBehaviour
         }
     }
 
-    void CheckManagerAchievement(Achievement.ManagerAchievements _Achievement, bool firstcheck)
+    void CheckManagerAchievement(Achievement.ManagerAchievements achievement, bool firstcheck)
     {
-        int index = (int)_Achievement;
+        int index = (int)achievement;
 
         if (!ManagerAchievements[index] || firstcheck)
         {
@@ -171,9 +171,9 @@ public class AchievementsScript_ : MonoBehaviour
         }
     }
 
-    void CheckEventAchievement(Achievement.EventAchievements _Achievement, bool firstcheck)
+    void CheckEventAchievement(Achievement.EventAchievements achievement, bool firstcheck)
     {
-        int index = (int)_Achievement;
+        int index = (int)achievement;
 
         if (!EventAchievements[index] || firstcheck)
         {
@@ -205,9 +205,9 @@ public class AchievementsScript_ : MonoBehaviour
         }
     }
 
-    void CheckSpecialAchievements(Achievement.SpecialAchievements _Achievement, bool firstcheck)
+    void CheckSpecialAchievements(Achievement.SpecialAchievements achievement, bool firstcheck)
     {
-        int index = (int)_Achievement;
+        int index = (int)achievement;
 
         if (!SpecialAchievements[index] || firstcheck)
         {

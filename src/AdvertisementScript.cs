@@ -37,13 +37,13 @@ public class AdvertisementScript : MonoBehaviour
     }
 
 
-    public void WatchAd(AdFinishedDelegate _delegate)
+    public void WatchAd(AdFinishedDelegate adfinished)
     {
         if (GetIfRewardedVideoIsReady())
         {
             // The delegate is stored and called only when the ad finishes, so skipped or failed
             // ads give no reward. Nothing is stored when no ad is ready.
-            FinishedAdDelegate = _delegate;
+            FinishedAdDelegate = adfinished;
             ShowRewardedVideoUnity();
         }
     }

@@ -23,8 +23,8 @@ public class ConvertScreenScript : MonoBehaviour {
     /// </summary>
     public void Convert()
     {
-        double tc = LINK.TeddyScript.LoadTedCoin();
-        if (tc >= ConvertTedcoinAmount)
+        double tedcoins = LINK.TeddyScript.LoadTedCoin();
+        if (tedcoins >= ConvertTedcoinAmount)
         {
             LINK.CreditScript.AddMoney(CreditScript.CreditTypes.Money, GetAmountOfConvertCash(ConvertTedcoinAmount));
             LINK.TeddyScript.AddTedcoin(-ConvertTedcoinAmount);
@@ -86,10 +86,10 @@ public class ConvertScreenScript : MonoBehaviour {
 
     private void IncreaseConvertAmount(float multiplier)
     {
-        double temp = 0.001 * multiplier;
-        if (ConvertTedcoinAmount + temp <= AmountOfTedcoins)
+        double step = 0.001 * multiplier;
+        if (ConvertTedcoinAmount + step <= AmountOfTedcoins)
         {
-            ConvertTedcoinAmount += temp;
+            ConvertTedcoinAmount += step;
         }
         else
         {
@@ -103,8 +103,8 @@ public class ConvertScreenScript : MonoBehaviour {
 
     public void DecreaseConvertAmount(float multiplier)
     {
-        double temp = 0.001 * multiplier;
-        ConvertTedcoinAmount -= temp;
+        double step = 0.001 * multiplier;
+        ConvertTedcoinAmount -= step;
         if (ConvertTedcoinAmount < 0.001) ConvertTedcoinAmount = 0.001;
         CorrectConvertTedcoinAmount();
         SetTedcoinAmountText();
@@ -138,7 +138,7 @@ public class ConvertScreenScript : MonoBehaviour {
         BigInteger modifier = new BigInteger("1000");
         // Amount times 1,000,000 times TedcoinValue, truncated to long. The *1000/1000 leaves it
         // unchanged, e.g. 0.002 at value 5 gives 10000.
-        BigInteger amount = (BigInteger)(long)(tedcoins * 1000000 * LINK.TeddyScript.TedcoinValue) * modifier / (BigInteger)1000;
+        BigInteger amount = (long)(tedcoins * 1000000 * LINK.TeddyScript.TedcoinValue) * modifier / 1000;
         return amount;
     }
 

@@ -21,7 +21,7 @@ public class EventArrowScript : MonoBehaviour
     public LINK LINK;
     public Transform LowestArrowPosition;
 
-    RectTransform PRT;
+    RectTransform ParentRect;
 
     /// <summary>
     /// Hides itself when no event is running; otherwise the arrow tracks the event product's map
@@ -48,12 +48,12 @@ public class EventArrowScript : MonoBehaviour
 
         Vector3 eventpos = EventObject.position;
 
-        PRT = transform.parent.GetComponent<RectTransform>();
+        ParentRect = transform.parent.GetComponent<RectTransform>();
 
-        LeftBorderSize = -PRT.rect.width / 2;
-        RightBorderSize = PRT.rect.width / 2;
-        LowerBorderSize = -PRT.rect.height / 2;
-        UpperBorderSize = PRT.rect.height / 2;
+        LeftBorderSize = -ParentRect.rect.width / 2;
+        RightBorderSize = ParentRect.rect.width / 2;
+        LowerBorderSize = -ParentRect.rect.height / 2;
+        UpperBorderSize = ParentRect.rect.height / 2;
 
         SetEventObjects(true);
 

@@ -65,19 +65,19 @@ public class EventManager : MonoBehaviour
 
     public void PrintEvent()
     {
-        Event EventInfo = GetEvent();
+        Event eventinfo = GetEvent();
 
-        print("Event: " + EventInfo.isEvent);
+        print("Event: " + eventinfo.isEvent);
 
-        if (EventInfo.isEvent)
+        if (eventinfo.isEvent)
         {
-            TimeSpan interval = EventInfo.TimeLeftTillEventEnds;
+            TimeSpan interval = eventinfo.TimeLeftTillEventEnds;
 
             print("Time left till Event ends: " + interval.Days + " Days, " + interval.Hours + " Hours, " + interval.Minutes + " Minutes, " + interval.Seconds + " Seconds");
         }
         else
         {
-            TimeSpan interval = EventInfo.TimeLeftTillEventStarts;
+            TimeSpan interval = eventinfo.TimeLeftTillEventStarts;
 
             print("Time left till Event: " + interval.Days + " Days, " + interval.Hours + " Hours, " + interval.Minutes + " Minutes, " + interval.Seconds + " Seconds");
         }
@@ -122,7 +122,7 @@ public class EventManager : MonoBehaviour
     /// </summary>
     public Event GetEvent()
     {
-        Event EventInfo = new Event(
+        Event eventinfo = new Event(
             CheckThisWeeksEvent(),
             EventStart_Day, 
             new TimeSpan(StartHour, StartMinute, StartSecond),
@@ -130,7 +130,7 @@ public class EventManager : MonoBehaviour
             new TimeSpan(EndHour, EndMinute, EndSecond)
             );
 
-        return EventInfo;
+        return eventinfo;
     }
 
     IEnumerator EventChecker()

@@ -46,7 +46,7 @@ public class EventScreenScript : MonoBehaviour
         {
             //this part shows if an event is on right now
             EventText.text = "Event Ends:";
-            SetTimer(eventinfo.TimeLeftTillEventEnds,true, eventinfo.Progress); ;
+            SetTimer(eventinfo.TimeLeftTillEventEnds,true, eventinfo.Progress);
         }
         else
         {

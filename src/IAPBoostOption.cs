@@ -61,16 +61,16 @@ public class IAPBoostOption : MonoBehaviour
     {
         // By default the sprite file name is the enum name, so a new boost type needs a sprite of
         // that name under sprites/UI/shop/boosts.
-        string s = boosttype.ToString();
+        string spritename = boosttype.ToString();
 
         // Instant1 and Instant2 reuse the Instant0 sprite, and the three yacht boosts share the
         // "JetBoost" sprite.
         if (boosttype == IAP_Product_Boost.BoostTypes.Instant1 || boosttype == IAP_Product_Boost.BoostTypes.Instant2)
-            s = IAP_Product_Boost.BoostTypes.Instant0.ToString();
+            spritename = IAP_Product_Boost.BoostTypes.Instant0.ToString();
         else if (boosttype == IAP_Product_Boost.BoostTypes.YachtBoost0 || boosttype == IAP_Product_Boost.BoostTypes.YachtBoost1 || boosttype == IAP_Product_Boost.BoostTypes.YachtBoost2)
-            s = "JetBoost";
+            spritename = "JetBoost";
 
-        return Resources.Load<Sprite>("sprites/UI/shop/boosts/" + s);
+        return Resources.Load<Sprite>("sprites/UI/shop/boosts/" + spritename);
     }
 
     public void UseBoost(int index)

@@ -31,9 +31,9 @@ public class IAP_PackageProduct
         SetPackageProduct(PackageProducts.Credit, amount, credittype, 0, ManagersScript.Managers.None);
     }
 
-    public IAP_PackageProduct(int BoostIndex, BigInteger amount)
+    public IAP_PackageProduct(int boostindex, BigInteger amount)
     {
-        SetPackageProduct(PackageProducts.Boost, amount, CreditScript.CreditTypes.Money, BoostIndex, ManagersScript.Managers.None);
+        SetPackageProduct(PackageProducts.Boost, amount, CreditScript.CreditTypes.Money, boostindex, ManagersScript.Managers.None);
     }
 
     void SetPackageProduct(PackageProducts product, BigInteger amount, CreditScript.CreditTypes credittype, int boostindex, ManagersScript.Managers manager)
@@ -88,11 +88,11 @@ public class IAP_PackageProduct
                 BasicString = "Instant Multiplier";
                 break;
             case PackageProducts.Manager:
-                ManagersScript mgr = ManagersScript.GetManagerSpecs(manager);
+                ManagersScript managerspecs = ManagersScript.GetManagerSpecs(manager);
                 Manager = manager;
-                Icon = mgr.HeadSprite;
+                Icon = managerspecs.HeadSprite;
                 AmountString = string.Empty;
-                BasicString = mgr.Name;
+                BasicString = managerspecs.Name;
                 break;
             case PackageProducts.TeddyToken:
                 Icon = FromResources.GetSprite("sprites/UI/Teddy");

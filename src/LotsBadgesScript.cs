@@ -20,7 +20,7 @@ public class LotsBadgesScript : MonoBehaviour
         // is appended, so it sits at index x.
         for (int x = 1; x < 10; x++)
         {
-            GameObject g = Instantiate(transform.GetChild(0).gameObject, transform);
+            Instantiate(transform.GetChild(0).gameObject, transform);
             transform.GetChild(x).GetComponent<LotBadgeScript>().Setup(Product);
         }
         // The object name becomes the save-key prefix used by Fetching.

@@ -21,7 +21,7 @@ public class MiningScript : MonoBehaviour
     /// </summary>
     public void SetMiningText(int secondsremaining)
     {
-        string[] S = LINK.LanguageScript.GetMiningTimeLeft(secondsremaining < 60);
-        MiningText.text = S[0] + " " + (secondsremaining < 60 ? secondsremaining : Mathf.CeilToInt(secondsremaining / 60f)) + " " + S[1] + "...";
+        string[] texts = LINK.LanguageScript.GetMiningTimeLeft(secondsremaining < 60);
+        MiningText.text = texts[0] + " " + (secondsremaining < 60 ? secondsremaining : Mathf.CeilToInt(secondsremaining / 60f)) + " " + texts[1] + "...";
     }
 }

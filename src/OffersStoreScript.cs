@@ -25,7 +25,7 @@ public class OffersStoreScript : MonoBehaviour
             DestroyImmediate(transform.GetChild(i).gameObject);
         }
 
-        transform.GetChild(0).gameObject.SetActive(packages.Count == 0 ? false : true);
+        transform.GetChild(0).gameObject.SetActive(packages.Count != 0);
         for (int i = 0; i < packages.Count; i++)
         {
             if(i != 0)
@@ -44,13 +44,13 @@ public class OffersStoreScript : MonoBehaviour
         rect.sizeDelta = new Vector2(rect.sizeDelta.x, grid.padding.top + grid.cellSize.y * packages.Count + grid.spacing.y * (packages.Count - 1));
 
         RectTransform parentrect = transform.parent.GetComponent<RectTransform>();
-        float realysize = 0;
+        float contentheight = 0;
         for (int i = 0; i < transform.parent.childCount; i++)
         {
             // The parent height sums all sibling heights plus 50 each, so this object's height
             // must be set first.
-            realysize += transform.parent.GetChild(i).GetComponent<RectTransform>().sizeDelta.y + 50;
+            contentheight += transform.parent.GetChild(i).GetComponent<RectTransform>().sizeDelta.y + 50;
         }
-        parentrect.sizeDelta = new Vector2(parentrect.sizeDelta.x, realysize);
+        parentrect.sizeDelta = new Vector2(parentrect.sizeDelta.x, contentheight);
     }
 }

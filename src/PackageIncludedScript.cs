@@ -27,7 +27,7 @@ public class PackageIncludedScript : MonoBehaviour
             DestroyImmediate(transform.GetChild(0).GetChild(i).gameObject);
         }
 
-        for (int i = transform.GetChild(1).childCount - 1; i  + 1 > 0; i--)
+        for (int i = transform.GetChild(1).childCount - 1; i >= 0; i--)
         {
             DestroyImmediate(transform.GetChild(1).GetChild(i).gameObject);
         }
@@ -36,14 +36,13 @@ public class PackageIncludedScript : MonoBehaviour
         // UpperAmount go in the top row.
         for (int i = 1; i < AmountOfItems; i++)
         {
-            GameObject newObject = null;
             if (i < UpperAmount)
             {
-                newObject = Instantiate(transform.GetChild(0).GetChild(0).gameObject, transform.GetChild(0));
+                Instantiate(transform.GetChild(0).GetChild(0).gameObject, transform.GetChild(0));
             }
             else
             {
-                newObject = Instantiate(transform.GetChild(0).GetChild(0).gameObject, transform.GetChild(1));
+                Instantiate(transform.GetChild(0).GetChild(0).gameObject, transform.GetChild(1));
             }
         }
     }
@@ -71,37 +70,37 @@ public class PackageIncludedScript : MonoBehaviour
         Package = package;
         print(Package);
 
-        IAP_Packages P = new IAP_Packages(package, unicashindex);
+        IAP_Packages packageinfo = new IAP_Packages(package, unicashindex);
 
-        AmountOfItems = P.products.Count;
+        AmountOfItems = packageinfo.products.Count;
 
         // More than four items puts three on top, otherwise two.
         UpperAmount = AmountOfItems > 4 ? 3 : 2;
 
         Setup();
 
-        for (int i = 0; i < P.products.Count; i++)
+        for (int i = 0; i < packageinfo.products.Count; i++)
         {
-            Transform Slot;
+            Transform slot;
             if (i < UpperAmount)
             {
-                Slot = transform.GetChild(0).GetChild(i);
+                slot = transform.GetChild(0).GetChild(i);
             }
             else
             {
-                Slot = transform.GetChild(1).GetChild(i - UpperAmount);
+                slot = transform.GetChild(1).GetChild(i - UpperAmount);
             }
 
-            Slot.GetChild(0).GetComponent<Image>().sprite = P.products[i].Icon;
-            Slot.GetChild(1).GetComponent<Text>().text = P.products[i].AmountString;
-            if (P.products[i].PackageProduct == IAP_PackageProduct.PackageProducts.Manager)
+            slot.GetChild(0).GetComponent<Image>().sprite = packageinfo.products[i].Icon;
+            slot.GetChild(1).GetComponent<Text>().text = packageinfo.products[i].AmountString;
+            if (packageinfo.products[i].PackageProduct == IAP_PackageProduct.PackageProducts.Manager)
             {
                 // Manager icons fill the slot, and a worker is spawned only in play mode.
-                Slot.GetChild(0).GetComponent<RectTransform>().sizeDelta = Slot.GetComponent<RectTransform>().sizeDelta;
-                Slot.GetChild(0).localPosition = Vector3.zero;
+                slot.GetChild(0).GetComponent<RectTransform>().sizeDelta = slot.GetComponent<RectTransform>().sizeDelta;
+                slot.GetChild(0).localPosition = Vector3.zero;
                 if (Application.isPlaying)
                 {
-                    LINK.InstantWorker.SpawnWorker(PersonSlot, WorkerScript.SpecialWorkStates.None, WorkerScript.Workers.Manager, false, P.products[i].Manager);
+                    LINK.InstantWorker.SpawnWorker(PersonSlot, WorkerScript.SpecialWorkStates.None, WorkerScript.Workers.Manager, false, packageinfo.products[i].Manager);
                 }
             }
         }

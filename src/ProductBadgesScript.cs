@@ -11,20 +11,20 @@ public class ProductBadgesScript : MonoBehaviour
 
         transform.GetChild(0).GetComponent<LotsBadgesScript>().Setup(AreaScript.Products.Watermelon);
 
-        var products = AreaScript.Products.Watermelon;
+        var product = AreaScript.Products.Watermelon;
         for (int i = 1; i < 4; i++)
         {
             // Each clone is appended after the existing children, so GetChild(i) is the clone just
             // made.
-            var product = Instantiate(transform.GetChild(0).gameObject, transform);
+            Instantiate(transform.GetChild(0).gameObject, transform);
 
             switch (i)
             {
-                case 1: products = AreaScript.Products.Coconut; break;
-                case 2: products = AreaScript.Products.Pineapple; break;
-                case 3: products = AreaScript.Products.Apple; break;
+                case 1: product = AreaScript.Products.Coconut; break;
+                case 2: product = AreaScript.Products.Pineapple; break;
+                case 3: product = AreaScript.Products.Apple; break;
             }
-            transform.GetChild(i).GetComponent<LotsBadgesScript>().Setup(products);
+            transform.GetChild(i).GetComponent<LotsBadgesScript>().Setup(product);
         }
     }
 }

@@ -18,7 +18,7 @@ public class ShopSpecialOffers : MonoBehaviour
             DestroyImmediate(transform.GetChild(i).gameObject);
 
         // With no packages the template is hidden, and no rows are made.
-        transform.GetChild(0).gameObject.SetActive(packages.Count == 0 ? false : true);
+        transform.GetChild(0).gameObject.SetActive(packages.Count != 0);
 
         for (int i = 0; i < packages.Count; i++)
         {

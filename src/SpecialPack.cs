@@ -14,7 +14,7 @@ public class SpecialPack : MonoBehaviour
     /// <summary>
     /// Any package that is not listed, including None, falls back to the c999 price.
     /// </summary>
-    public static IAP_Packages.PackagePrices GetPackagePrice(SpecialPack.SpecialPackages package)
+    public static IAP_Packages.PackagePrices GetPackagePrice(SpecialPackages package)
     {
         switch (package)
         {
@@ -35,8 +35,8 @@ public class SpecialPack : MonoBehaviour
         }
         // If parsing fails, TryParseHtmlString sets the out value itself, so this starting white
         // is not what the method returns.
-        Color col = Color.white;
-        ColorUtility.TryParseHtmlString("#" + hex, out col);
-        return col;
+        Color color = Color.white;
+        ColorUtility.TryParseHtmlString("#" + hex, out color);
+        return color;
     }
 }

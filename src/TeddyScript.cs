@@ -186,7 +186,7 @@ public class TeddyScript : MonoBehaviour {
         {
             // Falls grow with the value. For example, at 2.0 the most it can fall is 0.009, which
             // pulls high values down.
-            currentvalue -= Random.Range(0.0001f, 0.0045f * (currentvalue/1));
+            currentvalue -= Random.Range(0.0001f, 0.0045f * currentvalue);
             LINK.TeddyScreenScript.SetTedcoinToCashText(true, false);
         }         
         SetTedcoinValue(currentvalue);

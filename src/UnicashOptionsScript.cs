@@ -15,14 +15,14 @@ public class UnicashOptionsScript : MonoBehaviour
       // are made.
       DestroyImmediate(transform.GetChild(i).gameObject);
     }
-    int childcnt = 6;
-    for (int i = 0; i < childcnt; i++)
+    int amountofoptions = 6;
+    for (int i = 0; i < amountofoptions; i++)
     {
       if (i != 0)
       {
-        GameObject newcashpop = Instantiate(transform.GetChild(0).gameObject, transform);
-        newcashpop.SetActive(true);
-        newcashpop.gameObject.name = transform.GetChild(0).gameObject.name;
+        GameObject newoption = Instantiate(transform.GetChild(0).gameObject, transform);
+        newoption.SetActive(true);
+        newoption.name = transform.GetChild(0).gameObject.name;
       }
       // Options are listed in reverse, so child 0 shows product 5 and child 5 shows product 0.
       IAP_Product_Unicash product = new IAP_Product_Unicash(5 - i);

@@ -62,7 +62,7 @@ public class WheelOfFortuneScript : MonoBehaviour {
 			DestroyImmediate(Prizes.GetChild(i).gameObject);
 		}
 		// For example, 10 slices give 0.1, so each slice image fills a tenth of the circle.
-		FillAmount = 1f / (float)AmountOfSlices;
+		FillAmount = 1f / AmountOfSlices;
 		Slices.GetChild(0).GetComponent<Image>().fillAmount = FillAmount;
 		// The hitbox radius grows with slice width. With a multiplier of 10 and 10 slices, the
 		// radius is 1.
@@ -125,7 +125,7 @@ public class WheelOfFortuneScript : MonoBehaviour {
 	public void SetWheelSize() {
 		// Half the screen height divided by its width, capped at 1, so the wheel shrinks on wide
 		// screens.
-		float size = (float)Screen.height / 2 / (float)Screen.width;
+		float size = (float)Screen.height / 2 / Screen.width;
 		if (size > 1)
 			size = 1;
 		transform.localScale = new Vector3(size, size, transform.localScale.z);
@@ -375,8 +375,6 @@ public class WheelOfFortuneScript : MonoBehaviour {
 	}
 
 	void CheckWinning() {
-		WinIndex = 0;
-		
 		WinIndex = 0;
 		while (WinIndex < Angles.Count) {
 			// Finds the first line angle that is above the wheel's z angle. If none is, WinIndex
