@@ -115,7 +115,7 @@ public class AreaButtonScript : MonoBehaviour
     {
         Locked = locked;
 
-        if (Application.isPlaying == true && !Locked)
+        if (Application.isPlaying && !Locked)
         {
             ES2.Save(false, this.gameObject.name + "locked");
             // Passing zero money and zero unicash is harmless here, because an unlocked area takes
@@ -215,9 +215,9 @@ public class AreaButtonScript : MonoBehaviour
         }
     }
 
-    public void SetGoToText(string GoTo, string island)
+    public void SetGoToText(string gototext, string island)
     {
-        GoToButton.transform.GetChild(0).GetComponent<Text>().text = GoTo + " " + Products.Product.GetProductName(Product) + " " + island;
+        GoToButton.transform.GetChild(0).GetComponent<Text>().text = gototext + " " + Products.Product.GetProductName(Product) + " " + island;
     }
 
     public void CheckIfEnoughMoney(BigInteger money, BigInteger unicash)

@@ -21,10 +21,10 @@ public class AreaContentScript : MonoBehaviour
         // SetupArea.
         for (int i = 0; i < System.Enum.GetValues(typeof(AreaScript.Products)).Length; i++)
         {
-            GameObject obj = Instantiate(transform.GetChild(0).gameObject, transform);
+            GameObject newarea = Instantiate(transform.GetChild(0).gameObject, transform);
 
-            obj.GetComponent<AreaScript>().SetupArea();
-            obj.SetActive(false);
+            newarea.GetComponent<AreaScript>().SetupArea();
+            newarea.SetActive(false);
         }
 
     }

@@ -83,9 +83,9 @@ public class AreaScreenScript : MonoBehaviour
 
     void SetTitle(string text)
     {
-        Text texttopoint = transform.GetChild(0).Find("topbar").Find("title").GetComponent<Text>();
+        Text title = transform.GetChild(0).Find("topbar").Find("title").GetComponent<Text>();
 
-        texttopoint.text = text;
+        title.text = text;
     }
 
     void SetText(string text)
@@ -101,7 +101,7 @@ public class AreaScreenScript : MonoBehaviour
 
     void SetAmount(string text)
     {
-        Text texttopoint = transform.GetChild(0).Find("cash").GetComponent<Text>();
+        Text cash = transform.GetChild(0).Find("cash").GetComponent<Text>();
 
         Color color = Color.white;
         string color_html = "#53FF67";
@@ -114,9 +114,9 @@ public class AreaScreenScript : MonoBehaviour
 
         ColorUtility.TryParseHtmlString(color_html, out color);
 
-        texttopoint.color = color;
+        cash.color = color;
 
-        texttopoint.text = text;
+        cash.text = text;
     }
 
     /// <summary>

@@ -99,18 +99,18 @@ public class AreaScript : MonoBehaviour
         // cockpit master give amount × 2 × 10 = × 20.
         for (int i = 0; i < LINK.BoostsScript.BoostSlots.Length; i++)
         {
-            int BoostIndex = LINK.BoostsScript.BoostSlots[i].boostindex;
+            int boostindex = LINK.BoostsScript.BoostSlots[i].boostindex;
 
-            if (BoostIndex == 0)
+            if (boostindex == 0)
             {
                 amount *= 2 + (SaveScript.LoadCockpitMaster() ? 1 : 0);
             }
-            else if (BoostIndex == 1)
+            else if (boostindex == 1)
             {
                 amount *= 10;
             }
 
-            if (BoostIndex == 2)
+            if (boostindex == 2)
             {
                 amount *= 30;
             }
@@ -138,12 +138,12 @@ public class AreaScript : MonoBehaviour
 
         BigInteger prodamount = 0;
 
-        Transform Lots = transform.Find("Lots");
+        Transform lots = transform.Find("Lots");
 
         // Children 0 and 1 are the lot template and the buy-lot row; real lots start at index 2.
-        for (int i = 2; i < Lots.childCount; i++)
+        for (int i = 2; i < lots.childCount; i++)
         {
-            LotScript lotscript = Lots.GetChild(i).GetComponent<LotScript>();
+            LotScript lotscript = lots.GetChild(i).GetComponent<LotScript>();
 
             if (lotscript.AssignedManager != ManagersScript.Managers.None)
             {
@@ -155,18 +155,14 @@ public class AreaScript : MonoBehaviour
         // stage limits throughput.
         amount = prodamount;
 
-        BigInteger packamount = 0;
-
-        packamount = TransportScript.GetProductionPerMinutePackaging(Product);
+        BigInteger packamount = TransportScript.GetProductionPerMinutePackaging(Product);
 
         if (packamount < amount)
         {
             amount = packamount;
         }
 
-        BigInteger transamount = 0;
-
-        transamount = TransportScript.GetProductionPerMinuteTransportation(Product);
+        BigInteger transamount = TransportScript.GetProductionPerMinuteTransportation(Product);
 
         if (transamount < amount)
         {
@@ -255,7 +251,7 @@ public class AreaScript : MonoBehaviour
 
         int groundindex = 0;
 
-        transform.Find("Lots").GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("sprites/lots/lot" + (groundindex));
+        transform.Find("Lots").GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("sprites/lots/lot" + groundindex);
 
         SetMoneyImages();
     }
@@ -295,7 +291,7 @@ public class AreaScript : MonoBehaviour
         SetLots(amount, false);
     }
 
-    void SetLots(int amount, bool Effect)
+    void SetLots(int amount, bool effect)
     {
         AmountOfLots = amount;
 
@@ -309,7 +305,7 @@ public class AreaScript : MonoBehaviour
             GameObject lotobject = Instantiate(GetLot(), Lots);
             lotobject.transform.localPosition = new Vector3(0, -LotExtraHeight + -lotobject.GetComponent<RectTransform>().rect.height * (i - 2) - LotExtraHeight * (i - 2), -3f);
 
-            if (Effect)
+            if (effect)
             {
                 lotobject.GetComponent<LotScript>().BoughtEffect();
             }

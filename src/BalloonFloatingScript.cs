@@ -22,8 +22,8 @@ public class BalloonFloatingScript : MonoBehaviour
     IEnumerator Routine()
     {
         Vector3 StartPos = transform.localPosition;
-        bool goingup = false;
-        bool goingright = false;
+        bool goingdown = false;
+        bool goingleft = false;
 
         while (true)
         {
@@ -31,14 +31,14 @@ public class BalloonFloatingScript : MonoBehaviour
             // on frame rate.
             yield return new WaitForSeconds(0.1f);
 
-            if (goingup)
+            if (goingdown)
             {
                 // Each axis aims at its bound around the start position and turns once it is reached.
                 transform.localPosition = Vector3.MoveTowards(transform.localPosition, new Vector3(transform.localPosition.x, StartPos.y + Lowest.y, transform.localPosition.z), UpDownSpeed);
 
                 if (transform.localPosition == new Vector3(transform.localPosition.x, StartPos.y + Lowest.y, transform.localPosition.z))
                 {
-                    goingup = false;
+                    goingdown = false;
                 }
             }
             else
@@ -47,17 +47,17 @@ public class BalloonFloatingScript : MonoBehaviour
 
                 if (transform.localPosition == new Vector3(transform.localPosition.x, StartPos.y + Highest.y, transform.localPosition.z))
                 {
-                    goingup = true;
+                    goingdown = true;
                 }
             }
 
-            if (goingright)
+            if (goingleft)
             {
                 transform.localPosition = Vector3.MoveTowards(transform.localPosition, new Vector3(StartPos.x + Lowest.x, transform.localPosition.y, transform.localPosition.z), LeftRightSpeed);
 
                 if (transform.localPosition == new Vector3(StartPos.x + Lowest.x, transform.localPosition.y, transform.localPosition.z))
                 {
-                    goingright = false;
+                    goingleft = false;
                 }
             }
             else
@@ -66,7 +66,7 @@ public class BalloonFloatingScript : MonoBehaviour
 
                 if (transform.localPosition == new Vector3(StartPos.x + Highest.x, transform.localPosition.y, transform.localPosition.z))
                 {
-                    goingright = true;
+                    goingleft = true;
                 }
             }
         }

@@ -19,8 +19,8 @@ public class BasicGameObjectMultiplier : MonoBehaviour
         // Amount counts the template too, so Amount - 1 clones give Amount children in total.
         for (int i = 0; i < Amount - 1; i++)
         {
-            GameObject gm = Instantiate(transform.GetChild(0).gameObject, transform);
-            gm.SetActive(true);
+            GameObject copy = Instantiate(transform.GetChild(0).gameObject, transform);
+            copy.SetActive(true);
         }
 
         if (isNeonBoosts)

@@ -26,16 +26,16 @@ public class CircleRenderer : MonoBehaviour
         float x;
         float y;
         float z = 0f;
-        float Angle = 20f; // to shift the line
+        float angle = 20f; // to shift the line
 
         for (int i = 0; i < (segments + 1); i++)
         {
-            x = Mathf.Sin(Mathf.Deg2Rad * Angle) * xradius;
-            y = Mathf.Cos(Mathf.Deg2Rad * Angle) * yradius;
+            x = Mathf.Sin(Mathf.Deg2Rad * angle) * xradius;
+            y = Mathf.Cos(Mathf.Deg2Rad * angle) * yradius;
             line.SetPosition(i, new Vector3(x, y, z));
             // With 36 segments each step is 10 degrees; starting at 20 degrees rotates where the
             // line's ends meet.
-            Angle += (360f / segments);
+            angle += (360f / segments);
         }
     }
 }

@@ -13,10 +13,10 @@ public class ClipManagerScript : MonoBehaviour
 
     public Transform PositionsTransform;
     public Transform PersonSlot;
-    Coroutine CMR;
+    Coroutine SpeakingRoutine;
 
-    WorkerScript InstantWorker;
-    public MyDelegate ArrowDelegate;
+    WorkerScript Mascot;
+    public ArrowShowDelegate ArrowDelegate;
     public LastUsedDelegate UsedDelegate;
     Animator Animator;
     bool Doing;
@@ -55,8 +55,8 @@ public class ClipManagerScript : MonoBehaviour
     {
         DisableAllArrows();
         LINK.InstantWorker.SpawnWorker(PersonSlot, WorkerScript.SpecialWorkStates.None, WorkerScript.Workers.Special, false, WorkerScript.SpecialWorkers.MrShowOff);
-        InstantWorker = PersonSlot.GetChild(0).GetComponent<WorkerScript>();
-        Animator = InstantWorker.GetComponent<Animator>();
+        Mascot = PersonSlot.GetChild(0).GetComponent<WorkerScript>();
+        Animator = Mascot.GetComponent<Animator>();
         Animator.SetTrigger("ShowCocktail");
         
         // A missing "firsttime" key counts as a first launch; it is saved as false only after the
@@ -68,7 +68,7 @@ public class ClipManagerScript : MonoBehaviour
 
         // Every 120 seconds a random hint is tried; it is skipped while another appearance is
         // running.
-        StartCoroutine(Testing());
+        StartCoroutine(ShowingHints());
     }
 
     public void Do(string speech, float delay)
@@ -93,20 +93,20 @@ public class ClipManagerScript : MonoBehaviour
     public void Do(Animations animation, string[] speech, float delay)
     {
         PersonSlot.position = GetToStartPosition();
-        // CMR is overwritten and never stopped, so a second call while one is running leaves two
+        // SpeakingRoutine is overwritten and never stopped, so a second call while one is running leaves two
         // routines moving the same slot.
-        CMR = StartCoroutine(CMRoutine(animation, speech, delay));
+        SpeakingRoutine = StartCoroutine(Speaking(animation, speech, delay));
     }
 
     /// <summary>
     /// InPosition is a handshake with ShowUpRoutine: set by the slide, polled every 0.2s here and
     /// cleared, so the next wait does not see a stale true.
     /// </summary>
-    IEnumerator CMRoutine(Animations animation, string[] speech, float delay)
+    IEnumerator Speaking(Animations animation, string[] speech, float delay)
     {
         KnockButton.SetActive(false);
         Doing = true;
-        InstantWorker.SetTextBubble(false);
+        Mascot.SetTextBubble(false);
         yield return new WaitForSeconds(delay);
         StartCoroutine(ShowUpRoutine(true));
         while (true)
@@ -123,12 +123,12 @@ public class ClipManagerScript : MonoBehaviour
         if (ArrowDelegate != null) ArrowDelegate();
         for (int i = 0; i < speech.Length; i++)
         {
-            InstantWorker.SetTextBubble(speech[i]);
+            Mascot.SetTextBubble(speech[i]);
             // Each speech line stays up for 5 seconds, so three lines keep the mascot visible for
             // about 15 seconds plus both slides.
             yield return new WaitForSeconds(5);
         }
-        InstantWorker.SetTextBubble(false);
+        Mascot.SetTextBubble(false);
         StartCoroutine(ShowUpRoutine(false));
         while (true)
         {
@@ -167,18 +167,12 @@ public class ClipManagerScript : MonoBehaviour
 
     Vector3 GetToStartPosition()
     {
-        Vector3 linkToPosition = Vector3.zero;
-
-        linkToPosition = PositionsTransform.GetChild(0).position;
-
-        return linkToPosition;
+        return PositionsTransform.GetChild(0).position;
     }
 
     Vector3 GetToShowPosition()
     {
-        Vector3 ToPosition = Vector3.zero;
-        ToPosition = new Vector3(0f, ShowUpDistance, 0f);
-        return ToPosition;
+        return new Vector3(0f, ShowUpDistance, 0f);
     }
 
     private void OnApplicationFocus(bool focus)
@@ -189,7 +183,7 @@ public class ClipManagerScript : MonoBehaviour
         }
     }
 
-    IEnumerator Testing()
+    IEnumerator ShowingHints()
     {
         while (true)
         {
@@ -277,7 +271,7 @@ public class ClipManagerScript : MonoBehaviour
 
     private void ShowStoreHint()
     {
-        ArrowDelegate = new MyDelegate(ShowStoreArrow);
+        ArrowDelegate = new ArrowShowDelegate(ShowStoreArrow);
         switch (Random.Range(0, 4))
         {
             case 0: Do(LINK.LanguageScript.l_CheckStore); break;
@@ -291,7 +285,7 @@ public class ClipManagerScript : MonoBehaviour
 
     private void ShowBoostHint()
     {
-        ArrowDelegate = new MyDelegate(ShowBoostArrow);
+        ArrowDelegate = new ArrowShowDelegate(ShowBoostArrow);
         switch (Random.Range(0, 3))
         {
             case 0: Do(LINK.LanguageScript.l_DoubleWithBoost); break;
@@ -417,6 +411,6 @@ public class ClipManagerScript : MonoBehaviour
         }
     }
 
-    public delegate void MyDelegate();
+    public delegate void ArrowShowDelegate();
     public delegate void LastUsedDelegate();
 }

@@ -21,14 +21,14 @@ public class FromResources
         return Resources.Load<Sprite>("sprites/UI/big_" + credittype.ToString());
     }
 
-    public static Sprite GetNeonBoostSprite(int BoostIndex)
+    public static Sprite GetNeonBoostSprite(int boostindex)
     {
-        return Resources.Load<Sprite>("sprites/UI/shop/boosts/Neon" + BoostIndex.ToString());
+        return Resources.Load<Sprite>("sprites/UI/shop/boosts/Neon" + boostindex.ToString());
     }
 
-    public static Sprite GetNeonBoostInsideSprite(int BoostIndex)
+    public static Sprite GetNeonBoostInsideSprite(int boostindex)
     {
-        return Resources.Load<Sprite>("sprites/UI/shop/boosts/NeonInside" + BoostIndex.ToString());
+        return Resources.Load<Sprite>("sprites/UI/shop/boosts/NeonInside" + boostindex.ToString());
     }
 
     public static Sprite GetManagerHeadoptionSprite(ManagersScript.Managers manager)
@@ -42,14 +42,14 @@ public class FromResources
     /// </summary>
     public static Sprite GetManagerHeadoptionSprite(ManagersScript.Managers manager, ClothesContent.Theme theme)
     {
-        Sprite Head = Resources.Load<Sprite>("sprites/workers/manager/"+manager.ToString()+"/"+theme.ToString()+"/headoption");
+        Sprite head = Resources.Load<Sprite>("sprites/workers/manager/"+manager.ToString()+"/"+theme.ToString()+"/headoption");
 
-        if(Head == null)
-            Head = Resources.Load<Sprite>("sprites/workers/manager/" + manager.ToString() + "/" + theme.ToString() + "/head");
-        if(Head == null)
-            Head = Resources.Load<Sprite>("sprites/workers/manager/" + manager.ToString() + "/headoption");
+        if(head == null)
+            head = Resources.Load<Sprite>("sprites/workers/manager/" + manager.ToString() + "/" + theme.ToString() + "/head");
+        if(head == null)
+            head = Resources.Load<Sprite>("sprites/workers/manager/" + manager.ToString() + "/headoption");
 
-        return Head;
+        return head;
     }
 
     public static Sprite GetSpecialPackageSprite(SpecialPack.SpecialPackages package)

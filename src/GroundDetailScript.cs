@@ -9,7 +9,7 @@ public class GroundDetailScript : MonoBehaviour
         LotScript lotscript = transform.parent.GetComponentInParent<LotScript>();
         AreaScript.Products product = lotscript.AreaScript.Product;
         // A lot at sibling index 2 gets product sprite 0.
-        int sprite = lotscript.transform.GetSiblingIndex() - 2;
+        int productindex = lotscript.transform.GetSiblingIndex() - 2;
 
         // With Fruitholders, each holder's first grandchild gets the sprite; otherwise only
         // children named "harvest" do.
@@ -18,7 +18,7 @@ public class GroundDetailScript : MonoBehaviour
             Transform FruitsHolders = transform.Find("Fruitholders");
             for (int i = 0; i < FruitsHolders.childCount; i++)
             {
-                FruitsHolders.GetChild(i).GetChild(0).GetComponent<SpriteRenderer>().sprite = Products.Product.GetProductSprite(product, sprite);
+                FruitsHolders.GetChild(i).GetChild(0).GetComponent<SpriteRenderer>().sprite = Products.Product.GetProductSprite(product, productindex);
             }
         }
 
@@ -27,7 +27,7 @@ public class GroundDetailScript : MonoBehaviour
             for (int i = 0; i < transform.childCount; i++)
             {
                 if (transform.GetChild(i).name == "harvest")
-                    transform.GetChild(i).GetChild(0).GetComponent<SpriteRenderer>().sprite = Products.Product.GetProductSprite(product, sprite);
+                    transform.GetChild(i).GetChild(0).GetComponent<SpriteRenderer>().sprite = Products.Product.GetProductSprite(product, productindex);
             }
         }
     }

@@ -601,11 +601,11 @@ public class LanguageScript : MonoBehaviour
     /// Hands the same pair of strings to every area button. An empty array does nothing. A null
     /// entry throws, and the buttons after it are skipped.
     /// </summary>
-    private void SetGoToIslandText(string Goto, string island)
+    private void SetGoToIslandText(string gototext, string island)
     {
         for (int i = 0; i < AreaButtonScripts.Length; i++)
         {
-            AreaButtonScripts[i].SetGoToText(Goto, island);
+            AreaButtonScripts[i].SetGoToText(gototext, island);
         }
     }
 

@@ -11,10 +11,10 @@ public class MapContentScript : MonoBehaviour {
     Vector2 StartPressPos;
     Vector2[] PressPos = new Vector2[2];
     /// <summary>
-    /// Trigger and Trigger2 are edge flags so the ScrollRect and the pinch baseline change only
+    /// AwaitingDrag and AwaitingPinch are edge flags so the ScrollRect and the pinch baseline change only
     /// once per touch-count transition, not every frame.
     /// </summary>
-    bool Trigger = true, Trigger2 = true;
+    bool AwaitingDrag = true, AwaitingPinch = true;
     float size = 1.5f;
     public float MaxRightPos = 1100, MaxLeftPos = -750, MaxUpperPos = 750, MaxLowerPos = -750, CorrectionSpeed = 0.1f;
 
@@ -40,37 +40,37 @@ public class MapContentScript : MonoBehaviour {
     {
         if (Input.touchCount == 1)
         {
-            if(Trigger == true)
+            if(AwaitingDrag)
             {
                 SetMapMovable(true);
-                Trigger = false;
+                AwaitingDrag = false;
             }
         }
         else
         {
-            if (Trigger == false)
+            if (!AwaitingDrag)
             {
                 SetMapMovable(false);
-                Trigger = true;
+                AwaitingDrag = true;
             }
         }
 
         // Pinch baseline is reset to the current distance every frame, so each frame adds only its
         // own delta; e.g. fingers spreading 150 px raises size by 150/1500 = 0.1.
-        if (Input.touchCount == 2 && true)
+        if (Input.touchCount == 2)
         {
             PressPos[0] = Input.GetTouch(0).position;
             PressPos[1] = Input.GetTouch(1).position;
 
-            if (Trigger2 == true)
+            if (AwaitingPinch)
             {
                 StartDistance = (PressPos[0] - PressPos[1]).magnitude;
-                Trigger2 = false;
+                AwaitingPinch = false;
             }
 
             Distance = (PressPos[0] - PressPos[1]).magnitude;
 
-            DiffDistance = (Distance - StartDistance);
+            DiffDistance = Distance - StartDistance;
 
             size = size + DiffDistance / 1500;
 
@@ -92,9 +92,9 @@ public class MapContentScript : MonoBehaviour {
         }
         else
         {
-            if(Trigger2 == false)
+            if(!AwaitingPinch)
             {
-                Trigger2 = true;
+                AwaitingPinch = true;
             }
         }
     }

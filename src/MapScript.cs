@@ -106,8 +106,8 @@ public class MapScript : MonoBehaviour {
 
         // A copy of the template area in GameContent is spawned and renamed so later name lookups
         // still find it; the template itself is then activated.
-        GameObject _areaobject = Instantiate(areaobject, GameContent);
-        _areaobject.name = areaobject.name;
+        GameObject newarea = Instantiate(areaobject, GameContent);
+        newarea.name = areaobject.name;
         areaobject.SetActive(true);
         areaobject.SetActive(true);
         print(areaobject);

@@ -60,9 +60,9 @@ public class MusicScript : MonoBehaviour
 
             // Invoke runs in scaled time, so the clip length is multiplied by timeScale to match
             // real seconds; the wait loop polls in real time.
-            Invoke("PlayNextSong", (audioSource.clip.length * Time.timeScale));
+            Invoke("PlayNextSong", audioSource.clip.length * Time.timeScale);
 
-            while (NextSong == false)
+            while (!NextSong)
             {
                 yield return new WaitForSecondsRealtime(1f);
             }

@@ -23,7 +23,7 @@ public class OutlineScript : MonoBehaviour
         }
 
         Color color = NewColor;
-        if (OverrideColor == false)
+        if (!OverrideColor)
         {
             if (GetComponent<Text>())
             {

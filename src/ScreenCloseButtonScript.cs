@@ -7,6 +7,6 @@ public class ScreenCloseButtonScript : MonoBehaviour
 	/// </summary>
 	public void CloseScreen()
 	{
-		base.transform.parent.gameObject.SetActive(false);
+		transform.parent.gameObject.SetActive(false);
 	}
 }

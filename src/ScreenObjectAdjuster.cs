@@ -8,11 +8,11 @@ public class ScreenObjectAdjuster : MonoBehaviour {
 
 	public void Setup()
 	{
-		for ( int a = 0; a < base.transform.childCount; a++ )
+		for ( int a = 0; a < transform.childCount; a++ )
 		{
 			// Even children get BackgroundColor0 and odd get BackgroundColor1. Every child needs
 			// an Image.
-			base.transform.GetChild(a).GetComponent<Image>().color = a % 2 == 0 ? BackgroundColor0 : BackgroundColor1;
+			transform.GetChild(a).GetComponent<Image>().color = a % 2 == 0 ? BackgroundColor0 : BackgroundColor1;
 		}
 	}
 }

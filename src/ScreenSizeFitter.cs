@@ -6,7 +6,7 @@ public class ScreenSizeFitter : MonoBehaviour
 
 	void	OnEnable()
 	{
-		float	aspect = (float)Screen.width / (float)Screen.height;
+		float	aspect = (float)Screen.width / Screen.height;
 		// Shrinks by the excess over the threshold: aspect 0.75 with 0.6 gives scale 0.85.
 		if ( aspect > ChangeFromAspect )
 		{

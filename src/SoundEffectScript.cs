@@ -60,6 +60,6 @@ public class SoundEffectScript : MonoBehaviour {
 
     public void PlayClick()
     {
-        PlayAudioClip(SoundEffectScript.AudioClips.Click);
+        PlayAudioClip(AudioClips.Click);
     }
 }

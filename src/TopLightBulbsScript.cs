@@ -17,13 +17,13 @@ public class TopLightBulbsScript : MonoBehaviour
         for (int i = 0; i < BulbLocations.childCount; i++)
         {
             // The template itself is used as the first bulb. Every other bulb is a copy of it.
-            GameObject Bulb = Bulbs.GetChild(0).gameObject;
+            GameObject bulb = Bulbs.GetChild(0).gameObject;
             if (i != 0)
             {
-                Bulb = Instantiate(Bulbs.GetChild(0).gameObject, Bulbs);
+                bulb = Instantiate(Bulbs.GetChild(0).gameObject, Bulbs);
             }
             // Sets the world position to match the location, whatever the bulb's parent is.
-            Bulb.transform.position = BulbLocations.GetChild(i).position;
+            bulb.transform.position = BulbLocations.GetChild(i).position;
         }
     }
 }

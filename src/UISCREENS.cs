@@ -155,27 +155,27 @@ public class UISCREENS : MonoBehaviour
   public void ClosePackageScreen()
   {
     GameObject packagescreen = Layer1.Find("screen_iappackage").gameObject;
-    packagescreen.gameObject.SetActive(false);
+    packagescreen.SetActive(false);
   }
   public void OpenOutOfUnicashScreen()
   {
     GameObject screen = Layer1.Find("screen_outofunicash").gameObject;
-    screen.gameObject.SetActive(true);
+    screen.SetActive(true);
   }
   public void OpenOutOfCashScreen()
   {
     GameObject screen = Layer1.Find("screen_outofcash").gameObject;
-    screen.gameObject.SetActive(true);
+    screen.SetActive(true);
   }
   public void OpenOutOfTedtokenScreen()
   {
     GameObject screen = Layer2.Find("screen_outoftedtoken").gameObject;
-    screen.gameObject.SetActive(true);
+    screen.SetActive(true);
   }
   public void OpenOutOfTedcoinsScreen()
   {
     GameObject screen = Layer2.Find("screen_outoftedcoins").gameObject;
-    screen.gameObject.SetActive(true);
+    screen.SetActive(true);
   }
   public void RefreshInstantMultipliers()
   {

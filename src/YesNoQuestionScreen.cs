@@ -5,8 +5,8 @@ using ScottGarland;
 public class YesNoQuestionScreen : MonoBehaviour
 {
     public CreditScript CreditScript;
-    public delegate void MyDelegate();
-    public MyDelegate BuyDelegate;
+    public delegate void BuyAction();
+    public BuyAction BuyDelegate;
 
     BigInteger CostAmount;
     BigInteger UnicashCostAmount;
@@ -29,7 +29,7 @@ public class YesNoQuestionScreen : MonoBehaviour
         GetComponentInParent<UISCREENS>().SetScreenLayer(true);
     }
 
-    public void SetupScreen(MyDelegate buydelegate, BigInteger costs, BigInteger unicashcosts)
+    public void SetupScreen(BuyAction buydelegate, BigInteger costs, BigInteger unicashcosts)
     {
 
         // The purchase callback is kept until a buy button succeeds. It must be set before any buy
@@ -40,7 +40,7 @@ public class YesNoQuestionScreen : MonoBehaviour
 
         UnicashCostAmount = unicashcosts;
 
-        AmountText.text = CreditScript.GetMoneyText(costs).ToString();
+        AmountText.text = CreditScript.GetMoneyText(costs);
 
         // This is BigInteger division, so the displayed amount is truncated, for example 250 shows
         // as 2. The full UnicashCostAmount is still what gets charged.
