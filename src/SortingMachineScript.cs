@@ -39,11 +39,11 @@ public class SortingMachineScript : MonoBehaviour {
 	public void Start () {
         // Uses the width-to-height ratio of the screen, so the particle size scales with the
         // aspect ratio.
-        float ScreenWidthProcent = (float)Screen.width / Screen.height;
+        float ScreenAspect = (float)Screen.width / Screen.height;
         ParticleSystem.MainModule main = PS_Silo.main;
-        main.startSize = LINK.ValueScript.FruitSortingParticleBaseSize * ScreenWidthProcent;
+        main.startSize = LINK.ValueScript.FruitSortingParticleBaseSize * ScreenAspect;
         main = PS_Pipe.main;
-        main.startSize = LINK.ValueScript.FruitSortingParticleBaseSize * ScreenWidthProcent;
+        main.startSize = LINK.ValueScript.FruitSortingParticleBaseSize * ScreenAspect;
 
         LoadStock();
 
@@ -182,14 +182,14 @@ public class SortingMachineScript : MonoBehaviour {
     void SetSiloStockImage()
     {
         float SizeHeight = MaxSiloStockHeight - MinSiloStockHeight;
-        float Procent = BigInteger.ToInt32(StockAmount * 100 / TransportScript.GetSiloSize()) / 100f;
+        float Fill = BigInteger.ToInt32(StockAmount * 100 / TransportScript.GetSiloSize()) / 100f;
 
         // An empty silo ends at the minimum height and a full or overfull one at the maximum.
-        if (!(Procent >= 0))
-            Procent = 0;
-        if (Procent > 1)
-            Procent = 1;
-        SizeHeight *= Procent;
+        if (!(Fill >= 0))
+            Fill = 0;
+        if (Fill > 1)
+            Fill = 1;
+        SizeHeight *= Fill;
 
         SiloStockImageSize = MinSiloStockHeight + SizeHeight;
     }
